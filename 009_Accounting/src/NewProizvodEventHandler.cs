@@ -1,0 +1,7 @@
+namespace Accounting
+{
+	/// <summary>
+	/// Summary description for NewProizvodEventHandler.
+	/// </summary>
+	public delegate void NewProizvodEventHandler(object sender, NewProizvodEventArgs arg);
+}

@@ -1,0 +1,7 @@
+namespace Accounting
+{
+	/// <summary>
+	/// Summary description for SelectFromAllProizvodiEventHandler.
+	/// </summary>
+	public delegate void SelectFromAllProizvodiEventHandler(object sender, SelectFromAllProizvodiEventArgs arg);
+}

@@ -1,0 +1,34 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+using evveVio.Controls.Popup;
+
+using evveVio.Base;
+using evveVio.Controls;
+
+namespace evveVio.VleznaFaktura.Proizvodi
+{
+	/// <summary>
+	/// Summary description for CProzvoiPopup.
+	/// </summary>
+	public class CProzvoiPopup : CBasePopupForm
+	{
+		private ucProizvodList m_ProizvodiList = null;
+		public CProzvoiPopup()
+		{
+			// The list is only built at run time, so the designer does not create it.
+			if ( !DesignMode )
+			{
+				m_ProizvodiList = new ucProizvodList();
+				this.AddPopupList(m_ProizvodiList);
+				// Overrides the base popup size with 450 by 350 for the product list.
+				m_FormSize = new Size(450,350);
+			}
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			base.Dispose (disposing);
+		}
+	}
+}

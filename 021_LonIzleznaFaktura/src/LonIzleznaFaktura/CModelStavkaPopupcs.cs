@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+using evveVio.Controls.Popup;
+
+namespace LonIzleznaFaktura
+{
+    /// <summary>
+    /// Popup form hosting the model item list for a customs declaration.
+    /// </summary>
+    class CModelStavkaPopupcs : CBasePopupForm
+    {
+        private ucModelStavka m_ucModelStavka;
+
+        public CModelStavkaPopupcs()
+        {
+            m_ucModelStavka = new ucModelStavka();
+            AddPopupList(m_ucModelStavka);
+        }
+
+        /// <summary>
+        /// Passes the customs declaration straight through to the hosted item list.
+        /// </summary>
+        public string CarinskaDeklarcaija
+        {
+            get { return m_ucModelStavka.CarinskaDeklaracaija; }
+            set { m_ucModelStavka.CarinskaDeklaracaija = value; }
+        }
+    }
+}
