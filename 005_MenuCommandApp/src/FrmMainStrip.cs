@@ -455,7 +455,7 @@ namespace MenuCommandApp
 			{
 			}
 
-			public int Compare(zalmedor, object y)
+			public int Compare(object x, object y)
 			{
 				IMenuCommand first = x as IMenuCommand;
 				IMenuCommand second = y as IMenuCommand;

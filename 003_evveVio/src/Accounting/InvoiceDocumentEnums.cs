@@ -8,39 +8,39 @@ namespace Accounting
         /// <summary>
         /// Ako dokumentot e vo state ready
         /// </summary>
-        _Ready = 0,
+        Ready = 0,
         /// <summary>
         /// Ako dokuentot e vo state edit
         /// </summary>
-        _Edit = 1,
+        Edit = 1,
         /// <summary>
         /// AKo dokumentot e vo state new
         /// </summary>
-        _New = 2,
+        New = 2,
         /// <summary>
         /// Ako dokumentot e vo state editGeneral
         /// </summary>
-        _EditGeneral = 3,
+        EditGeneral = 3,
         /// <summary>
         /// Ako dokumentot e vo state editStavki
         /// </summary>
-        _EditStavki = 4,
+        EditStavki = 4,
         /// <summary>
         /// Ako dokumentot e vo state pecati
         /// </summary>
-        _Pecati = 5,
+        Pecati = 5,
         /// <summary>
         /// Ako dokumentot e vo state fiskal
         /// </summary>
-        _Fiskal = 6,
+        Fiskal = 6,
         /// <summary>
         /// Ako dokumentot e vo state storno
         /// </summary>
-        _Storno = 7,
+        Storno = 7,
         /// <summary>
         /// Ako faktura e vo state snimena
         /// </summary>
-        _Snimena = 8
+        Snimena = 8
     }
 
     /// <summary>

@@ -6,14 +6,28 @@ namespace evveVio.Controls.Popup
     public enum PopupFormStatus
     {
         Cancel,
-        Accept
+        Accept,
+        Accepted = Accept,
+        OK = Accept
     }
 
     /// <summary>
-    /// Carries no data; handlers only learn that the form closed.
+    /// Tells how the form closed and, when accepted, the selected item.
     /// </summary>
     public class PopupFormEventArgs : EventArgs
     {
+        public PopupFormEventArgs()
+        {
+        }
+
+        public PopupFormEventArgs(PopupFormStatus status, object obj)
+        {
+            Status = status;
+            Object = obj;
+        }
+
+        public PopupFormStatus Status { get; private set; }
+        public object Object { get; private set; }
     }
 
     public delegate void PopupFormEventHandler(object sender, PopupFormEventArgs e);

@@ -1,0 +1,60 @@
+-- The schema of a business year's catalog, run by evveVio.Base.CCreateORUpdateDatabase.
+-- Batches are separated by GO lines; a batch that creates a table carries that table's seed rows,
+-- so that an update of an existing catalog runs only the batches of the objects it lacks.
+
+CREATE TABLE tblMeni (
+    Colona int NOT NULL,
+    Red int NOT NULL,
+    NASLOV nvarchar(100) NOT NULL
+)
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
+GO
+
+CREATE TABLE tblArhiva (
+    ArhivskiBroj int NOT NULL
+)
+INSERT INTO tblArhiva (ArhivskiBroj) VALUES (0)
+GO
+
+CREATE TABLE tblTipNaDokument (
+    Numeracija nvarchar(10) NOT NULL PRIMARY KEY,
+    Opis nvarchar(100) NULL,
+    RedenBroj int NOT NULL,
+    VidNaCarinskaDeklracija nvarchar(10) NULL
+)
+GO
+
+CREATE TABLE tblDefaultKonfiguracija (
+    ImeID nvarchar(50) NOT NULL PRIMARY KEY,
+    Vrednost nvarchar(255) NULL,
+    Tip nvarchar(10) NOT NULL,
+    Dolzina int NOT NULL,
+    Opis nvarchar(255) NULL,
+    Ogranicuvanje int NOT NULL
+)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('LON_PRINT_PREVIEW', 'D', 'String', 1, N'Печатење со преглед пред печатење (D/N)', 2)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('LON_ODOBRENIE_BROJ', '', 'String', 50, N'Број на одобрението за лон производство', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('LON_ODOBRENIE_DATUM', '', 'String', 20, N'Датум на одобрението за лон производство', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('PREDVIDEN_IZVOZ', '90', 'Int', 4, N'Предвиден рок за извоз во денови', 3)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('STR_UNISTUVANJE', N'Уништување', 'String', 100, N'Текст за уништување на отпадот', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('NORMATIV_POTPISNIK', '', 'String', 100, N'Потписник на нормативот', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('STR_LON_FAKTURA', N'Лон фактура', 'String', 100, N'Наслов на лон фактурата', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('STR_LON_BRUTO', N'Бруто', 'String', 100, N'Текст за бруто тежината на лон фактурата', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('STR_LON_ODOBRENIE', N'Одобрение', 'String', 100, N'Текст за одобрението на лон фактурата', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('LIST_ZA_PRESMETKA_POTPISNIK', '', 'String', 100, N'Потписник на листот за пресметка', 0)
+GO
+
+CREATE TABLE tblKonfiguracija (
+    ImeID nvarchar(50) NOT NULL PRIMARY KEY,
+    Vrednost nvarchar(255) NULL
+)
+GO
+
+CREATE VIEW ViewConfiguracija AS
+SELECT tblDefaultKonfiguracija.ImeID, tblDefaultKonfiguracija.Opis,
+    tblDefaultKonfiguracija.Vrednost AS DefaultVrednost,
+    ISNULL(tblKonfiguracija.Vrednost, tblDefaultKonfiguracija.Vrednost) AS Vrednost,
+    tblDefaultKonfiguracija.Dolzina, tblDefaultKonfiguracija.Tip, tblDefaultKonfiguracija.Ogranicuvanje
+FROM tblDefaultKonfiguracija LEFT OUTER JOIN tblKonfiguracija ON tblDefaultKonfiguracija.ImeID = tblKonfiguracija.ImeID
+GO
