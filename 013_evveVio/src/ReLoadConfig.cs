@@ -44,6 +44,7 @@ namespace evveVio.UIL
             this.lvConfig.UseCompatibleStateImageBehavior = false;
             this.lvConfig.View = View.Details;
             this.lvConfig.DoubleClick += new EventHandler(this.lvConfig_DoubleClick);
+            this.lvConfig.KeyDown += new KeyEventHandler(this.lvConfig_KeyDown);
             this.colImeID.Text = "Шифра";
             this.colImeID.Width = 160;
             this.colOpis.Text = "Опис";
@@ -133,19 +134,18 @@ namespace evveVio.UIL
             this.IzmeniKonfiguracija();
         }
 
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        private void lvConfig_KeyDown(object sender, KeyEventArgs e)
         {
-            switch (keyData)
+            switch (e.KeyCode)
             {
                 case Keys.Return:
                     this.IzmeniKonfiguracija();
-                    return true;
+                    break;
                 case Keys.Escape:
                     if (this.EscapeFromReLoad != null)
                         this.EscapeFromReLoad(this, new EscapeFromReLoadEventArgs());
-                    return true;
+                    break;
             }
-            return base.ProcessCmdKey(ref msg, keyData);
         }
     }
 }

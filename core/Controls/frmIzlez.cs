@@ -88,5 +88,15 @@ namespace Accounting
                 this.IzlezOdFaktura(this, new IzlezOdFakturaEventArgs(daNe));
             this.Close();
         }
+
+        /// <summary>
+        /// Mono's ShowDialog makes the active form the owner; a caller that never disposes this
+        /// dialog would otherwise have its finalizer touch that owner after it is gone.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            this.Owner = null;
+        }
     }
 }
