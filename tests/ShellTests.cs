@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using evveVio.Base;
@@ -107,6 +108,11 @@ namespace evveVio.Tests
             return frm;
         }
 
+        static ToolStripItem OpenYearItem(ToolStripMenuItem addRemove)
+        {
+            return addRemove.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Отворање деловна година");
+        }
+
         [Fact]
         public void ToolbarChoiceSurvivesARestart()
         {
@@ -114,8 +120,7 @@ namespace evveVio.Tests
             {
                 Assert.EndsWith("ДЕМО верзија - деловна година " + m_Fixture.Xml.WorkYear, frm.Text);
                 ToolStripMenuItem addRemove = Field<ToolStripMenuItem>(frm, "menuAddRemove");
-                ToolStripItem item = addRemove.DropDownItems[0];
-                Assert.Equal("Отворање деловна година", item.Text);
+                ToolStripItem item = OpenYearItem(addRemove);
                 item.PerformClick();
                 Assert.Single(Field<ToolStrip>(frm, "m_ToolStrip").Items);
             }
@@ -124,7 +129,7 @@ namespace evveVio.Tests
             {
                 ToolStrip toolStrip = Field<ToolStrip>(frm, "m_ToolStrip");
                 Assert.Equal("Отв", Assert.IsType<MenuCommandButton>(Assert.Single(toolStrip.Items)).Text);
-                Field<ToolStripMenuItem>(frm, "menuAddRemove").DropDownItems[0].PerformClick();
+                OpenYearItem(Field<ToolStripMenuItem>(frm, "menuAddRemove")).PerformClick();
                 Assert.Empty(toolStrip.Items);
             }
             Assert.DoesNotContain("pr15p01", File.ReadAllText(Path.Combine(Application.StartupPath, "MenuItems.xml")));

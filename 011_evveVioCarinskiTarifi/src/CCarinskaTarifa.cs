@@ -53,7 +53,7 @@ namespace evveVio.CarinskiTarifi
 			try
 			{
 				double dtTarifa = double.Parse(m_Tarifa);
-				string strTarifa = dtTarifa.ToString("#### ## ## ##");
+				string strTarifa = dtTarifa.ToString("0000 00 00 00");
 				sTarifa = strTarifa;
 			}
 			catch

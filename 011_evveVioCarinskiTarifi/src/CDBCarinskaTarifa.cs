@@ -130,8 +130,8 @@ namespace evveVio.CarinskiTarifi
 							// same culture must be in effect when reading and writing.
 							carTarifa.Procent = float.Parse(obj.ToString(),System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat);
 
-							carinskiTarifi.Add(carTarifa);
 						}
+						carinskiTarifi.Add(carTarifa);
 					}
 				}
 			}

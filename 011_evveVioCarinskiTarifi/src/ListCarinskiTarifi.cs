@@ -79,12 +79,12 @@ namespace evveVio.CarinskiTarifi
             Items.Clear();
             foreach(ListViewItem lvi in m_LVItems)
             {
-                if(lvi.Text.ToUpper().IndexOf(strFilter.ToUpper()) >=0)
+                if(((CCarinskaTarifa)lvi.Tag).Tarifa.ToUpper().IndexOf(strFilter.ToUpper()) >=0)
                 {
                     Items.Add(lvi);
                     // With no exact match, selectedLvi keeps whatever row was picked before, even
                     // if that row is now filtered out.
-                    if(lvi.Text == strFilter)
+                    if(((CCarinskaTarifa)lvi.Tag).Tarifa == strFilter)
                     {
                         selectedLvi = lvi;
                         selectedLvi.Selected = true;
@@ -129,8 +129,8 @@ namespace evveVio.CarinskiTarifi
 
             foreach(CCarinskaTarifa carinskaTarfia in m_CarinskiTarifi)
             {
-                // The first column shows the tariff's ToString() and is the text FilterSifra
-                // searches.
+                // The first column shows the tariff's ToString(); FilterSifra searches the code in
+                // the Tag.
                 ListViewItem lvi = new ListViewItem(carinskaTarfia.ToString());                
                 lvi.SubItems.Add(carinskaTarfia.Ime);
                 // For example, a Procent of 10 is shown as "10%".

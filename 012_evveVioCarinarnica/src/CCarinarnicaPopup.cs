@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using evveVio.Controls;
 using evveVio.Controls.Popup;
-using evveVio.Controls.Basic;
 using evveVio.Base;
 
 namespace evveVio.Carinarnica

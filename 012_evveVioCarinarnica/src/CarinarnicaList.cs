@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using evveVio.Base;
 using evveVio.Controls.Popup;
-using evveVio.Base.Security;
 
 
 namespace evveVio.Carinarnica

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 
 using evveVio.Base;
-using evveVio.Base.Security;
 
 
 

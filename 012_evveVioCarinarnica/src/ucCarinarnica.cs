@@ -3,8 +3,6 @@
 using System;
 using System.Windows.Forms;
 using Accounting;
-using evveVio.AccountingCore.Entity.Carinarnica;
-using evveVio.AccountingCore.SQLEntity.Carinarnica;
 
 #endregion
 
@@ -107,6 +105,7 @@ namespace evveVio.Carinarnica
                     {
                         m_Status = status;
                         gbProperties.Enabled = true;
+                        txtCarinarnicaSifra.ReadOnly = true;
                         txtCarinarnicaSifra.Focus();
                         lblStatus.Text = "Status: Edit";
                         pnlButtons.Enabled = true;
@@ -136,6 +135,7 @@ namespace evveVio.Carinarnica
 
                         m_Status = status;
                         gbProperties.Enabled = true;
+                        txtCarinarnicaSifra.ReadOnly = false;
                         txtCarinarnicaSifra.Focus();
                         lblStatus.Text = "Status: New";
                         pnlButtons.Enabled = true;
@@ -239,7 +239,6 @@ namespace evveVio.Carinarnica
             switch (e.KeyCode)
             {
                 case Keys.Insert:
-                case Keys.Escape:
                 case Keys.Delete:
                     {
 

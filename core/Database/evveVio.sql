@@ -7,6 +7,9 @@ CREATE TABLE tblMeni (
     Red int NOT NULL,
     NASLOV nvarchar(100) NOT NULL
 )
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 GO
@@ -43,6 +46,13 @@ INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ograni
 INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('STR_LON_BRUTO', N'Бруто', 'String', 100, N'Текст за бруто тежината на лон фактурата', 0)
 INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('STR_LON_ODOBRENIE', N'Одобрение', 'String', 100, N'Текст за одобрението на лон фактурата', 0)
 INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('LIST_ZA_PRESMETKA_POTPISNIK', '', 'String', 100, N'Потписник на листот за пресметка', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('KORISNIK_IME', '', 'String', 100, N'Назив на фирмата', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('KORISNIK_ADRESA', '', 'String', 100, N'Адреса на фирмата', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('KORISNIK_MESTO', '', 'String', 50, N'Место на фирмата', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('KORISNIK_POSTENSKI_BROJ', '', 'String', 10, N'Поштенски број на фирмата', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('KORISNIK_TELEFON', '', 'String', 30, N'Телефон на фирмата', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('KORISNIK_TELEFAX', '', 'String', 30, N'Факс на фирмата', 0)
+INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('KORISNIK_DANOCEN_BROJ', '', 'String', 20, N'Даночен број на фирмата', 0)
 GO
 
 CREATE TABLE tblKonfiguracija (
@@ -57,4 +67,17 @@ SELECT tblDefaultKonfiguracija.ImeID, tblDefaultKonfiguracija.Opis,
     ISNULL(tblKonfiguracija.Vrednost, tblDefaultKonfiguracija.Vrednost) AS Vrednost,
     tblDefaultKonfiguracija.Dolzina, tblDefaultKonfiguracija.Tip, tblDefaultKonfiguracija.Ogranicuvanje
 FROM tblDefaultKonfiguracija LEFT OUTER JOIN tblKonfiguracija ON tblDefaultKonfiguracija.ImeID = tblKonfiguracija.ImeID
+GO
+
+CREATE TABLE tblCarinskiTarifi (
+    CarinskaTarifa nchar(10) NOT NULL PRIMARY KEY,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    Procent float NULL
+)
+GO
+
+CREATE TABLE tblCarinarnica (
+    CarinarnicaID int NOT NULL PRIMARY KEY,
+    CarinarnicaOpis nvarchar(50) NOT NULL
+)
 GO

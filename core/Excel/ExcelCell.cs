@@ -1,5 +1,3 @@
-using System;
-
 namespace evveVio.Base.Excel
 {
     /// <summary>
@@ -15,10 +13,6 @@ namespace evveVio.Base.Excel
 
         public ExcelCell(int row, int column)
         {
-            if (row < 1)
-                throw new ArgumentOutOfRangeException("row");
-            if (column < 1)
-                throw new ArgumentOutOfRangeException("column");
             m_StartRow = m_Row = row;
             m_StartCollumn = m_Collumn = column;
         }
@@ -57,11 +51,6 @@ namespace evveVio.Base.Excel
         public void ResetRow()
         {
             m_Row = m_StartRow;
-        }
-
-        public override string ToString()
-        {
-            return Cell;
         }
     }
 }

@@ -1,0 +1,123 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace Accounting
+{
+    /// <summary>
+    /// A text box for a decimal value. Typing is limited to digits, one decimal point ('.' or ',')
+    /// and, with AllowNegative, a leading minus. Leaving the box takes the typed number rounded to
+    /// NumericScaleOnLostFocus; a number that is negative without AllowNegative, zero without
+    /// ZeroIsValid, longer than NumericPrecision digits or not a number is refused and the previous
+    /// value comes back.
+    /// </summary>
+    public class txtNumericControl : TextBox
+    {
+        private decimal m_Value;
+        private long m_Precision = 18;
+        private long m_ScaleOnFocus = 2;
+        private long m_ScaleOnLostFocus = 2;
+        private bool m_AllowNegative;
+        private bool m_ZeroIsValid = true;
+
+        public event EventHandler NumericValueChanged;
+
+        public object NumericValue
+        {
+            get { return m_Value; }
+            set
+            {
+                Change(Convert.ToDecimal(value));
+                this.Text = Format(this.Focused ? m_ScaleOnFocus : m_ScaleOnLostFocus);
+            }
+        }
+
+        public long NumericPrecision
+        {
+            get { return m_Precision; }
+            set { m_Precision = value; }
+        }
+
+        public long NumericScaleOnFocus
+        {
+            get { return m_ScaleOnFocus; }
+            set { m_ScaleOnFocus = value; }
+        }
+
+        public long NumericScaleOnLostFocus
+        {
+            get { return m_ScaleOnLostFocus; }
+            set { m_ScaleOnLostFocus = value; }
+        }
+
+        public bool AllowNegative
+        {
+            get { return m_AllowNegative; }
+            set { m_AllowNegative = value; }
+        }
+
+        public bool ZeroIsValid
+        {
+            get { return m_ZeroIsValid; }
+            set { m_ZeroIsValid = value; }
+        }
+
+        private string Format(long scale)
+        {
+            return m_Value.ToString("F" + scale, CultureInfo.InvariantCulture);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            char c = e.KeyChar;
+            bool point = c == '.' || c == ',';
+            if (point && (this.Text.IndexOf('.') >= 0 || this.Text.IndexOf(',') >= 0) && this.SelectionLength < this.TextLength)
+                e.Handled = true;
+            else if (c == '-')
+                e.Handled = !m_AllowNegative || this.SelectionStart != 0 || (this.Text.StartsWith("-") && this.SelectionLength == 0);
+            else if (!char.IsDigit(c) && !char.IsControl(c) && !point)
+                e.Handled = true;
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            this.Text = Format(m_ScaleOnFocus);
+            base.OnEnter(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            decimal typed;
+            if (decimal.TryParse(this.Text.Trim().Replace(',', '.'), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out typed))
+            {
+                typed = Math.Round(typed, (int)m_ScaleOnLostFocus, MidpointRounding.AwayFromZero);
+                bool tooLong = Math.Truncate(Math.Abs(typed)).ToString(CultureInfo.InvariantCulture).Length > m_Precision - m_ScaleOnLostFocus;
+                if ((typed >= 0 || m_AllowNegative) && (typed != 0 || m_ZeroIsValid) && !tooLong)
+                    Change(typed);
+            }
+            this.Text = Format(m_ScaleOnLostFocus);
+            base.OnLeave(e);
+        }
+
+        private void Change(decimal value)
+        {
+            if (value == m_Value)
+                return;
+            m_Value = value;
+            if (NumericValueChanged != null)
+                NumericValueChanged(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
+    /// The same numeric text box under the name some screens use.
+    /// </summary>
+    public class CNumericTextBox : txtNumericControl
+    {
+    }
+
+    public class maskedtxtControl : MaskedTextBox
+    {
+    }
+}
