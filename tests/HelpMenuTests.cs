@@ -23,7 +23,7 @@ namespace evveVio.Tests
         /// <summary>
         /// Answers the next modal window that matches, as a user would, once it is open.
         /// </summary>
-        internal static void WhenShown(Func<Form, bool> match, Action<Form> answer)
+        internal static Timer WhenShown(Func<Form, bool> match, Action<Form> answer)
         {
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -40,6 +40,7 @@ namespace evveVio.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         static string ShownValue(ListView list)

@@ -81,3 +81,20 @@ CREATE TABLE tblCarinarnica (
     CarinarnicaOpis nvarchar(50) NOT NULL
 )
 GO
+
+CREATE TABLE tblKomintent (
+    Firma nvarchar(5) NOT NULL PRIMARY KEY,
+    Oznaka nvarchar(10) NULL,
+    Ime nvarchar(50) NULL,
+    Adresa nvarchar(50) NULL,
+    Mesto nvarchar(25) NULL,
+    PostenskiBroj nvarchar(25) NULL,
+    ZiroSmetka nvarchar(50) NULL,
+    DeponentnaBanka nvarchar(50) NULL,
+    Telefon nvarchar(50) NULL,
+    Telefax nvarchar(50) NULL,
+    Kontakt nvarchar(50) NULL,
+    OdZemjata nchar(1) NULL,
+    Distributer nvarchar(5) NULL
+)
+GO

@@ -88,28 +88,34 @@ namespace evveVio.Controls.Popup
 
         public void Show()
         {
-            if (!PrepareForm())
-                return;
-            m_PopupList.Initialize();
-            ShowFormDialog();
+            Open(false);
         }
 
         public void SearchAll()
         {
-            m_SearchSifra = false;
-            Show();
+            Open(false);
         }
 
         public void SearchSifra()
         {
-            m_SearchSifra = true;
-            Show();
+            Open(true);
         }
 
         public void SearchName()
         {
-            m_SearchSifra = false;
-            Show();
+            Open(false);
+        }
+
+        /// <summary>
+        /// Opens the window with the list loaded afresh, its search box by code or by name.
+        /// </summary>
+        private void Open(bool searchSifra)
+        {
+            m_SearchSifra = searchSifra;
+            if (!PrepareForm())
+                return;
+            m_PopupList.Initialize();
+            ShowFormDialog();
         }
 
         private void ParentControl_KeyUp(object sender, KeyEventArgs e)
