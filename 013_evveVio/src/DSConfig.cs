@@ -36,11 +36,6 @@ namespace evveVio.UIL
                 this.Columns.Add("Ogranicuvanje", typeof(int));
             }
 
-            public ViewConfiguracijaRow this[int index]
-            {
-                get { return (ViewConfiguracijaRow)this.Rows[index]; }
-            }
-
             protected override Type GetRowType()
             {
                 return typeof(ViewConfiguracijaRow);

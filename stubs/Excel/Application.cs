@@ -52,11 +52,6 @@ namespace Microsoft.Office.Interop.Excel
             m_Application = application;
         }
 
-        public int Count
-        {
-            get { return OpenBooks.Count; }
-        }
-
         /// <summary>
         /// Opens a workbook file. The file must exist (as in Excel); its content is not read, so
         /// the workbook starts with one empty sheet, "Sheet1". Backslashes in the path are taken

@@ -25,13 +25,7 @@ namespace Microsoft.Office.Interop.Excel
             m_Sheets.List.Add(new Worksheet(this, "Sheet1"));
         }
 
-        /// <summary>The file name, e.g. "PRIEMNICA.xls".</summary>
-        public string Name
-        {
-            get { return Path.GetFileName(FullName); }
-        }
-
-        public string FullName { get; private set; }
+        private string FullName { get; set; }
 
         public Sheets Sheets
         {
