@@ -87,6 +87,22 @@ namespace evveVio.Tests
         }
 
         [Fact]
+        public void OpenYearSwitchesToAYearThatExists()
+        {
+            CXML xml = new CGetAndSetXML().GetFromXML();
+            xml.WorkYear = "";
+            new CGetAndSetXML().SetToXML(xml);
+            bool? opened = null;
+            using (frmOpenYear form = new frmOpenYear())
+            {
+                form.OnCreateDatabase += delegate(object sender, CreateDatabaseEventArgs arg) { opened = arg.Create; };
+                Call(form, "btnSave_Click", null, EventArgs.Empty);
+            }
+            Assert.True(opened);
+            Assert.Equal(m_Fixture.Xml.WorkYear, new CGetAndSetXML().GetFromXML().WorkYear);
+        }
+
+        [Fact]
         public void MenuIsReadFromTblMeniWithThePlugInCommands()
         {
             IMenuService menuService = (IMenuService)oXServices.Services.GetService(typeof(IMenuService));

@@ -105,8 +105,7 @@ namespace evveVio.Database
                     if (m_xml != null)
                     {
 
-                        // Kept in memory only. It is written to XML only when that year's database
-                        // cannot be opened.
+                        // Written to XML below, whether the year's database is opened or created.
                         m_xml.WorkYear = txtGodina.Text.Trim();
 
                         string sConnection = "";
@@ -124,14 +123,15 @@ namespace evveVio.Database
                                 break;
                         }
 
+                        bool opened = false;
                         try
                         {
-                            // Opening only proves the year's database exists. The form then closes
-                            // with no event raised.
+                            // The year's database exists: it becomes the working year.
                             SqlConnection objConnect = new SqlConnection(sConnection);
 
                             objConnect.Open();
                             objConnect.Close();
+                            opened = true;
                         }
                         catch
                         {
@@ -149,6 +149,15 @@ namespace evveVio.Database
                             if (OnCreateDatabase != null)
                             {
                                 OnCreateDatabase(this, new CreateDatabaseEventArgs(CCreateORUpdateDatabase.IsCreate));
+                            }
+                        }
+
+                        if (opened)
+                        {
+                            CGetAndSetXML.SetToXML(m_xml);
+                            if (OnCreateDatabase != null)
+                            {
+                                OnCreateDatabase(this, new CreateDatabaseEventArgs(true));
                             }
                         }
 

@@ -114,13 +114,13 @@ namespace MenuCommandApp
 			int iMenuLength = 0;
 			System.Drawing.Font newFont;
 			// Minimum width is each item's text width, measured one point larger than the menu
-			// font, plus 10 px per item. For example, texts measuring 40, 55 and 50 give 175, and
-			// the form is set to 185.
+			// font (or the item's own preferred width, where wider), plus 10 px per item. For
+			// example, texts measuring 40, 55 and 50 give 175, and the form is set to 185.
 			foreach(ToolStripMenuItem mi in m_MenuStrip.Items)
 			{
 				mi.Font = m_MenuStrip.Font;
 				newFont = new Font(m_MenuStrip.Font.FontFamily,(float)(m_MenuStrip.Font.Size + 1));				
-				iMenuLength += (int)grfx.MeasureString(mi.Text, newFont).Width;
+				iMenuLength += Math.Max((int)grfx.MeasureString(mi.Text, newFont).Width, mi.GetPreferredSize(Size.Empty).Width);
 				iMenuLength += 10;
 			}
 			this.Size = new System.Drawing.Size(iMenuLength + 10 ,60);
