@@ -30,14 +30,16 @@ namespace ModelNormativ
         #endregion
 
         /// <summary>
-        /// Unlike the materials popup, the result of PrepareForm is not checked here, so the form
-        /// is shown even if preparation fails.
+        /// Stops quietly when PrepareForm refuses, as the materials popup does.
         /// </summary>
         public void ShowForm(CNProizvod cnProizvod)
         {
             try
             {
-                PrepareForm();
+                if (!PrepareForm())
+                {
+                    return;
+                }
                 m_ucProizvodList.cnProizbvod = cnProizvod;
                 m_EditProizvod = true;
                 this.ShowFormDialog();

@@ -207,12 +207,16 @@ namespace ModelNormativ
 
         /// <summary>
         /// Loads an existing line for editing. Code and tariff are locked, so only the numbers can
-        /// change. value must not be null.
+        /// change; the material is rebuilt from the line so AllowClose keeps it. value must not be
+        /// null.
         /// </summary>
         public CNReproMateriali cnReproMaterijal
         {
             set
             {
+                m_Proizvod = new Accounting.CProizvod();
+                m_Proizvod.ProizvodSifra = value.Sifra;
+                m_Proizvod.ProizvodIme = value.Ime;
                 txtProizvod.Enabled = false;
                 txtProizvod.Text = value.Sifra;
                 txtProizvodOpis.Text = value.Ime;

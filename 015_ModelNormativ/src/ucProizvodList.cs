@@ -83,6 +83,8 @@ namespace ModelNormativ
             txtNumKolicina.NumericValue = 1;
             txtCarinskaTarifa.Text = string.Empty;
             txtCarinskaTarifaOpis.Text = string.Empty;
+            m_Proizvod = null;
+            m_CarinskaTarifa = null;
             this.txtProizvod.Focus();
             ActiveControl = txtProizvod;
 
@@ -184,14 +186,17 @@ namespace ModelNormativ
             }
         }
         /// <summary>
-        /// Loads an existing entry for editing. The product is locked, and a tariff object is
-        /// rebuilt from the entry so AllowClose restores the shown tariff instead of clearing it.
-        /// value must not be null.
+        /// Loads an existing entry for editing. The product is locked, and product and tariff
+        /// objects are rebuilt from the entry so AllowClose restores the shown ones instead of
+        /// clearing them. value must not be null.
         /// </summary>
         public CNProizvod cnProizbvod
         {
             set
             {
+                m_Proizvod = new CProizvod();
+                m_Proizvod.ProizvodSifra = value.Sifra;
+                m_Proizvod.ProizvodIme = value.Ime;
                 txtProizvod.Text = value.Sifra;
                 txtProizvodOpis.Text = value.Ime;
                 txtProizvod.Enabled = false;

@@ -10,6 +10,7 @@ CREATE TABLE tblMeni (
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 2, N'Нормативи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 GO
@@ -97,4 +98,49 @@ CREATE TABLE tblKomintent (
     OdZemjata nchar(1) NULL,
     Distributer nvarchar(5) NULL
 )
+GO
+
+CREATE TABLE tblProizvodNormativ (
+    FakturaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
+    ProizvodSifra nvarchar(50) NOT NULL,
+    ProizvodIme nvarchar(100) NOT NULL,
+    Kolicina decimal(18, 4) NOT NULL,
+    CarinskaTarifa nvarchar(10) NOT NULL,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    PRIMARY KEY (FakturaBroj, ProizvodSifra)
+)
+GO
+
+CREATE TABLE tblReproMaterijaProizvod (
+    FakturaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
+    ModelSifra nvarchar(50) NOT NULL,
+    ProizvodSifra nvarchar(50) NOT NULL,
+    ProizvodIme nvarchar(100) NOT NULL,
+    Kolicina decimal(18, 4) NOT NULL,
+    PredlozenNormativ decimal(18, 6) NOT NULL,
+    Normativ decimal(18, 6) NOT NULL,
+    MaterijalCarinskaTarifa nvarchar(10) NOT NULL,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    PRIMARY KEY (FakturaBroj, ModelSifra, ProizvodSifra)
+)
+GO
+
+CREATE VIEW ViewMaterijaliFaktura AS
+SELECT DISTINCT ISNULL(tblVleznaFakturaStavka.ProizvodSifra, '') AS ProizvodSifra,
+    ISNULL(tblVleznaFakturaStavka.ProizvodIme, '') AS ProizvodIme,
+    ISNULL(tblVleznaFakturaStavka.Edmerka, '') AS Edmerka,
+    ISNULL(tblVleznaFakturaStavka.CarinskaTarifa, '') AS CarinskaTarifa,
+    ISNULL(tblVleznaFakturaStavka.CarinskaTarifaIme, '') AS CarinskaTarifaIme,
+    tblVleznaFaktura.CarinskaDeklaracijaBroj
+FROM tblVleznaFaktura INNER JOIN tblVleznaFakturaStavka ON tblVleznaFaktura.DokumentID = tblVleznaFakturaStavka.DokumentID
+GO
+
+CREATE VIEW ViewProizvodNormativ AS
+SELECT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme,
+    ISNULL(tblProizvod.Edmerka, '') AS Edmerka,
+    tblProizvodNormativ.CarinskaTarifa, tblProizvodNormativ.CarinskaTarifaIme,
+    tblProizvodNormativ.CarinskaDeklaracijaBroj, tblProizvodNormativ.FakturaBroj, tblProizvodNormativ.Kolicina
+FROM tblProizvodNormativ LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
 GO
