@@ -98,3 +98,17 @@ CREATE TABLE tblKomintent (
     Distributer nvarchar(5) NULL
 )
 GO
+
+CREATE TABLE tblRabotenNalog (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(15) NOT NULL,
+    Datum datetime NOT NULL,
+    FakturaBroj nvarchar(20) NOT NULL,
+    CarinskaDeklaracija nvarchar(20) NOT NULL,
+    ModelSifra nvarchar(20) NOT NULL,
+    ModelOpis nvarchar(50) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL,
+    Zatvoren nchar(1) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('037', N'Работен налог', 0)
+GO
