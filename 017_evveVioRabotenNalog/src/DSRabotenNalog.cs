@@ -31,7 +31,6 @@ namespace evveVio.RabotenNalog
         public void Fill()
         {
             SqlDataAdapter da = new SqlDataAdapter("SELECT DokumentID, Broj, Datum, FakturaBroj, CarinskaDeklaracija, ModelSifra, ModelOpis, Kolicina, Zatvoren FROM tblRabotenNalog ORDER BY DokumentID", CSQLConnection.m_conn);
-            this.tabletblRabotenNalog.Clear();
             da.Fill(this.tabletblRabotenNalog);
         }
 

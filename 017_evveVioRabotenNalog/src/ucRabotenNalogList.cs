@@ -13,8 +13,6 @@ namespace evveVio.RabotenNalog
     /// </summary>
     public class ucRabotenNalogList : DataGridView, IPopupList
     {
-        private DSRabotenNalog m_DSRabotenNalog;
-
         private void InitializeComponent()
         {
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
@@ -48,8 +46,6 @@ namespace evveVio.RabotenNalog
             AddColumn("Kolicina", "Количина");
             AddColumn("CarinskaDeklaracija", "Царинска Декларација");
             AddColumn("Zatvoren", "Затворен");
-            m_DSRabotenNalog = new DSRabotenNalog();
-            this.DataSource = m_DSRabotenNalog.tblRabotenNalog;
         }
 
         private void AddColumn(string name, string header)
@@ -85,7 +81,10 @@ namespace evveVio.RabotenNalog
         {
             if (CSQLConnection.m_conn == null)
                 return;
-            m_DSRabotenNalog.Fill();
+            // A new DataSet each time, so a row handed out earlier keeps its data.
+            DSRabotenNalog dsRabotenNalog = new DSRabotenNalog();
+            dsRabotenNalog.Fill();
+            this.DataSource = dsRabotenNalog.tblRabotenNalog;
             this.Refresh();
             this.Focus();
         }

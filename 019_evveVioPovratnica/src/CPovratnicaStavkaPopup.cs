@@ -1,8 +1,6 @@
 using evveVio.Controls.Popup;
-using evveVio.RabotenNalog.DSRabotenNalogTableAdapters;
 using evveVio.RabotenNalog;
 using System.Windows.Forms;
-using evveVio.RabotenNalog.DSDokumentTableAdapters;
 using SystemTable;
 using evveVio.SystemConfig.DSStandardTableAdapters;
 using evveVio.CommonForm;

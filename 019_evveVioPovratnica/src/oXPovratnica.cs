@@ -1,6 +1,5 @@
 using evveVio.Base;
 using System.Drawing;
-using evveVio.RabotenNalog.DSRabotenNalogTableAdapters;
 using evveVio.RabotenNalog;
 using evveVio.SystemConfig.DSStandardTableAdapters;
 using System.Windows.Forms;
