@@ -10,6 +10,7 @@ CREATE TABLE tblMeni (
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 GO
@@ -104,11 +105,24 @@ CREATE TABLE tblRabotenNalog (
     Broj nvarchar(15) NOT NULL,
     Datum datetime NOT NULL,
     FakturaBroj nvarchar(20) NOT NULL,
-    CarinskaDeklaracija nvarchar(20) NOT NULL,
-    ModelSifra nvarchar(20) NOT NULL,
-    ModelOpis nvarchar(50) NOT NULL,
+    CarinskaDeklaracija nvarchar(30) NOT NULL,
+    ModelSifra nvarchar(30) NOT NULL,
+    ModelOpis nvarchar(64) NOT NULL,
     Kolicina decimal(18,4) NOT NULL,
     Zatvoren nchar(1) NOT NULL
 )
-INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('037', N'Работен налог', 0)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('017', N'Работен налог', 0)
+GO
+
+CREATE TABLE tblPriemnicaOdProizvodstvo (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(15) NOT NULL,
+    Datum datetime NOT NULL,
+    RabotenNalogID int NOT NULL,
+    RabotenNalogBroj nvarchar(15) NOT NULL,
+    CarinskaDeklaracijaID nvarchar(30) NOT NULL,
+    ModelSifra nvarchar(30) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('020', N'Приемница од производство', 0)
 GO
