@@ -8,6 +8,8 @@ CREATE TABLE tblMeni (
     NASLOV nvarchar(100) NOT NULL
 )
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 8, N'Тарифи')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 9, N'Производи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
@@ -97,4 +99,46 @@ CREATE TABLE tblKomintent (
     OdZemjata nchar(1) NULL,
     Distributer nvarchar(5) NULL
 )
+GO
+
+CREATE TABLE tblEdmerka (
+    Edmerka nvarchar(2) NOT NULL PRIMARY KEY,
+    EdmerkaIme nvarchar(50) NULL,
+    Aktivna nchar(1) NULL
+)
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('KO', N'Парче', 'D')
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('PA', N'Пар', 'N')
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('KG', N'Килограм', 'N')
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('M', N'Метар', 'N')
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('M2', N'Квадратен метар', 'N')
+GO
+
+CREATE TABLE tblTarifa (
+    Tarifa nvarchar(5) NOT NULL PRIMARY KEY,
+    TarifaIme nvarchar(50) NULL,
+    Procent float NULL,
+    Aktivna nchar(1) NULL
+)
+INSERT INTO tblTarifa (Tarifa, TarifaIme, Procent, Aktivna) VALUES ('A', N'Општа стапка на ДДВ', 18, 'D')
+INSERT INTO tblTarifa (Tarifa, TarifaIme, Procent, Aktivna) VALUES ('B', N'Повластена стапка на ДДВ', 5, 'N')
+INSERT INTO tblTarifa (Tarifa, TarifaIme, Procent, Aktivna) VALUES ('C', N'Ослободено од ДДВ', 0, 'N')
+GO
+
+CREATE TABLE tblProizvod (
+    ProizvodSifra nvarchar(30) NOT NULL PRIMARY KEY,
+    ProizvodBarkod nvarchar(13) NULL,
+    ProizvodIme nvarchar(64) NULL,
+    Edmerka nvarchar(2) NULL,
+    Tarifa nvarchar(5) NULL,
+    ProdaznaCena float NULL,
+    PlatenDanok nchar(1) NULL,
+    InkrementSoBarkod nchar(1) NULL
+)
+GO
+
+CREATE VIEW ViewProizvodTarifa AS
+SELECT tblProizvod.ProizvodSifra, tblProizvod.ProizvodBarkod, tblProizvod.ProizvodIme, tblProizvod.Edmerka,
+    tblProizvod.Tarifa, ISNULL(tblTarifa.Procent, 0) AS Procent, tblProizvod.ProdaznaCena,
+    tblProizvod.PlatenDanok, tblProizvod.InkrementSoBarkod
+FROM tblProizvod LEFT OUTER JOIN tblTarifa ON tblProizvod.Tarifa = tblTarifa.Tarifa
 GO
