@@ -141,4 +141,16 @@ SELECT tblProizvod.ProizvodSifra, tblProizvod.ProizvodBarkod, tblProizvod.Proizv
     tblProizvod.Tarifa, ISNULL(tblTarifa.Procent, 0) AS Procent, tblProizvod.ProdaznaCena,
     tblProizvod.PlatenDanok, tblProizvod.InkrementSoBarkod
 FROM tblProizvod LEFT OUTER JOIN tblTarifa ON tblProizvod.Tarifa = tblTarifa.Tarifa
+CREATE TABLE tblRabotenNalog (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(15) NOT NULL,
+    Datum datetime NOT NULL,
+    FakturaBroj nvarchar(20) NOT NULL,
+    CarinskaDeklaracija nvarchar(20) NOT NULL,
+    ModelSifra nvarchar(20) NOT NULL,
+    ModelOpis nvarchar(50) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL,
+    Zatvoren nchar(1) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('037', N'Работен налог', 0)
 GO
