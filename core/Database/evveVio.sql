@@ -141,6 +141,8 @@ SELECT tblProizvod.ProizvodSifra, tblProizvod.ProizvodBarkod, tblProizvod.Proizv
     tblProizvod.Tarifa, ISNULL(tblTarifa.Procent, 0) AS Procent, tblProizvod.ProdaznaCena,
     tblProizvod.PlatenDanok, tblProizvod.InkrementSoBarkod
 FROM tblProizvod LEFT OUTER JOIN tblTarifa ON tblProizvod.Tarifa = tblTarifa.Tarifa
+GO
+
 CREATE TABLE tblRabotenNalog (
     DokumentID int NOT NULL PRIMARY KEY,
     Broj nvarchar(15) NOT NULL,
