@@ -8,9 +8,12 @@ CREATE TABLE tblMeni (
     NASLOV nvarchar(100) NOT NULL
 )
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 8, N'Тарифи')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 9, N'Производи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 2, N'Нормативи')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 GO
@@ -143,4 +146,71 @@ SELECT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme,
     tblProizvodNormativ.CarinskaTarifa, tblProizvodNormativ.CarinskaTarifaIme,
     tblProizvodNormativ.CarinskaDeklaracijaBroj, tblProizvodNormativ.FakturaBroj, tblProizvodNormativ.Kolicina
 FROM tblProizvodNormativ LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
+CREATE TABLE tblEdmerka (
+    Edmerka nvarchar(2) NOT NULL PRIMARY KEY,
+    EdmerkaIme nvarchar(50) NULL,
+    Aktivna nchar(1) NULL
+)
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('KO', N'Парче', 'D')
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('PA', N'Пар', 'N')
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('KG', N'Килограм', 'N')
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('M', N'Метар', 'N')
+INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES ('M2', N'Квадратен метар', 'N')
+GO
+
+CREATE TABLE tblTarifa (
+    Tarifa nvarchar(5) NOT NULL PRIMARY KEY,
+    TarifaIme nvarchar(50) NULL,
+    Procent float NULL,
+    Aktivna nchar(1) NULL
+)
+INSERT INTO tblTarifa (Tarifa, TarifaIme, Procent, Aktivna) VALUES ('A', N'Општа стапка на ДДВ', 18, 'D')
+INSERT INTO tblTarifa (Tarifa, TarifaIme, Procent, Aktivna) VALUES ('B', N'Повластена стапка на ДДВ', 5, 'N')
+INSERT INTO tblTarifa (Tarifa, TarifaIme, Procent, Aktivna) VALUES ('C', N'Ослободено од ДДВ', 0, 'N')
+GO
+
+CREATE TABLE tblProizvod (
+    ProizvodSifra nvarchar(30) NOT NULL PRIMARY KEY,
+    ProizvodBarkod nvarchar(13) NULL,
+    ProizvodIme nvarchar(64) NULL,
+    Edmerka nvarchar(2) NULL,
+    Tarifa nvarchar(5) NULL,
+    ProdaznaCena float NULL,
+    PlatenDanok nchar(1) NULL,
+    InkrementSoBarkod nchar(1) NULL
+)
+GO
+
+CREATE VIEW ViewProizvodTarifa AS
+SELECT tblProizvod.ProizvodSifra, tblProizvod.ProizvodBarkod, tblProizvod.ProizvodIme, tblProizvod.Edmerka,
+    tblProizvod.Tarifa, ISNULL(tblTarifa.Procent, 0) AS Procent, tblProizvod.ProdaznaCena,
+    tblProizvod.PlatenDanok, tblProizvod.InkrementSoBarkod
+FROM tblProizvod LEFT OUTER JOIN tblTarifa ON tblProizvod.Tarifa = tblTarifa.Tarifa
+GO
+
+CREATE TABLE tblRabotenNalog (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(15) NOT NULL,
+    Datum datetime NOT NULL,
+    FakturaBroj nvarchar(20) NOT NULL,
+    CarinskaDeklaracija nvarchar(30) NOT NULL,
+    ModelSifra nvarchar(30) NOT NULL,
+    ModelOpis nvarchar(64) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL,
+    Zatvoren nchar(1) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('017', N'Работен налог', 0)
+GO
+
+CREATE TABLE tblPriemnicaOdProizvodstvo (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(15) NOT NULL,
+    Datum datetime NOT NULL,
+    RabotenNalogID int NOT NULL,
+    RabotenNalogBroj nvarchar(15) NOT NULL,
+    CarinskaDeklaracijaID nvarchar(30) NOT NULL,
+    ModelSifra nvarchar(30) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('020', N'Приемница од производство', 0)
 GO
