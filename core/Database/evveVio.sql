@@ -103,49 +103,6 @@ CREATE TABLE tblKomintent (
 )
 GO
 
-CREATE TABLE tblProizvodNormativ (
-    FakturaBroj nvarchar(50) NOT NULL,
-    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
-    ProizvodSifra nvarchar(50) NOT NULL,
-    ProizvodIme nvarchar(100) NOT NULL,
-    Kolicina decimal(18, 4) NOT NULL,
-    CarinskaTarifa nvarchar(10) NOT NULL,
-    CarinskaTarifaIme nvarchar(50) NOT NULL,
-    PRIMARY KEY (FakturaBroj, ProizvodSifra)
-)
-GO
-
-CREATE TABLE tblReproMaterijaProizvod (
-    FakturaBroj nvarchar(50) NOT NULL,
-    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
-    ModelSifra nvarchar(50) NOT NULL,
-    ProizvodSifra nvarchar(50) NOT NULL,
-    ProizvodIme nvarchar(100) NOT NULL,
-    Kolicina decimal(18, 4) NOT NULL,
-    PredlozenNormativ decimal(18, 6) NOT NULL,
-    Normativ decimal(18, 6) NOT NULL,
-    MaterijalCarinskaTarifa nvarchar(10) NOT NULL,
-    CarinskaTarifaIme nvarchar(50) NOT NULL,
-    PRIMARY KEY (FakturaBroj, ModelSifra, ProizvodSifra)
-)
-GO
-
-CREATE VIEW ViewMaterijaliFaktura AS
-SELECT DISTINCT ISNULL(tblVleznaFakturaStavka.ProizvodSifra, '') AS ProizvodSifra,
-    ISNULL(tblVleznaFakturaStavka.ProizvodIme, '') AS ProizvodIme,
-    ISNULL(tblVleznaFakturaStavka.Edmerka, '') AS Edmerka,
-    ISNULL(tblVleznaFakturaStavka.CarinskaTarifa, '') AS CarinskaTarifa,
-    ISNULL(tblVleznaFakturaStavka.CarinskaTarifaIme, '') AS CarinskaTarifaIme,
-    tblVleznaFaktura.CarinskaDeklaracijaBroj
-FROM tblVleznaFaktura INNER JOIN tblVleznaFakturaStavka ON tblVleznaFaktura.DokumentID = tblVleznaFakturaStavka.DokumentID
-GO
-
-CREATE VIEW ViewProizvodNormativ AS
-SELECT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme,
-    ISNULL(tblProizvod.Edmerka, '') AS Edmerka,
-    tblProizvodNormativ.CarinskaTarifa, tblProizvodNormativ.CarinskaTarifaIme,
-    tblProizvodNormativ.CarinskaDeklaracijaBroj, tblProizvodNormativ.FakturaBroj, tblProizvodNormativ.Kolicina
-FROM tblProizvodNormativ LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
 CREATE TABLE tblEdmerka (
     Edmerka nvarchar(2) NOT NULL PRIMARY KEY,
     EdmerkaIme nvarchar(50) NULL,
@@ -213,4 +170,49 @@ CREATE TABLE tblPriemnicaOdProizvodstvo (
     Kolicina decimal(18,4) NOT NULL
 )
 INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('020', N'Приемница од производство', 0)
+GO
+
+CREATE TABLE tblProizvodNormativ (
+    FakturaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
+    ProizvodSifra nvarchar(50) NOT NULL,
+    ProizvodIme nvarchar(100) NOT NULL,
+    Kolicina decimal(18, 4) NOT NULL,
+    CarinskaTarifa nvarchar(10) NOT NULL,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    PRIMARY KEY (FakturaBroj, ProizvodSifra)
+)
+GO
+
+CREATE TABLE tblReproMaterijaProizvod (
+    FakturaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
+    ModelSifra nvarchar(50) NOT NULL,
+    ProizvodSifra nvarchar(50) NOT NULL,
+    ProizvodIme nvarchar(100) NOT NULL,
+    Kolicina decimal(18, 4) NOT NULL,
+    PredlozenNormativ decimal(18, 6) NOT NULL,
+    Normativ decimal(18, 6) NOT NULL,
+    MaterijalCarinskaTarifa nvarchar(10) NOT NULL,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    PRIMARY KEY (FakturaBroj, ModelSifra, ProizvodSifra)
+)
+GO
+
+CREATE VIEW ViewMaterijaliFaktura AS
+SELECT DISTINCT ISNULL(tblVleznaFakturaStavka.ProizvodSifra, '') AS ProizvodSifra,
+    ISNULL(tblVleznaFakturaStavka.ProizvodIme, '') AS ProizvodIme,
+    ISNULL(tblVleznaFakturaStavka.Edmerka, '') AS Edmerka,
+    ISNULL(tblVleznaFakturaStavka.CarinskaTarifa, '') AS CarinskaTarifa,
+    ISNULL(tblVleznaFakturaStavka.CarinskaTarifaIme, '') AS CarinskaTarifaIme,
+    tblVleznaFaktura.CarinskaDeklaracijaBroj
+FROM tblVleznaFaktura INNER JOIN tblVleznaFakturaStavka ON tblVleznaFaktura.DokumentID = tblVleznaFakturaStavka.DokumentID
+GO
+
+CREATE VIEW ViewProizvodNormativ AS
+SELECT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme,
+    ISNULL(tblProizvod.Edmerka, '') AS Edmerka,
+    tblProizvodNormativ.CarinskaTarifa, tblProizvodNormativ.CarinskaTarifaIme,
+    tblProizvodNormativ.CarinskaDeklaracijaBroj, tblProizvodNormativ.FakturaBroj, tblProizvodNormativ.Kolicina
+FROM tblProizvodNormativ LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
 GO
