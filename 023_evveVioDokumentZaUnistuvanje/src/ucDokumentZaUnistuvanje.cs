@@ -8,7 +8,6 @@ namespace evveVio.DokumentZaUnistuvanje
     using evveVio.Common;
     using evveVio.VleznaFaktura;
     using evveVio.DokumentZaUnistuvanje.Izvestaj;
-    using evveVio.DokumentZaUnistuvanje.Izvestaj.DSUnistuvanjeTableAdapters;
     using evveVio.Controls.Popup;
     
 	public class ucDokumentZaUnistuvanje : System.Windows.Forms.UserControl
@@ -147,6 +146,7 @@ namespace evveVio.DokumentZaUnistuvanje
             this.txtFakturaBroj.Name = "txtFakturaBroj";
             this.txtFakturaBroj.Size = new System.Drawing.Size(89, 21);
             this.txtFakturaBroj.TabIndex = 1;
+            this.txtFakturaBroj.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtFakturaBroj_KeyDown);
             // 
             // lblTxtBroj
             // 
@@ -285,7 +285,7 @@ namespace evveVio.DokumentZaUnistuvanje
             this.ostanataVerednostDataGridViewTextBoxColumn.DataPropertyName = "OstanataVerednost";
             dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             this.ostanataVerednostDataGridViewTextBoxColumn.DefaultCellStyle = dataGridViewCellStyle8;
-            this.ostanataVerednostDataGridViewTextBoxColumn.HeaderText = "Вредност";
+            this.ostanataVerednostDataGridViewTextBoxColumn.HeaderText = "Останата Вредност";
             this.ostanataVerednostDataGridViewTextBoxColumn.Name = "ostanataVerednostDataGridViewTextBoxColumn";
             this.ostanataVerednostDataGridViewTextBoxColumn.ReadOnly = true;
             // 

@@ -10,6 +10,9 @@ CREATE TABLE tblMeni (
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 3, N'Приемница')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 12, N'Документ за уништување')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 13, N'Извештај за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 GO
@@ -26,6 +29,8 @@ CREATE TABLE tblTipNaDokument (
     RedenBroj int NOT NULL,
     VidNaCarinskaDeklracija nvarchar(10) NULL
 )
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('016', N'Приемница', 0)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('025', N'Документ за уништување', 0)
 GO
 
 CREATE TABLE tblDefaultKonfiguracija (
@@ -96,5 +101,31 @@ CREATE TABLE tblKomintent (
     Kontakt nvarchar(50) NULL,
     OdZemjata nchar(1) NULL,
     Distributer nvarchar(5) NULL
+)
+GO
+
+CREATE TABLE tblDokumentZaUnistuvanje (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    Datum datetime NOT NULL,
+    FakturaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaDatum datetime NOT NULL,
+    StokataJaPredal nvarchar(50) NOT NULL,
+    StokataJaPrimil nvarchar(50) NOT NULL
+)
+GO
+
+CREATE TABLE tblDokumentZaUnistuvanjeStavka (
+    DokumentID int NOT NULL,
+    RedenBroj int NOT NULL,
+    ProizvodSifra nvarchar(20) NOT NULL,
+    CarinskaTarifa nvarchar(10) NOT NULL,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    EdMerka nvarchar(10) NOT NULL,
+    Kolicina float NOT NULL,
+    UCDEdMerka nvarchar(10) NOT NULL,
+    UCDKolicina float NOT NULL,
+    UCDMasa float NOT NULL
 )
 GO

@@ -1,0 +1,33 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using evveVio.SQLConnection;
+
+namespace evveVio.Common
+{
+    /// <summary>
+    /// Remaining quantities of the lohn production, read from the year database on the shared
+    /// connection.
+    /// </summary>
+    public static class LonFunctions
+    {
+        /// <summary>
+        /// The quantity of a material on the incoming invoices of a customs declaration, in the
+        /// invoices' unit, less what the destruction documents of those invoices destroyed.
+        /// </summary>
+        public static decimal GetOstanatMaterijal(string proizvodSifra, string carinskaDeklaracijaBroj)
+        {
+            string sql = "SELECT ISNULL((SELECT SUM(s.Kolicina) FROM tblVleznaFakturaStavka s " +
+                         " INNER JOIN tblVleznaFaktura f ON f.DokumentID = s.DokumentID " +
+                         " WHERE f.CarinskaDeklaracijaBroj = @CarinskaDeklaracijaBroj AND s.ProizvodSifra = @ProizvodSifra), 0) " +
+                         " - ISNULL((SELECT SUM(s.Kolicina) FROM tblDokumentZaUnistuvanjeStavka s " +
+                         " INNER JOIN tblDokumentZaUnistuvanje d ON d.DokumentID = s.DokumentID " +
+                         " INNER JOIN tblVleznaFaktura f ON f.Broj = d.FakturaBroj " +
+                         " WHERE f.CarinskaDeklaracijaBroj = @CarinskaDeklaracijaBroj AND s.ProizvodSifra = @ProizvodSifra), 0) ";
+            SqlCommand comm = new SqlCommand(sql, CSQLConnection.m_conn);
+            comm.Parameters.Add("@CarinskaDeklaracijaBroj", SqlDbType.NVarChar).Value = carinskaDeklaracijaBroj;
+            comm.Parameters.Add("@ProizvodSifra", SqlDbType.NVarChar).Value = proizvodSifra;
+            return Convert.ToDecimal(comm.ExecuteScalar());
+        }
+    }
+}
