@@ -94,7 +94,7 @@ namespace evveVio.Priemnica
 				cellRdBroj.NextCollumn();
 
 				iRange = sheet.get_Range( cellRdBroj.Cell, cellRdBroj.Cell);
-				iRange.Value2 = String.Format("{0}.", priemnicaRow.ProizvodIme.Trim() );
+				iRange.Value2 = priemnicaRow.ProizvodIme.Trim();
 
 				cellRdBroj.NextCollumn();
 				iRange = sheet.get_Range( cellRdBroj.Cell, cellRdBroj.Cell);
