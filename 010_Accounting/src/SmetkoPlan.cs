@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
-using evveVio.Glavna;
 using evveVio.Controls;
-using evveVio.Kontrol.Glavna;
-using evveVio.DataBase;
 using evveVio.SQLConnection;
-using sqlConnection;
 
 
 

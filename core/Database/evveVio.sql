@@ -12,6 +12,7 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински та
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
 GO
 
 CREATE TABLE tblArhiva (
@@ -96,5 +97,15 @@ CREATE TABLE tblKomintent (
     Kontakt nvarchar(50) NULL,
     OdZemjata nchar(1) NULL,
     Distributer nvarchar(5) NULL
+)
+GO
+
+CREATE TABLE tblLice (
+    Lice nvarchar(5) NOT NULL PRIMARY KEY,
+    LiceIme nvarchar(50) NULL,
+    Operator nvarchar(10) NULL,
+    SifFisk nvarchar(10) NULL,
+    OperMesto nvarchar(10) NULL,
+    Aktivna nchar(1) NULL
 )
 GO
