@@ -43,7 +43,7 @@ namespace evveVio.Tests
 
         static void Key(ListView list, Keys key)
         {
-            Call(list.Parent, "lstViewAllLica_KeyDown", list, new KeyEventArgs(key));
+            Call(list, "OnKeyDown", new KeyEventArgs(key));
         }
 
         [Fact]
