@@ -8,6 +8,7 @@ CREATE TABLE tblMeni (
     NASLOV nvarchar(100) NOT NULL
 )
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 6, N'Комитенти')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')

@@ -111,10 +111,10 @@ namespace Accounting
                 }
                 catch (Exception excTran)
                 {
-                    // A failed write is rolled back and reported here. The flag is not changed, so
-                    // the method still returns true.
+                    // A failed write is rolled back and reported here, and the method returns false.
                     tblSqlTrans.Rollback();
 				    MessageBox.Show(excTran.Message.ToString());
+                    flag = false;
                 }
                 tblSqlTrans = null;
 			}

@@ -3,7 +3,7 @@ namespace Accounting
     /// <summary>
     /// A business partner (tblKomintent). Every text starts empty, never null.
     /// </summary>
-    public class CKomintent
+    public class CKomintent : IKomintent
     {
         public string Firma { get; set; } = string.Empty;
         public string Ime { get; set; } = string.Empty;
@@ -18,5 +18,21 @@ namespace Accounting
         public string Kontakt { get; set; } = string.Empty;
         public string Distributer { get; set; } = string.Empty;
         public bool OdZemjata { get; set; }
+
+        public bool New()
+        {
+            Firma = Ime = Adresa = Oznaka = Mesto = PostenskiBroj = string.Empty;
+            ZiroSmetka = DeponentnaBanka = Telefon = Telefax = Kontakt = Distributer = string.Empty;
+            OdZemjata = false;
+            return true;
+        }
+
+        /// <summary>
+        /// False when the write failed; the helper has already shown why.
+        /// </summary>
+        public bool Save()
+        {
+            return new CDBKomintent().SaveKomintent(this);
+        }
     }
 }

@@ -1,0 +1,11 @@
+namespace Accounting
+{
+	/// <summary>
+	/// Summary description for IDBKomintent.
+	/// </summary>
+	public interface IDBKomintent
+	{
+		bool SaveKomintent(IKomintent Komintent);
+		void InsertKomintent(CColKomintent collKomintent);
+	}
+}
