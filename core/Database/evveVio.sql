@@ -8,6 +8,7 @@ CREATE TABLE tblMeni (
     NASLOV nvarchar(100) NOT NULL
 )
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 6, N'Комитенти')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 8, N'Тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 9, N'Производи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
