@@ -8,12 +8,15 @@ CREATE TABLE tblMeni (
     NASLOV nvarchar(100) NOT NULL
 )
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 6, N'Комитенти')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 8, N'Тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 9, N'Производи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
 GO
 
 CREATE TABLE tblArhiva (
@@ -101,6 +104,14 @@ CREATE TABLE tblKomintent (
 )
 GO
 
+CREATE TABLE tblLice (
+    Lice nvarchar(5) NOT NULL PRIMARY KEY,
+    LiceIme nvarchar(50) NULL,
+    Operator nvarchar(10) NULL,
+    SifFisk nvarchar(10) NULL,
+    OperMesto nvarchar(10) NULL,
+    Aktivna nchar(1) NULL
+)
 CREATE TABLE tblEdmerka (
     Edmerka nvarchar(2) NOT NULL PRIMARY KEY,
     EdmerkaIme nvarchar(50) NULL,
@@ -148,11 +159,24 @@ CREATE TABLE tblRabotenNalog (
     Broj nvarchar(15) NOT NULL,
     Datum datetime NOT NULL,
     FakturaBroj nvarchar(20) NOT NULL,
-    CarinskaDeklaracija nvarchar(20) NOT NULL,
-    ModelSifra nvarchar(20) NOT NULL,
-    ModelOpis nvarchar(50) NOT NULL,
+    CarinskaDeklaracija nvarchar(30) NOT NULL,
+    ModelSifra nvarchar(30) NOT NULL,
+    ModelOpis nvarchar(64) NOT NULL,
     Kolicina decimal(18,4) NOT NULL,
     Zatvoren nchar(1) NOT NULL
 )
-INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('037', N'Работен налог', 0)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('017', N'Работен налог', 0)
+GO
+
+CREATE TABLE tblPriemnicaOdProizvodstvo (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(15) NOT NULL,
+    Datum datetime NOT NULL,
+    RabotenNalogID int NOT NULL,
+    RabotenNalogBroj nvarchar(15) NOT NULL,
+    CarinskaDeklaracijaID nvarchar(30) NOT NULL,
+    ModelSifra nvarchar(30) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('020', N'Приемница од производство', 0)
 GO
