@@ -112,6 +112,8 @@ CREATE TABLE tblLice (
     OperMesto nvarchar(10) NULL,
     Aktivna nchar(1) NULL
 )
+GO
+
 CREATE TABLE tblEdmerka (
     Edmerka nvarchar(2) NOT NULL PRIMARY KEY,
     EdmerkaIme nvarchar(50) NULL,
