@@ -37,7 +37,7 @@ namespace evveVio.Controls
         }
 
         /// <summary>
-        /// One row a item, its cells from the item; the first row is highlighted.
+        /// One row an item, its cells from the item; the first row is highlighted.
         /// </summary>
         protected void Fill(IEnumerable items, Func<object, string[]> cells)
         {
