@@ -308,6 +308,7 @@ namespace evveVio.DokumentZaUnistuvanje
         private void Save()
         {
             IDokumentNumber number = (IDokumentNumber)oXServices.Services.GetService(typeof(IDokumentNumber));
+            dsDokument.tblDokumentZaUnistuvanje.Clear();
             DSDokumentZaUnistuvanje.tblDokumentZaUnistuvanjeRow dokument = dsDokument.tblDokumentZaUnistuvanje.NewtblDokumentZaUnistuvanjeRow();
             dokument.DokumentID = number.GetDokumentID();
             dokument.Broj = txtBroj.Text.Trim() != string.Empty ? txtBroj.Text.Trim() : number.GetDokumentBroj(NUMERACIJA);
@@ -351,7 +352,6 @@ namespace evveVio.DokumentZaUnistuvanje
             {
                 transaction.Dispose();
             }
-            dsDokument.tblDokumentZaUnistuvanje.Clear();
             dsDokument.tblDokumentZaUnistuvanje.Rows.Add(dokument);
             txtBroj.Text = dokument.Broj;
             Snimen();
