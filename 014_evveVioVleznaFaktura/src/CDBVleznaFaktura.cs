@@ -4,7 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 using evveVio.Base;
 using ZalmeDor.Services;
-using evveVio.VleznaFaktura.DataSet.FakturaStavka;
+using tblStavkiDataTable = evveVio.VleznaFaktura.DataSet.FakturaStavka.tblStavkiDataTable;
+using tblStavkiRow = evveVio.VleznaFaktura.DataSet.FakturaStavka.tblStavkiRow;
 using evveVio.SQLConnection;
 
 namespace evveVio.VleznaFaktura
@@ -76,6 +77,7 @@ namespace evveVio.VleznaFaktura
                 SaveStavki(vleznaFaktuta.DTStavki, DocumentID, transaction);
                 
                 transaction.Commit();
+                vleznaFaktuta.DocumentID = DocumentID;
 
                 bRet = true;
             }

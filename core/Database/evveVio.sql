@@ -10,6 +10,8 @@ CREATE TABLE tblMeni (
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 0, N'Лон производство')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 1, N'Влезна фактура')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 GO
@@ -97,4 +99,70 @@ CREATE TABLE tblKomintent (
     OdZemjata nchar(1) NULL,
     Distributer nvarchar(5) NULL
 )
+GO
+
+CREATE TABLE tblVleznaFaktura (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(30) NOT NULL,
+    CarinskaDeklaracijaDatum datetime NOT NULL,
+    Datum datetime NOT NULL,
+    DatumNaDDO datetime NOT NULL,
+    Carina decimal(18, 2) NOT NULL,
+    DDV decimal(18, 2) NOT NULL,
+    DrugiTrosoci float NOT NULL,
+    Placanje nvarchar(50) NOT NULL,
+    Magacioner nvarchar(50) NOT NULL,
+    StokataJaPrimil nvarchar(50) NOT NULL,
+    StokataJaPredal nvarchar(50) NOT NULL,
+    Komentar nvarchar(255) NOT NULL,
+    Valuta nvarchar(10) NOT NULL,
+    SredenKurs float NOT NULL,
+    Transport float NOT NULL,
+    Lon bit NOT NULL,
+    Carinarnica int NOT NULL,
+    Firma nvarchar(5) NOT NULL,
+    CarinskaIspostava int NULL,
+    PriemnicaID int NULL,
+    PriemnicaBroj nvarchar(20) NULL,
+    PriemnicaDatum datetime NULL
+)
+GO
+
+CREATE TABLE tblVleznaFakturaStavka (
+    DokumentID int NOT NULL,
+    RedenBroj int NOT NULL,
+    ProizvodSifra nvarchar(20) NOT NULL,
+    ProizvodIme nvarchar(100) NOT NULL,
+    Edmerka nvarchar(10) NOT NULL,
+    Kolicina float NOT NULL,
+    NabavnaCena float NOT NULL,
+    Tarifa nvarchar(10) NOT NULL,
+    TarifaProcent float NOT NULL,
+    Grupa nvarchar(10) NOT NULL,
+    GrupaCarina float NOT NULL,
+    GrupaDanok float NOT NULL,
+    Carina float NOT NULL,
+    Danok float NOT NULL,
+    DrugiTrosoci float NOT NULL,
+    CarinskaTarifa nchar(10) NOT NULL,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    UCDEdMerka nvarchar(10) NOT NULL,
+    UCDKolicina float NOT NULL,
+    UCDMasa float NOT NULL,
+    PRIMARY KEY (DokumentID, RedenBroj)
+)
+GO
+
+CREATE VIEW ViewVleznaFakturaStavki AS
+SELECT DokumentID, RedenBroj, ProizvodSifra, ProizvodIme, Edmerka AS EdinicaMerka, Kolicina, NabavnaCena AS Cena,
+    Tarifa AS TarifaIme, TarifaProcent, Grupa AS GrupaID, GrupaCarina, GrupaDanok, Carina, Danok,
+    CarinskaTarifa, CarinskaTarifaIme, UCDEdMerka, UCDKolicina, UCDMasa
+FROM tblVleznaFakturaStavka
+GO
+
+CREATE VIEW ViewVleznaFaktura AS
+SELECT tblVleznaFaktura.Broj, tblKomintent.Ime, tblVleznaFaktura.Datum, tblVleznaFaktura.CarinskaDeklaracijaBroj,
+    tblVleznaFaktura.PriemnicaBroj
+FROM tblVleznaFaktura LEFT OUTER JOIN tblKomintent ON tblVleznaFaktura.Firma = tblKomintent.Firma
 GO

@@ -170,12 +170,7 @@ namespace evveVio.VleznaFaktura.Proizvodi
                 proizvod.Edmerka.Edmerka = (string)drSelected["Edmerka"];
                 proizvod.Tarifa = new Accounting.CTarifa();
                 proizvod.Tarifa.Tarifa = (string)drSelected["Tarifa"];
-                string OProcent=drSelected["Procent"].ToString();
-                // Procent is parsed with CurrentUICulture. This differs from
-                // CDBVleznaFaktura.ReadFloat, which uses CurrentCulture.
-                proizvod.Tarifa.Procent = (float)float.Parse(
-                    OProcent,
-                    System.Threading.Thread.CurrentThread.CurrentUICulture.NumberFormat);
+                proizvod.Tarifa.Procent = Convert.ToSingle(drSelected["Procent"]);
             }
             return proizvod;
         }
