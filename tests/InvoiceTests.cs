@@ -101,7 +101,7 @@ namespace evveVio.Tests
         [Fact]
         public void InvoiceIsSavedOpenedByItsNumberChangedAndUpdated()
         {
-            Sql("INSERT INTO tblKomintent (Firma, Ime) VALUES ('00071', N'Добавувач')");
+            Sql("INSERT INTO tblKomintent (Firma, Ime) VALUES ('00071', N'Омега Увоз')");
             Sql("INSERT INTO tblCarinarnica (CarinarnicaID, CarinarnicaOpis) VALUES (71, N'Скопје'), (72, N'Куманово')");
             using (Form form = new Form())
             {
@@ -131,7 +131,7 @@ namespace evveVio.Tests
                 form.Controls.Add(uc);
                 form.Show();
                 Call(uc, "m_FakturaPopup_Accept", null, Accepted("VF-71"));
-                Assert.Equal("Добавувач", Field<Label>(uc, "lblFirmaIme").Text);
+                Assert.Equal("Омега Увоз", Field<Label>(uc, "lblFirmaIme").Text);
                 Assert.Equal("Куманово", Field<Label>(uc, "lblCarinskaIspostavaOpis").Text);
                 Assert.Equal("UCD-71", Field<txtControl>(uc, "txtCarinskaDeklaracijaBroj").Text);
                 Assert.Equal(new DateTime(2026, 3, 4), Field<DateTimePicker>(uc, "dtpCarinskaDeklaracijaDatum").Value);
@@ -194,7 +194,7 @@ namespace evveVio.Tests
         [Fact]
         public void PickerFiltersInvoicesByNumberAndByPartner()
         {
-            Sql("INSERT INTO tblKomintent (Firma, Ime) VALUES ('00081', N'Алфа'), ('00082', N'Бета')");
+            Sql("INSERT INTO tblKomintent (Firma, Ime) VALUES ('00081', N'Кси Увоз'), ('00082', N'Пси Увоз')");
             CDBVleznaFaktura db = new CDBVleznaFaktura();
             foreach (string[] f in new[] { new[] { "K-81", "00081" }, new[] { "K-811", "00082" }, new[] { "K-82", "00082" } })
                 db.Save(new CVleznaFaktura { Broj = f[0], FirmaSifra = f[1], DTStavki = new evveVio.VleznaFaktura.DataSet.FakturaStavka().tblStavki });
@@ -206,9 +206,9 @@ namespace evveVio.Tests
                 Assert.True(list.FilterSifra("K-82"));
                 Assert.False(list.FilterSifra("K-81"));
                 Assert.Equal(new[] { "K-81", "K-811" }, list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Broj"].Value));
-                list.Filter("Бет");
+                list.Filter("Пси");
                 Assert.Equal(new[] { "K-811", "K-82" }, list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Broj"].Value));
-                Assert.All(list.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("Бета", r.Cells["Ime"].Value));
+                Assert.All(list.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("Пси Увоз", r.Cells["Ime"].Value));
             }
         }
     }

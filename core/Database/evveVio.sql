@@ -136,8 +136,8 @@ GO
 CREATE TABLE tblVleznaFakturaStavka (
     DokumentID int NOT NULL,
     RedenBroj int NOT NULL,
-    ProizvodSifra nvarchar(20) NOT NULL,
-    ProizvodIme nvarchar(100) NOT NULL,
+    ProizvodSifra nvarchar(30) NOT NULL,
+    ProizvodIme nvarchar(64) NOT NULL,
     Edmerka nvarchar(10) NOT NULL,
     Kolicina float NOT NULL,
     NabavnaCena float NOT NULL,
@@ -169,6 +169,8 @@ CREATE VIEW ViewVleznaFaktura AS
 SELECT tblVleznaFaktura.Broj, tblKomintent.Ime, tblVleznaFaktura.Datum, tblVleznaFaktura.CarinskaDeklaracijaBroj,
     tblVleznaFaktura.PriemnicaBroj
 FROM tblVleznaFaktura LEFT OUTER JOIN tblKomintent ON tblVleznaFaktura.Firma = tblKomintent.Firma
+GO
+
 CREATE TABLE tblEdmerka (
     Edmerka nvarchar(2) NOT NULL PRIMARY KEY,
     EdmerkaIme nvarchar(50) NULL,
