@@ -82,7 +82,7 @@ namespace evveVio.Tests
             Assert.Contains(alfa, Listed(pnl));
             Assert.Contains(beta, Listed(pnl));
             pnl.ctrlAllKom.lstViewAllKomintenti.Items.Cast<ListViewItem>().Single(i => i.Text == beta).Selected = true;
-            Call(pnl.ctrlAllKom, "lstViewAllKomintenti_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Call(pnl.ctrlAllKom.lstViewAllKomintenti, "OnKeyDown", new KeyEventArgs(Keys.Return));
             Assert.False(Field<Panel>(pnl, "pnlAddCtrl").Visible);
             Assert.Equal("Бета Конфекција", ime.Text);
             Call(pnl, "txtFirmaSifra_KeyPress", sifra, new KeyPressEventArgs('\x1B'));
@@ -91,11 +91,11 @@ namespace evveVio.Tests
             sifra.Text = "АЛФА";
             Call(pnl, "txtFirmaSifra_KeyDown", sifra, new KeyEventArgs(Keys.Down));
             Assert.Equal(new[] { alfa }, Listed(pnl));
-            Call(pnl.ctrlAllKom, "lstViewAllKomintenti_KeyDown", null, new KeyEventArgs(Keys.Escape));
+            Call(pnl.ctrlAllKom.lstViewAllKomintenti, "OnKeyDown", new KeyEventArgs(Keys.Escape));
             sifra.Text = "конфек";
             Field<ContextMenu>(pnl, "contextMenuKomitent").MenuItems[2].PerformClick();
             Assert.Equal(new[] { beta }, Listed(pnl));
-            Call(pnl.ctrlAllKom, "lstViewAllKomintenti_KeyDown", null, new KeyEventArgs(Keys.Escape));
+            Call(pnl.ctrlAllKom.lstViewAllKomintenti, "OnKeyDown", new KeyEventArgs(Keys.Escape));
 
             // Enter on an existing code opens it for editing, with its code locked.
             sifra.Text = alfa;

@@ -1,6 +1,7 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
-using evveVio.Komintenti;
+using evveVio.Controls;
 
 namespace Accounting
 {
@@ -40,75 +41,48 @@ namespace Accounting
 	}
 
 	/// <summary>
-	/// The partner list under the entry panel: moving previews a partner, Enter (or a double click)
-	/// chooses it, Insert asks for a new one, Escape leaves the list.
+	/// Every partner: code, name, place. It fills the panel's list area.
 	/// </summary>
-	public class ctrlAllKOmintenti : UserControl
+	public class ctrlAllKOmintenti : ctrlAllList
 	{
-		public CKomitentiList lstViewAllKomintenti;
-
 		public event MoveInAllKomintentiEventHandler MoveInAll;
 		public event SelectFromAllKomintentiEventHandler SelectOneOffAllKomintenti;
 		public event NewKomintentEventHandler NewKomintent;
 		public event EscapeFromKomintentiEventHandler EscapeFromKomintenti;
+		public ListView lstViewAllKomintenti;
 
-		public ctrlAllKOmintenti()
+		public ctrlAllKOmintenti() : base(new Size(320, 378), "Шифра", 60, "Име на фирмата", 170, "Место", 80)
 		{
-			lstViewAllKomintenti = new CKomitentiList();
-			lstViewAllKomintenti.HideSelection = false;
-			lstViewAllKomintenti.SelectedIndexChanged += new EventHandler(lstViewAllKomintenti_SelectedIndexChanged);
-			lstViewAllKomintenti.KeyDown += new KeyEventHandler(lstViewAllKomintenti_KeyDown);
-			Dock = DockStyle.Fill;
-			Controls.Add(lstViewAllKomintenti);
+			lstViewAllKomintenti = m_List;
 		}
 
-		/// <summary>
-		/// Shows the partners the collection holds now, the first one selected.
-		/// </summary>
 		public void Initialize(CColKomintent colKomintent)
 		{
-			lstViewAllKomintenti.Items.Clear();
-			foreach (CKomintent komintent in colKomintent)
-			{
-				ListViewItem lvi = new ListViewItem(komintent.Firma);
-				lvi.SubItems.Add(komintent.Ime);
-				lvi.SubItems.Add(komintent.Mesto);
-				lvi.Tag = komintent;
-				lstViewAllKomintenti.Items.Add(lvi);
-			}
-			if (lstViewAllKomintenti.Items.Count > 0)
-				lstViewAllKomintenti.Items[0].Selected = true;
+			Fill(colKomintent, o => { CKomintent k = (CKomintent)o; return new string[] { k.Firma, k.Ime, k.Mesto }; });
 		}
 
-		private void lstViewAllKomintenti_SelectedIndexChanged(object sender, EventArgs e)
+		protected override void OnSelect(string sifra)
 		{
-			if (MoveInAll != null && lstViewAllKomintenti.SelectedItems.Count > 0)
-			{
-				CKomintent komintent = (CKomintent)lstViewAllKomintenti.SelectedItems[0].Tag;
-				MoveInAll(this, new MoveInAllKomintentiEventArgs(komintent.Firma, komintent.Ime));
-			}
+			if (SelectOneOffAllKomintenti != null)
+				SelectOneOffAllKomintenti(this, new SelectFromAllKomintentiEventArgs(sifra));
 		}
 
-		private void lstViewAllKomintenti_KeyDown(object sender, KeyEventArgs e)
+		protected override void OnNew()
 		{
-			switch (e.KeyCode)
-			{
-				case Keys.Return:
-					string firma = "";
-					if (lstViewAllKomintenti.SelectedItems.Count > 0)
-						firma = lstViewAllKomintenti.SelectedItems[0].Text;
-					if (SelectOneOffAllKomintenti != null)
-						SelectOneOffAllKomintenti(this, new SelectFromAllKomintentiEventArgs(firma));
-					break;
-				case Keys.Insert:
-					if (NewKomintent != null)
-						NewKomintent(this, new NewKomintentEventArgs());
-					break;
-				case Keys.Escape:
-					if (EscapeFromKomintenti != null)
-						EscapeFromKomintenti(this, new EscapeFromKomintentiEventArgs());
-					break;
-			}
+			if (NewKomintent != null)
+				NewKomintent(this, new NewKomintentEventArgs());
+		}
+
+		protected override void OnEscape()
+		{
+			if (EscapeFromKomintenti != null)
+				EscapeFromKomintenti(this, new EscapeFromKomintentiEventArgs());
+		}
+
+		protected override void OnMove(ListViewItem item)
+		{
+			if (MoveInAll != null)
+				MoveInAll(this, new MoveInAllKomintentiEventArgs(item.Text, item.SubItems[1].Text));
 		}
 	}
 }
