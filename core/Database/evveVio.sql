@@ -18,6 +18,7 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 1, N'Влезна факт
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
 GO
 
 CREATE TABLE tblArhiva (
@@ -169,6 +170,16 @@ CREATE VIEW ViewVleznaFaktura AS
 SELECT tblVleznaFaktura.Broj, tblKomintent.Ime, tblVleznaFaktura.Datum, tblVleznaFaktura.CarinskaDeklaracijaBroj,
     tblVleznaFaktura.PriemnicaBroj
 FROM tblVleznaFaktura LEFT OUTER JOIN tblKomintent ON tblVleznaFaktura.Firma = tblKomintent.Firma
+GO
+
+CREATE TABLE tblLice (
+    Lice nvarchar(5) NOT NULL PRIMARY KEY,
+    LiceIme nvarchar(50) NULL,
+    Operator nvarchar(10) NULL,
+    SifFisk nvarchar(10) NULL,
+    OperMesto nvarchar(10) NULL,
+    Aktivna nchar(1) NULL
+)
 GO
 
 CREATE TABLE tblEdmerka (
