@@ -9,7 +9,8 @@ namespace Accounting
     /// and, with AllowNegative, a leading minus. Leaving the box takes the typed number rounded to
     /// NumericScaleOnLostFocus; a number that is negative without AllowNegative, zero without
     /// ZeroIsValid, longer than NumericPrecision digits or not a number is refused and the previous
-    /// value comes back.
+    /// value comes back. Read while the box has the focus (a popup accepted with a key), the value
+    /// is the typed number by the same rules.
     /// </summary>
     public class txtNumericControl : TextBox
     {
@@ -24,7 +25,12 @@ namespace Accounting
 
         public object NumericValue
         {
-            get { return m_Value; }
+            get
+            {
+                if (this.Focused)
+                    TakeTyped();
+                return m_Value;
+            }
             set
             {
                 Change(Convert.ToDecimal(value));
@@ -88,6 +94,13 @@ namespace Accounting
 
         protected override void OnLeave(EventArgs e)
         {
+            TakeTyped();
+            this.Text = Format(m_ScaleOnLostFocus);
+            base.OnLeave(e);
+        }
+
+        private void TakeTyped()
+        {
             decimal typed;
             if (decimal.TryParse(this.Text.Trim().Replace(',', '.'), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out typed))
             {
@@ -96,8 +109,6 @@ namespace Accounting
                 if ((typed >= 0 || m_AllowNegative) && (typed != 0 || m_ZeroIsValid) && !tooLong)
                     Change(typed);
             }
-            this.Text = Format(m_ScaleOnLostFocus);
-            base.OnLeave(e);
         }
 
         private void Change(decimal value)

@@ -77,10 +77,13 @@ namespace evveVio.Controls.Popup
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            if (e.KeyData == m_AcceptKey && m_PopupList.AllowClose())
+            if (e.KeyData == m_AcceptKey)
             {
+                // Handled even when the list refuses, so the list does not see the key again
+                // and refuse a second time.
                 e.Handled = true;
-                this.DialogResult = DialogResult.OK;
+                if (m_PopupList.AllowClose())
+                    this.DialogResult = DialogResult.OK;
             }
             else if (e.KeyData == m_CancelKey)
             {
