@@ -14,9 +14,9 @@ namespace evveVio.DokumentZaUnistuvanje
 {
     /// <summary>
     /// Destruction document of the materials of an incoming invoice: the invoice is picked by its
-    /// number (Enter or the popup), the items are entered with CUnistuvanjeStavkaPopup (Insert in
-    /// the list, or "Нова ставка"). Save stores the document, numbered "025" when its number is
-    /// left empty; Enter on the number of a saved document opens it again for printing.
+    /// number (Enter or the popup), the items are entered with CUnistuvanjeStavkaPopup ("Нова
+    /// ставка"). Save stores the document, numbered "025" when its number is left empty; Enter on
+    /// the number of a saved document opens it again for printing.
     /// </summary>
     public class FrmDokumentZaUnistuvanje : Form
     {
@@ -95,7 +95,7 @@ namespace evveVio.DokumentZaUnistuvanje
             this.gbDokument = new GroupBox();
             this.lblBroj = NewLabel("Број:", 12, 22);
             this.txtBroj = new Accounting.txtControl();
-            this.lblDatum = NewLabel("Датум:", 230, 22);
+            this.lblDatum = NewLabel("Датум:", 290, 22);
             this.dtpDatum = new DateTimePicker();
             this.lblDeklaracija = NewLabel("Царинска декларација:", 12, 50);
             this.txtCarinskaDeklaracija = new Accounting.txtControl();
@@ -142,10 +142,10 @@ namespace evveVio.DokumentZaUnistuvanje
             this.gbDokument.Text = "Документ за уништување";
             Place(this.txtBroj, "txtBroj", 170, 19, 100, 1);
             this.txtBroj.KeyDown += new KeyEventHandler(this.txtBroj_KeyDown);
-            Place(this.dtpDatum, "dtpDatum", 290, 19, 105, 2);
+            Place(this.dtpDatum, "dtpDatum", 340, 19, 105, 2);
             this.dtpDatum.Format = DateTimePickerFormat.Short;
             Place(this.txtCarinskaDeklaracija, "txtCarinskaDeklaracija", 170, 47, 115, 3);
-            Place(this.dtpCarinskaDeklaracijaDatum, "dtpCarinskaDeklaracijaDatum", 290, 47, 105, 4);
+            Place(this.dtpCarinskaDeklaracijaDatum, "dtpCarinskaDeklaracijaDatum", 340, 47, 105, 4);
             this.dtpCarinskaDeklaracijaDatum.Format = DateTimePickerFormat.Short;
             Place(this.txtStokataJaPredal, "txtStokataJaPredal", 170, 75, 160, 5);
             Place(this.txtStokataJaPrimil, "txtStokataJaPrimil", 480, 75, 160, 6);
@@ -203,11 +203,8 @@ namespace evveVio.DokumentZaUnistuvanje
             // m_StavkaPopup
             // 
             this.m_StavkaPopup.AcceptKey = Keys.Insert;
-            this.m_StavkaPopup.AutoShow = true;
-            this.m_StavkaPopup.AutoShowKey = Keys.Insert;
             this.m_StavkaPopup.CancelKey = Keys.Escape;
             this.m_StavkaPopup.FormSize = new System.Drawing.Size(390, 165);
-            this.m_StavkaPopup.ParentControl = this.dgStavki;
             this.m_StavkaPopup.ShowSaerch = false;
             this.m_StavkaPopup.Popup += new System.ComponentModel.CancelEventHandler(this.m_StavkaPopup_Popup);
             this.m_StavkaPopup.Accept += new PopupFormEventHandler(this.m_StavkaPopup_Accept);
@@ -298,7 +295,6 @@ namespace evveVio.DokumentZaUnistuvanje
             btnStavka.Enabled = false;
             btnSave.Enabled = false;
             btnPrint.Enabled = true;
-            m_StavkaPopup.AutoShow = false;
         }
 
         /// <summary>
