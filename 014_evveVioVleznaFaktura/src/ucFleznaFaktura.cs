@@ -382,28 +382,20 @@ namespace evveVio.VleznaFaktura
                 column.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 dgStavki.Columns.Add(column);
             }
+            dgStavki.Columns["ProizvodIme"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             dgStavki.KeyDown += new KeyEventHandler(dgStavki_KeyDown);
             dgStavki.DoubleClick += new EventHandler(IzmeniStavka);
             dgStavki.UserDeletedRow += new DataGridViewRowEventHandler(dgStavki_UserDeletedRow);
 
-            Button btnNovaStavka = Add(new Button(), 8, 19, 110);
-            btnNovaStavka.Top = 520;
-            btnNovaStavka.Text = "Нова ставка";
-            btnNovaStavka.Click += new EventHandler(NovaStavka);
-            Button btnIzmeniStavka = Add(new Button(), 125, 19, 110);
-            btnIzmeniStavka.Top = 520;
-            btnIzmeniStavka.Text = "Измени ставка";
-            btnIzmeniStavka.Click += new EventHandler(IzmeniStavka);
-            Button btnSnimi = Add(new Button(), 242, 19, 80);
-            btnSnimi.Top = 520;
-            btnSnimi.Text = "Сними";
-            btnSnimi.Click += new EventHandler(btnSnimi_Click);
+            AddButton("Нова ставка", 8, new EventHandler(NovaStavka));
+            AddButton("Измени ставка", 125, new EventHandler(IzmeniStavka));
+            AddButton("Сними", 242, new EventHandler(btnSnimi_Click));
             AddLabel("Царина:", 410, 19).Top = 524;
-            lblCarina = Add(new Label(), 470, 19, 100);
+            lblCarina = Add(new Label(), 560, 19, 100);
             lblCarina.Top = 524;
-            AddLabel("ДДВ:", 590, 19).Top = 524;
-            lblDDV = Add(new Label(), 640, 19, 100);
-            lblDDV.Top = 524;
+            AddLabel("ДДВ:", 410, 19).Top = 548;
+            lblDDV = Add(new Label(), 560, 19, 100);
+            lblDDV.Top = 548;
             this.ResumeLayout(false);
         }
 
@@ -420,6 +412,15 @@ namespace evveVio.VleznaFaktura
             control.Bounds = new Rectangle(x, 10 + 27 * row, width, 21);
             this.Controls.Add(control);
             return control;
+        }
+
+        private void AddButton(string text, int x, EventHandler click)
+        {
+            Button button = new Button();
+            button.Bounds = new Rectangle(x, 520, 110, 25);
+            button.Text = text;
+            button.Click += click;
+            this.Controls.Add(button);
         }
 
         private static DateTimePicker Datum()

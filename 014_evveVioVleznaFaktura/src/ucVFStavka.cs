@@ -253,10 +253,11 @@ namespace evveVio.VleznaFaktura
             txtNumGrupaDanok = Add(Num(2), 11, 110);
 
             Button btnOk = Add(new Button(), 12, 80);
+            btnOk.Height = 25;
             btnOk.Text = "OK";
             btnOk.Click += new EventHandler(btnOk_Click);
             Button btnCancel = Add(new Button(), 12, 80);
-            btnCancel.Left = 220;
+            btnCancel.Bounds = new Rectangle(220, btnOk.Top, 80, 25);
             btnCancel.Text = "Откажи";
             btnCancel.Click += new EventHandler(btnCancel_Click);
             this.ResumeLayout(false);
