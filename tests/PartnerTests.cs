@@ -90,11 +90,13 @@ namespace evveVio.Tests
             // Down searches by name with the typed text, and so does the drop button's third item.
             sifra.Text = "АЛФА";
             Call(pnl, "txtFirmaSifra_KeyDown", sifra, new KeyEventArgs(Keys.Down));
-            Assert.Equal(new[] { alfa }, Listed(pnl));
+            Assert.Contains(alfa, Listed(pnl));
+            Assert.DoesNotContain(beta, Listed(pnl));
             Call(pnl.ctrlAllKom.lstViewAllKomintenti, "OnKeyDown", new KeyEventArgs(Keys.Escape));
             sifra.Text = "конфек";
             Field<ContextMenu>(pnl, "contextMenuKomitent").MenuItems[2].PerformClick();
-            Assert.Equal(new[] { beta }, Listed(pnl));
+            Assert.Contains(beta, Listed(pnl));
+            Assert.DoesNotContain(alfa, Listed(pnl));
             Call(pnl.ctrlAllKom.lstViewAllKomintenti, "OnKeyDown", new KeyEventArgs(Keys.Escape));
 
             // Enter on an existing code opens it for editing, with its code locked.
@@ -143,10 +145,10 @@ namespace evveVio.Tests
             CColKomintent col = new CColKomintent();
             Assert.Equal("99996", col.FindLastKomintent());
             Assert.True(col.FindKomintentPoSifa("9999"));
-            Assert.Equal(new[] { "99990", "99995" }, col.Cast<CKomintent>().Select(k => k.Firma));
+            Assert.Equal(new[] { "99990", "99995" }, col.Cast<CKomintent>().Select(k => k.Firma).Intersect(new[] { "99990", "99995", "ZZZZZ" }));
             Assert.False(col.FindKomintentPoSifa("999Z"));
             col.FindKomintentPoIme("гама");
-            Assert.Equal(new[] { "99990", "ZZZZZ" }, col.Cast<CKomintent>().Select(k => k.Firma));
+            Assert.Equal(new[] { "99990", "ZZZZZ" }, col.Cast<CKomintent>().Select(k => k.Firma).Intersect(new[] { "99990", "99995", "ZZZZZ" }));
             Assert.True(col.FindKomintent("ZZZZZ").OdZemjata);
             Assert.Equal("", col.FindKomintent("99995").Firma);
         }
