@@ -122,6 +122,8 @@ namespace evveVio.Tests
                 Line(nova, Proizvod("P2", "Конец", "kg", "B", 5), 30, 3, "5401000000", "1", 100, 40);
                 Line(nova, Proizvod("P3", "Копчиња", "ком", "A", 18), 5, 2, "9606000000", "2", 7, 2);
                 Save(uc);
+                // Saved once, the invoice knows its document: saving again updates it.
+                Save(uc);
             }
 
             CVleznaFaktura saved;
@@ -169,6 +171,33 @@ namespace evveVio.Tests
             Assert.Equal(18m, lines[0].TarifaProcent);
             Assert.Equal(60m, lines[1].UCDKolicina);
             Assert.Equal(3, (int)new SqlCommand("SELECT COUNT(*) FROM tblVleznaFakturaStavka WHERE DokumentID = " + saved.DocumentID, CSQLConnection.m_conn).ExecuteScalar());
+            Assert.Equal(1, (int)new SqlCommand("SELECT COUNT(*) FROM tblVleznaFaktura WHERE Broj = 'VF-71'", CSQLConnection.m_conn).ExecuteScalar());
+        }
+
+        [Fact]
+        public void ProductPickerReadsTheVatPercentAsANumber()
+        {
+            Sql("INSERT INTO tblTarifa (Tarifa, TarifaIme, Procent, Aktivna) VALUES ('Z', N'Тест', 18.5, 'N')");
+            Sql("INSERT INTO tblProizvod (ProizvodSifra, ProizvodIme, Edmerka, Tarifa) VALUES ('PZ1', N'Тест', 'KO', 'Z')");
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture, ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            using (Form form = new Form())
+            {
+                evveVio.VleznaFaktura.Proizvodi.ucProizvodList list = new evveVio.VleznaFaktura.Proizvodi.ucProizvodList();
+                form.Controls.Add(list);
+                form.Show();
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("mk-MK");
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+                    Assert.True(list.FilterSifra("PZ1"));
+                    Assert.Equal(18.5f, ((CProizvod)list.GetSeletedItem()).Tarifa.Procent);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = ui;
+                }
+            }
         }
 
         [Fact]
