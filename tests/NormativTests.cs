@@ -1,13 +1,15 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Accounting;
 using evveVio.Base;
+using evveVio.Carinarnica;
 using evveVio.CarinskiTarifi;
 using evveVio.Controls.Popup;
+using evveVio.SQLConnection;
 using ModelNormativ;
 using ZalmeDor.Services;
 using Xunit;
@@ -89,7 +91,12 @@ namespace evveVio.Tests
         [Fact]
         public void NormsAreEnteredEditedSavedReadBackAndPrinted()
         {
-            string faktura = InvoiceTestData.SavedInvoice();
+            ReceiptTests.SaveInvoice("NV-15", "ЦД-15/1", "NM1", 100m, 2m, "NM2", 50m, 1m);
+            SqlCommand update = new SqlCommand("UPDATE tblVleznaFaktura SET CarinskaDeklaracijaDatum=@Datum, Carinarnica=915, CarinskaIspostava=916 WHERE Broj='NV-15'", CSQLConnection.m_conn);
+            update.Parameters.Add("@Datum", SqlDbType.DateTime).Value = new DateTime(2015, 1, 10);
+            update.ExecuteNonQuery();
+            new CDBCarinarnica().Save(new CCarinarnica { CarinarnicaID = 915, CarinarnicaOpis = "Скопје" });
+            new CDBCarinarnica().Save(new CCarinarnica { CarinarnicaID = 916, CarinarnicaOpis = "Гевгелија" });
             IConfigFunction config = (IConfigFunction)oXServices.Services.GetService(typeof(IConfigFunction));
             foreach (string[] value in new[] { new[] { "LON_ODOBRENIE_BROJ", "ОП/15" }, new[] { "LON_ODOBRENIE_DATUM", "01.02.15" } })
             {
@@ -97,54 +104,50 @@ namespace evveVio.Tests
                 o.Vrednost = value[1];
                 config.SaveConfig(o);
             }
-            new oXModelNormativ().Execude();
-            frmNormativ form = Application.OpenForms.OfType<frmNormativ>().Single();
+            frmNormativ form = (frmNormativ)ReceiptTests.OpenFromMenu("pr11p02", "02. Нормативи");
             DataGridView modeli = Field<DataGridView>(form, "dgModeli"), materijali = Field<DataGridView>(form, "dgMaterijali");
-            Call(form, "fakturaPopup1_Accept", null, Accepted(faktura));
+            Call(form, "fakturaPopup1_Accept", null, Accepted("NV-15"));
             Assert.Equal("ЦД-15/1", Field<txtControl>(form, "txtDeklaracija").Text);
 
             Model(form, "btnNovModel", "M1", 200, "6203000000");
             Model(form, "btnNovModel", "M2", 50, "6204000000");
             Select(modeli, 0);
-            Material(form, "btnNovMaterijal", "Штоф", 1.5m);
-            Material(form, "btnNovMaterijal", "Конец", 0.25m);
+            Material(form, "btnNovMaterijal", "Материјал NM1", 1.5m);
+            Material(form, "btnNovMaterijal", "Материјал NM2", 0.25m);
             Select(modeli, 1);
-            Material(form, "btnNovMaterijal", "Штоф", 2m);
-            Material(form, "btnNovMaterijal", "Конец", 0.5m);
-            Assert.Equal(new[] { "MAT1|2|100", "MAT2|0.5|25" }, Rows(materijali, "ProizvodSifra", "Normativ", "Kolicina"));
+            Material(form, "btnNovMaterijal", "Материјал NM1", 2m);
+            Material(form, "btnNovMaterijal", "Материјал NM2", 0.5m);
+            Assert.Equal(new[] { "NM1|2|100", "NM2|0.5|25" }, Rows(materijali, "ProizvodSifra", "Normativ", "Kolicina"));
 
             // Editing keeps the line's material; the model's new quantity carries its materials'.
             Select(materijali, 1);
             Material(form, "btnIzmeniMaterijal", null, 0.4m);
             Model(form, "btnIzmeniModel", null, 100, "6204100000");
-            Assert.Equal(new[] { "MAT1|2|200", "MAT2|0.4|40" }, Rows(materijali, "ProizvodSifra", "Normativ", "Kolicina"));
+            Assert.Equal(new[] { "NM1|2|200", "NM2|0.4|40" }, Rows(materijali, "ProizvodSifra", "Normativ", "Kolicina"));
             Field<Button>(form, "btnSnimi").PerformClick();
             form.Close();
 
-            new oXModelNormativ().Execude();
-            form = Application.OpenForms.OfType<frmNormativ>().Single();
-            Call(form, "fakturaPopup1_Accept", null, Accepted(faktura));
+            form = (frmNormativ)ReceiptTests.OpenFromMenu("pr11p02", "02. Нормативи");
+            Call(form, "fakturaPopup1_Accept", null, Accepted("NV-15"));
             modeli = Field<DataGridView>(form, "dgModeli");
             materijali = Field<DataGridView>(form, "dgMaterijali");
             Assert.Equal(new[] { "M1|200|6203000000", "M2|100|6204100000" }, Rows(modeli, "ProizvodSifra", "Kolicina", "CarinskaTarifa"));
             Select(modeli, 0);
-            Assert.Equal(new[] { "MAT1|1.5|300", "MAT2|0.25|50" }, Rows(materijali, "ProizvodSifra", "Normativ", "Kolicina"));
+            Assert.Equal(new[] { "NM1|1.5|300", "NM2|0.25|50" }, Rows(materijali, "ProizvodSifra", "Normativ", "Kolicina"));
 
-            string printFolder = Path.Combine(Application.StartupPath, "Print");
-            string[] before = Directory.Exists(printFolder) ? Directory.GetFiles(printFolder) : new string[0];
             Field<Button>(form, "btnPecati").PerformClick();
-            string print = File.ReadAllText(Directory.GetFiles(printFolder, "Normativ_*").Except(before).Single());
             form.Close();
-            string expected = string.Join("\n",
+            string[] print = ReceiptTests.LastPrint("Normativ");
+            string[] expected = {
                 "2 !F5\tОП/15", "2 !H5\t01.02.15", "2 !P5\t915 Скопје", "2 !P6\t916 Гевгелија", "2 !O8\tЦД-15/1", "2 !O10\t" + new DateTime(2015, 1, 10).ToShortDateString(),
                 "2 !Q11\t" + new DateTime(2015, 4, 10).ToShortDateString(),
-                "2 !B18\t6203000000", "2 !F18\tТарифа 6203000000", "2 !I18\t5407000000", "2 !N18\tТкаенини", "2 !R18\t1.5",
-                "2 !I19\t5401000000", "2 !N19\tКонци", "2 !R19\t0.25", "2 !G20\tM1", "2 !F21\t200",
-                "3 !B18\t6204100000", "3 !F18\tТарифа 6204100000", "3 !I18\t5407000000", "3 !R18\t2",
-                "3 !I19\t5401000000", "3 !R19\t0.4", "3 !G20\tM2", "3 !F21\t100", "3 !R46\tСтрaна 2");
-            foreach (string line in expected.Split('\n'))
-                Assert.Contains(line + "\n", print);
-            Assert.DoesNotContain("Sheet1", print);
+                "2 !B18\t6203000000", "2 !F18\tТарифа 6203000000", "2 !I18\t52081100", "2 !N18\tТкаенина", "2 !R18\t1.5",
+                "2 !I19\t52081100", "2 !R19\t0.25", "2 !G20\tM1", "2 !F21\t200",
+                "3 !B18\t6204100000", "3 !F18\tТарифа 6204100000", "3 !I18\t52081100", "3 !R18\t2",
+                "3 !I19\t52081100", "3 !R19\t0.4", "3 !G20\tM2", "3 !F21\t100", "3 !R46\tСтрaна 2" };
+            foreach (string line in expected)
+                Assert.Contains(line, print);
+            Assert.DoesNotContain(print, l => l.StartsWith("Sheet1"));
         }
 
         [Fact]
