@@ -58,7 +58,7 @@ namespace evveVio.Tests
             }
         }
 
-        static string[] Cells(string[] print, int row)
+        internal static string[] Cells(string[] print, int row)
         {
             return print.Where(l => l.StartsWith("Sheet1!") && l.Split('\t')[0].Substring(7).TrimStart("ABCDEFGHIJKLMNOPQRSTUVWXYZ".ToCharArray()) == row.ToString())
                 .Select(l => l.Split('\t')[1]).ToArray();

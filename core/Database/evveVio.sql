@@ -19,6 +19,7 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 3, N'Приемница')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 12, N'Документ за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 13, N'Извештај за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 11, N'Лист за пресметка')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
@@ -280,4 +281,8 @@ CREATE TABLE tblPriemnicaOdProizvodstvo (
     Kolicina decimal(18,4) NOT NULL
 )
 INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('020', N'Приемница од производство', 0)
+GO
+
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj, VidNaCarinskaDeklracija) VALUES ('014', N'Влезна фактура', 0, 'IM 5')
+UPDATE tblTipNaDokument SET VidNaCarinskaDeklracija = 'EX 3' WHERE Numeracija = '021'
 GO
