@@ -308,6 +308,8 @@ namespace evveVio.ListZaPresmetka
                 materijal.RazdolzenaKolicina = razdolzeno;
                 materijal.OstanatiDavacki = sostojba;
             }
+            if (dgMaterijali.Rows.Count > 0)
+                dgMaterijali.CurrentCell = dgMaterijali.Rows[0].Cells[0];
         }
 
         /// <summary>
