@@ -14,6 +14,7 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 9, N'Производи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 8, N'Лон излезна фактура')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
@@ -179,4 +180,55 @@ CREATE TABLE tblPriemnicaOdProizvodstvo (
     Kolicina decimal(18,4) NOT NULL
 )
 INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('020', N'Приемница од производство', 0)
+GO
+
+CREATE TABLE tblLonFaktura (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    Datum datetime NOT NULL,
+    Firma nvarchar(5) NOT NULL,
+    Deklaracija nvarchar(30) NOT NULL,
+    CarinskaDeklaracijaDatum datetime NOT NULL,
+    Odobrenie nvarchar(50) NOT NULL,
+    Bruto nvarchar(50) NOT NULL,
+    Komentar nvarchar(255) NOT NULL,
+    VrednostNaUslugata decimal(18,2) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('021', N'Лон излезна фактура', 0)
+GO
+
+CREATE TABLE tblLonFakturaStavka (
+    DokumentID int NOT NULL,
+    RedenBroj int NOT NULL,
+    ProizvodSifra nvarchar(30) NOT NULL,
+    ProizvodIme nvarchar(64) NOT NULL,
+    Edmerka nvarchar(10) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(30) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL,
+    ProdaznaCena decimal(18,4) NOT NULL,
+    Iznos decimal(18,2) NOT NULL,
+    PRIMARY KEY (DokumentID, RedenBroj)
+)
+GO
+
+CREATE VIEW ViewIzleznaFaktura AS
+SELECT tblLonFaktura.Broj, ISNULL(tblKomintent.Ime, '') AS Ime, tblLonFaktura.Datum,
+    tblLonFaktura.Deklaracija AS CarinskaDeklaracijaBroj
+FROM tblLonFaktura LEFT OUTER JOIN tblKomintent ON tblLonFaktura.Firma = tblKomintent.Firma
+GO
+
+CREATE VIEW ViewZProizvedeniModeli AS
+SELECT DISTINCT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme, ISNULL(tblProizvod.Edmerka, '') AS Edmerka,
+    tblPriemnicaOdProizvodstvo.CarinskaDeklaracijaID, tblProizvodNormativ.CarinskaTarifa, tblProizvodNormativ.CarinskaTarifaIme
+FROM tblPriemnicaOdProizvodstvo INNER JOIN tblProizvodNormativ ON tblPriemnicaOdProizvodstvo.ModelSifra = tblProizvodNormativ.ProizvodSifra
+    AND tblPriemnicaOdProizvodstvo.CarinskaDeklaracijaID = tblProizvodNormativ.CarinskaDeklaracijaBroj
+    LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
+GO
+
+CREATE VIEW ViewReproMaterijalNormativCena AS
+SELECT tblReproMaterijaProizvod.ModelSifra AS Proizvod, tblReproMaterijaProizvod.CarinskaDeklaracijaBroj,
+    tblReproMaterijaProizvod.ProizvodSifra, tblReproMaterijaProizvod.Normativ, tblVleznaFakturaStavka.NabavnaCena
+FROM tblReproMaterijaProizvod INNER JOIN tblVleznaFaktura ON tblReproMaterijaProizvod.FakturaBroj = tblVleznaFaktura.Broj
+    INNER JOIN tblVleznaFakturaStavka ON tblVleznaFaktura.DokumentID = tblVleznaFakturaStavka.DokumentID
+    AND tblReproMaterijaProizvod.ProizvodSifra = tblVleznaFakturaStavka.ProizvodSifra
 GO

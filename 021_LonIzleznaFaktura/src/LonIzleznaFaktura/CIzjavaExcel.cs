@@ -5,10 +5,8 @@ using System.Data.SqlClient;
 using System.Xml.Serialization;
 using Microsoft.Office.Interop.Excel;
 using evveVio.Base;
-using evveVio.Base.Popup;
 using evveVio.Base.Excel;
 using evveVio.Controls;
-using evveVio.Controls.Dialogs;
 using evveVio.Common;
 using evveVio.SQLConnection;
 

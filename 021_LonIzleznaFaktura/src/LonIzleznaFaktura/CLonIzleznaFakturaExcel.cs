@@ -157,7 +157,7 @@ namespace LonIzleznaFaktura
             // Excel must be visible for the preview window to appear; it is hidden again once the
             // preview closes.
             appExcel.Visible = true;
-            workBook.PrintPreview();
+            workBook.PrintPreview(Type.Missing);
             appExcel.Visible = false;
         }
 

@@ -14,6 +14,11 @@ namespace LonIzleznaFaktura
         {
             m_ucModelStavka = new ucModelStavka();
             AddPopupList(m_ucModelStavka);
+            // The line's Ok button and its child controls raise Insert as the accept key.
+            AcceptKey = Keys.Insert;
+            AutoShowKey = Keys.Insert;
+            ShowSaerch = false;
+            FormSize = new System.Drawing.Size(330, 215);
         }
 
         /// <summary>

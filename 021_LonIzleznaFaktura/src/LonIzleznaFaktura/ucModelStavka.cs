@@ -28,8 +28,8 @@ namespace LonIzleznaFaktura
         private System.Windows.Forms.Label lblTextKolicina;
         private txtControl txtProizvod;
         private System.Windows.Forms.Label lblTextProizvod;
-        private Accounting.CNumericTextBox txtNumCena;
-        private Accounting.CNumericTextBox txtNumIznos;
+        private Accounting.txtNumericControl txtNumCena;
+        private Accounting.txtNumericControl txtNumIznos;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -69,8 +69,8 @@ namespace LonIzleznaFaktura
             this.lblTextKolicina = new System.Windows.Forms.Label();
             this.txtProizvod = new Accounting.txtControl();
             this.lblTextProizvod = new System.Windows.Forms.Label();
-            this.txtNumCena = new Accounting.CNumericTextBox();
-            this.txtNumIznos = new Accounting.CNumericTextBox();
+            this.txtNumCena = new Accounting.txtNumericControl();
+            this.txtNumIznos = new Accounting.txtNumericControl();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();

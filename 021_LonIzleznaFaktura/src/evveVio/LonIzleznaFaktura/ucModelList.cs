@@ -3,12 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data.SqlClient;
-using evveVio.Base.Popup;
 using evveVio.Controls;
 using evveVio.Controls.Popup;
 using evveVio.SQLConnection;
-using CarinskiDeklaracii;
-using Tabela;
 
 
 namespace evveVio.LonIzleznaFaktura

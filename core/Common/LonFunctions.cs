@@ -1,0 +1,30 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using evveVio.SQLConnection;
+
+namespace evveVio.Common
+{
+    /// <summary>
+    /// Remaining quantities of the lohn production, read from the year database on the shared
+    /// connection.
+    /// </summary>
+    public static class LonFunctions
+    {
+        /// <summary>
+        /// The quantity of a model received from production under a customs declaration, less what
+        /// the outgoing lohn invoices already took of it under that declaration.
+        /// </summary>
+        public static decimal GetOstanatModel(string modelSifra, string carinskaDeklaracija)
+        {
+            string sql = "SELECT ISNULL((SELECT SUM(Kolicina) FROM tblPriemnicaOdProizvodstvo " +
+                         " WHERE ModelSifra = @ModelSifra AND CarinskaDeklaracijaID = @CarinskaDeklaracija), 0) " +
+                         " - ISNULL((SELECT SUM(Kolicina) FROM tblLonFakturaStavka " +
+                         " WHERE ProizvodSifra = @ModelSifra AND CarinskaDeklaracijaBroj = @CarinskaDeklaracija), 0) ";
+            SqlCommand comm = new SqlCommand(sql, CSQLConnection.m_conn);
+            comm.Parameters.Add("@ModelSifra", SqlDbType.NVarChar).Value = modelSifra;
+            comm.Parameters.Add("@CarinskaDeklaracija", SqlDbType.NVarChar).Value = carinskaDeklaracija;
+            return Convert.ToDecimal(comm.ExecuteScalar());
+        }
+    }
+}
