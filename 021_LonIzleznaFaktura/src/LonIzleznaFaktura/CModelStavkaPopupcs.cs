@@ -14,11 +14,12 @@ namespace LonIzleznaFaktura
         {
             m_ucModelStavka = new ucModelStavka();
             AddPopupList(m_ucModelStavka);
-            // The line's Ok button and its child controls raise Insert as the accept key.
+            // The line's Ok button and its child controls raise Insert as the accept key. The
+            // window leaves room for the line's controls grown with the font.
             AcceptKey = Keys.Insert;
             AutoShowKey = Keys.Insert;
             ShowSaerch = false;
-            FormSize = new System.Drawing.Size(330, 215);
+            FormSize = new System.Drawing.Size(390, 255);
         }
 
         /// <summary>

@@ -25,10 +25,20 @@ namespace LonIzleznaFaktura
         public FrmLonIzleznaFaktura()
         {
             InitializeComponent();
+            foreach (string[] column in new string[][] { new[] { "RedenBroj", "Р. бр." }, new[] { "ProizvodSifra", "Модел" },
+                new[] { "ProizvodIme", "Опис" }, new[] { "Edmerka", "ЕдМерка" }, new[] { "CarinskaDeklaracijaBroj", "Царинска Декларација" },
+                new[] { "Kolicina", "Количина" }, new[] { "ProdaznaCena", "Цена" }, new[] { "Iznos", "Износ" } })
+            {
+                DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
+                col.DataPropertyName = col.Name = column[0];
+                col.HeaderText = column[1];
+                dgStavki.Columns.Add(col);
+            }
+            dgStavki.AutoGenerateColumns = false;
             dgStavki.DataSource = m_DSIzleznaFaktura.tblStavki;
-            dgStavki.Columns["DokumentID"].Visible = false;
             m_DSIzleznaFaktura.tblStavki.RowChanged += delegate { SumVrednost(); };
             m_DSIzleznaFaktura.tblStavki.RowDeleted += delegate { SumVrednost(); };
+            SumVrednost();
         }
 
         private void SumVrednost()
