@@ -12,9 +12,9 @@ namespace LonIzleznaFaktura
 {
     /// <summary>
     /// The outgoing lohn invoice: the header (number, date, partner, export declaration), the
-    /// produced models invoiced through CModelStavkaPopupcs (Insert in the grid or "Нова ставка";
-    /// Delete removes a line), save, a saved invoice opened through FakturaPopup, and the prints of
-    /// the invoice and of the exporter's statement. An empty number is given by numbering "021".
+    /// produced models invoiced through CModelStavkaPopupcs (Insert in the grid or "Нова ставка"),
+    /// save, a saved invoice opened through FakturaPopup, and the prints of the invoice and of the
+    /// exporter's statement. An empty number is given by numbering "021".
     /// </summary>
     public partial class FrmLonIzleznaFaktura : Form
     {
@@ -32,6 +32,7 @@ namespace LonIzleznaFaktura
                 DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
                 col.DataPropertyName = col.Name = column[0];
                 col.HeaderText = column[1];
+                col.DefaultCellStyle.Format = "0.##";
                 dgStavki.Columns.Add(col);
             }
             dgStavki.AutoGenerateColumns = false;
