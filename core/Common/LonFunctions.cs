@@ -12,6 +12,25 @@ namespace evveVio.Common
     public static class LonFunctions
     {
         /// <summary>
+        /// The quantity of a material on the incoming invoices of a customs declaration, in the
+        /// invoices' unit, less what the destruction documents of those invoices destroyed.
+        /// </summary>
+        public static decimal GetOstanatMaterijal(string proizvodSifra, string carinskaDeklaracijaBroj)
+        {
+            string sql = "SELECT ISNULL((SELECT SUM(s.Kolicina) FROM tblVleznaFakturaStavka s " +
+                         " INNER JOIN tblVleznaFaktura f ON f.DokumentID = s.DokumentID " +
+                         " WHERE f.CarinskaDeklaracijaBroj = @CarinskaDeklaracijaBroj AND s.ProizvodSifra = @ProizvodSifra), 0) " +
+                         " - ISNULL((SELECT SUM(s.Kolicina) FROM tblDokumentZaUnistuvanjeStavka s " +
+                         " INNER JOIN tblDokumentZaUnistuvanje d ON d.DokumentID = s.DokumentID " +
+                         " INNER JOIN tblVleznaFaktura f ON f.Broj = d.FakturaBroj " +
+                         " WHERE f.CarinskaDeklaracijaBroj = @CarinskaDeklaracijaBroj AND s.ProizvodSifra = @ProizvodSifra), 0) ";
+            SqlCommand comm = new SqlCommand(sql, CSQLConnection.m_conn);
+            comm.Parameters.Add("@CarinskaDeklaracijaBroj", SqlDbType.NVarChar).Value = carinskaDeklaracijaBroj;
+            comm.Parameters.Add("@ProizvodSifra", SqlDbType.NVarChar).Value = proizvodSifra;
+            return Convert.ToDecimal(comm.ExecuteScalar());
+        }
+
+        /// <summary>
         /// The quantity of a model received from production under a customs declaration, less what
         /// the outgoing lohn invoices already took of it under that declaration.
         /// </summary>

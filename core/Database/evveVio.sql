@@ -15,6 +15,9 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински та
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 0, N'Лон производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 1, N'Влезна фактура')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 3, N'Приемница')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 12, N'Документ за уништување')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 13, N'Извештај за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 8, N'Лон излезна фактура')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
@@ -34,6 +37,7 @@ CREATE TABLE tblTipNaDokument (
     RedenBroj int NOT NULL,
     VidNaCarinskaDeklracija nvarchar(10) NULL
 )
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('016', N'Приемница', 0)
 GO
 
 CREATE TABLE tblDefaultKonfiguracija (
@@ -171,6 +175,33 @@ CREATE VIEW ViewVleznaFaktura AS
 SELECT tblVleznaFaktura.Broj, tblKomintent.Ime, tblVleznaFaktura.Datum, tblVleznaFaktura.CarinskaDeklaracijaBroj,
     tblVleznaFaktura.PriemnicaBroj
 FROM tblVleznaFaktura LEFT OUTER JOIN tblKomintent ON tblVleznaFaktura.Firma = tblKomintent.Firma
+GO
+
+CREATE TABLE tblDokumentZaUnistuvanje (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    Datum datetime NOT NULL,
+    FakturaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaDatum datetime NOT NULL,
+    StokataJaPredal nvarchar(50) NOT NULL,
+    StokataJaPrimil nvarchar(50) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('025', N'Документ за уништување', 0)
+GO
+
+CREATE TABLE tblDokumentZaUnistuvanjeStavka (
+    DokumentID int NOT NULL,
+    RedenBroj int NOT NULL,
+    ProizvodSifra nvarchar(20) NOT NULL,
+    CarinskaTarifa nvarchar(10) NOT NULL,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    EdMerka nvarchar(10) NOT NULL,
+    Kolicina float NOT NULL,
+    UCDEdMerka nvarchar(10) NOT NULL,
+    UCDKolicina float NOT NULL,
+    UCDMasa float NOT NULL
+)
 GO
 
 CREATE TABLE tblLice (
