@@ -8,6 +8,7 @@ CREATE TABLE tblMeni (
     NASLOV nvarchar(100) NOT NULL
 )
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 0, N'Шифрарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 6, N'Комитенти')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 8, N'Тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 9, N'Производи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
@@ -15,6 +16,7 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарниц�
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
 GO
 
 CREATE TABLE tblArhiva (
@@ -102,6 +104,14 @@ CREATE TABLE tblKomintent (
 )
 GO
 
+CREATE TABLE tblLice (
+    Lice nvarchar(5) NOT NULL PRIMARY KEY,
+    LiceIme nvarchar(50) NULL,
+    Operator nvarchar(10) NULL,
+    SifFisk nvarchar(10) NULL,
+    OperMesto nvarchar(10) NULL,
+    Aktivna nchar(1) NULL
+)
 CREATE TABLE tblEdmerka (
     Edmerka nvarchar(2) NOT NULL PRIMARY KEY,
     EdmerkaIme nvarchar(50) NULL,
