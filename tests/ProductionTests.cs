@@ -7,6 +7,8 @@ using Accounting;
 using evveVio.Controls.Popup;
 using evveVio.PriemnicaOdProizvodstvo;
 using evveVio.RabotenNalog;
+using evveVio.VleznaFaktura;
+using evveVio.VleznaFaktura.DataSet;
 using ZalmeDor.IServices;
 using ZalmeDor.Services;
 using Xunit;
@@ -52,6 +54,77 @@ namespace evveVio.Tests
             SqlCommand command = new SqlCommand(sql, m_Conn);
             command.Parameters.AddWithValue("@p", parameter);
             return command.ExecuteScalar();
+        }
+
+        void Norm(string faktura, string deklaracija, string model, string ime)
+        {
+            SqlCommand insert = new SqlCommand("INSERT INTO tblProizvodNormativ (FakturaBroj, CarinskaDeklaracijaBroj, ProizvodSifra, ProizvodIme, Kolicina, CarinskaTarifa, CarinskaTarifaIme) VALUES (@Faktura, @Deklaracija, @Model, @Ime, 100, '6205', N'Кошули')", m_Conn);
+            insert.Parameters.AddWithValue("@Faktura", faktura);
+            insert.Parameters.AddWithValue("@Deklaracija", deklaracija);
+            insert.Parameters.AddWithValue("@Model", model);
+            insert.Parameters.AddWithValue("@Ime", ime);
+            insert.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Opens the popup and accepts the row of its grid list whose column holds the value.
+        /// </summary>
+        static void Pick(CBasePopupForm popup, string column, string value)
+        {
+            HelpMenuTests.WhenShown(f => f is CPopupForm, form =>
+            {
+                DataGridView list = form.Controls.OfType<DataGridView>().Single();
+                list.Rows.Cast<DataGridViewRow>().Single(r => value.Equals(r.Cells[column].Value)).Selected = true;
+                Call(form, "OnKeyDown", new KeyEventArgs(Keys.Return));
+            });
+            popup.Show();
+        }
+
+        [Fact]
+        public void WorkOrdersAreEnteredClosedAndPickedAgainWithAllTheirColumns()
+        {
+            new CDBVleznaFaktura().Save(new CVleznaFaktura { Broj = "F-RN", CarinskaDeklaracijaBroj = "CD-RN", DTStavki = new FakturaStavka.tblStavkiDataTable() });
+            Norm("F-RN", "CD-RN", "M-RN1", "Кошула");
+            Norm("F-RN", "CD-RN", "M-RN2", "Панталони");
+            string broj;
+            using (FrmRabotenNalog form = new FrmRabotenNalog())
+            {
+                form.Show();
+                Button record = Field<Button>(form, "btnRecord");
+                txtNumericControl kolicina = Field<txtNumericControl>(form, "txtNumKolicina");
+                Pick(Field<FakturaPopup>(form, "fakturaPopup"), "Broj", "F-RN");
+                Assert.Equal("CD-RN", Field<txtControl>(form, "txtCarinskaDeklaracija").Text);
+                Pick(Field<CModeliPopup>(form, "cModeliPopup"), "ProizvodSifra", "M-RN1");
+                kolicina.NumericValue = 100m;
+                record.PerformClick();
+                broj = Field<txtControl>(form, "txtBroj").Text;
+                Pick(Field<CModeliPopup>(form, "cModeliPopup"), "ProizvodSifra", "M-RN2");
+                kolicina.NumericValue = 0m;
+                Answer("OK");
+                record.PerformClick();
+                Assert.Equal(broj, Field<txtControl>(form, "txtBroj").Text);
+                kolicina.NumericValue = 60m;
+                record.PerformClick();
+                Assert.NotEqual(broj, Field<txtControl>(form, "txtBroj").Text);
+
+                ucRabotenNalogList list = Field<ucRabotenNalogList>(form, "lstRabotenNalozi");
+                Button zatvori = Field<Button>(form, "btnZatvoriNalog");
+                list.Rows.Cast<DataGridViewRow>().Single(r => broj.Equals(r.Cells["Broj"].Value)).Selected = true;
+                zatvori.PerformClick();
+                list.Rows.Cast<DataGridViewRow>().Single(r => broj.Equals(r.Cells["Broj"].Value)).Selected = true;
+                Answer("OK");
+                zatvori.PerformClick();
+                Assert.Equal("D", Scalar("SELECT Zatvoren FROM tblRabotenNalog WHERE Broj=@p", broj));
+            }
+            using (CRabotenNalogPopup popup = new CRabotenNalogPopup())
+            {
+                DSRabotenNalog.tblRabotenNalogRow picked = null;
+                popup.Accept += (s, e) => picked = (DSRabotenNalog.tblRabotenNalogRow)e.Object;
+                Pick(popup, "ModelSifra", "M-RN2");
+                Assert.Equal("F-RN CD-RN M-RN2 Панталони 60 N", string.Join(" ", picked.FakturaBroj, picked.CarinskaDeklaracija, picked.ModelSifra, picked.ModelOpis, picked.Kolicina.ToString("0"), picked.Zatvoren));
+                Pick(popup, "ModelSifra", "M-RN1");
+                Assert.Equal(broj + " D", picked.Broj + " " + picked.Zatvoren);
+            }
         }
 
         [Fact]

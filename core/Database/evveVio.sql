@@ -15,6 +15,7 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински та
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 0, N'Лон производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 1, N'Влезна фактура')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 4, N'Работен налог')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
