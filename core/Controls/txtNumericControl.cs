@@ -33,8 +33,11 @@ namespace Accounting
             }
             set
             {
-                Change(Convert.ToDecimal(value));
-                this.Text = Format(this.Focused ? m_ScaleOnFocus : m_ScaleOnLostFocus);
+                // The box shows the new value before NumericValueChanged runs, so a handler that
+                // reads the focused box gets this value and not the text it showed before.
+                decimal newValue = Convert.ToDecimal(value);
+                this.Text = newValue.ToString("F" + (this.Focused ? m_ScaleOnFocus : m_ScaleOnLostFocus), CultureInfo.InvariantCulture);
+                Change(newValue);
             }
         }
 
