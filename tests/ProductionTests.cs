@@ -35,20 +35,6 @@ namespace evveVio.Tests
                 box => box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
         }
 
-        /// <summary>
-        /// Opens the popup and accepts the work order with the given number in its list.
-        /// </summary>
-        static void PickRabotenNalog(CBasePopupForm popup, string broj)
-        {
-            HelpMenuTests.WhenShown(f => f is CPopupForm, form =>
-            {
-                DataGridView list = form.Controls.OfType<ucRabotenNalogList>().Single();
-                list.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Broj"].Value == broj).Selected = true;
-                Call(form, "OnKeyDown", new KeyEventArgs(Keys.Return));
-            });
-            popup.Show();
-        }
-
         object Scalar(string sql, string parameter)
         {
             SqlCommand command = new SqlCommand(sql, m_Conn);
@@ -130,9 +116,10 @@ namespace evveVio.Tests
         [Fact]
         public void ReceiptsFromTwoWorkOrdersAreListedAgainAndShownAsProducedModels()
         {
-            foreach (string[] rn in new[] { new[] { "9101", "П-RN1", "M1" }, new[] { "9102", "П-RN2", "M2" } })
+            foreach (string[] rn in new[] { new[] { "9101", "П-RN1", "M-PP1" }, new[] { "9102", "П-RN2", "M-PP2" } })
             {
-                SqlCommand insert = new SqlCommand("INSERT INTO tblRabotenNalog (DokumentID, Broj, Datum, FakturaBroj, CarinskaDeklaracija, ModelSifra, ModelOpis, Kolicina, Zatvoren) VALUES (@ID, @Broj, '2026-01-05', 'F1', 'CD-PP', @Model, @Model, 100, 'N')", m_Conn);
+                Norm("F-PP", "CD-PP", rn[2], rn[2]);
+                SqlCommand insert = new SqlCommand("INSERT INTO tblRabotenNalog (DokumentID, Broj, Datum, FakturaBroj, CarinskaDeklaracija, ModelSifra, ModelOpis, Kolicina, Zatvoren) VALUES (@ID, @Broj, '2026-01-05', 'F-PP', 'CD-PP', @Model, @Model, 100, 'N')", m_Conn);
                 insert.Parameters.AddWithValue("@ID", int.Parse(rn[0]));
                 insert.Parameters.AddWithValue("@Broj", rn[1]);
                 insert.Parameters.AddWithValue("@Model", rn[2]);
@@ -146,11 +133,11 @@ namespace evveVio.Tests
                 record.PerformClick();
                 Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM tblPriemnicaOdProizvodstvo WHERE CarinskaDeklaracijaID=@p", "CD-PP")));
 
-                PickRabotenNalog(Field<CRabotenNalogPopup>(form, "cRabotenNalogPopup"), "П-RN1");
-                Assert.Equal("M1", Field<txtControl>(form, "txtModelSifra").Text);
+                Pick(Field<CRabotenNalogPopup>(form, "cRabotenNalogPopup"), "Broj", "П-RN1");
+                Assert.Equal("M-PP1", Field<txtControl>(form, "txtModelSifra").Text);
                 Assert.Equal(100m, (decimal)Field<txtNumericControl>(form, "txtNumKolicina").NumericValue);
                 record.PerformClick();
-                PickRabotenNalog(Field<CRabotenNalogPopup>(form, "cRabotenNalogPopup"), "П-RN2");
+                Pick(Field<CRabotenNalogPopup>(form, "cRabotenNalogPopup"), "Broj", "П-RN2");
                 Field<txtNumericControl>(form, "txtNumKolicina").NumericValue = 40m;
                 record.PerformClick();
                 Assert.NotEqual(string.Empty, Field<txtControl>(form, "txtBroj").Text);
@@ -158,9 +145,13 @@ namespace evveVio.Tests
             using (FrmPriemnicaOdProizvodstvo form = new FrmPriemnicaOdProizvodstvo())
             {
                 DataTable listed = (DataTable)Field<DataGridView>(form, "dgPriemnici").DataSource;
-                Assert.Equal(new[] { "П-RN1 M1 100", "П-RN2 M2 40" }, listed.Rows.Cast<DataRow>().Where(r => (string)r["CarinskaDeklaracijaID"] == "CD-PP")
+                Assert.Equal(new[] { "П-RN1 M-PP1 100", "П-RN2 M-PP2 40" }, listed.Rows.Cast<DataRow>().Where(r => (string)r["CarinskaDeklaracijaID"] == "CD-PP")
                     .Select(r => r["RabotenNalogBroj"] + " " + r["ModelSifra"] + " " + Convert.ToDecimal(r["Kolicina"]).ToString("0")));
             }
+            DataTable produced = new DataTable();
+            new SqlDataAdapter("SELECT ProizvodSifra, ProizvodIme, CarinskaTarifa, Kolicina FROM ViewZProizvedeniModeli WHERE CarinskaDeklaracijaID='CD-PP' ORDER BY ProizvodSifra", m_Conn).Fill(produced);
+            Assert.Equal(new[] { "M-PP1 M-PP1 6205 100", "M-PP2 M-PP2 6205 40" }, produced.Rows.Cast<DataRow>()
+                .Select(r => r[0] + " " + r[1] + " " + r[2] + " " + Convert.ToDecimal(r[3]).ToString("0")));
         }
     }
 }

@@ -328,3 +328,16 @@ SELECT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme,
     tblProizvodNormativ.CarinskaDeklaracijaBroj, tblProizvodNormativ.FakturaBroj, tblProizvodNormativ.Kolicina
 FROM tblProizvodNormativ LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
 GO
+
+CREATE VIEW ViewZProizvedeniModeli AS
+SELECT ViewProizvodNormativ.ProizvodSifra, ViewProizvodNormativ.ProizvodIme, ViewProizvodNormativ.Edmerka,
+    tblRabotenNalog.CarinskaDeklaracija AS CarinskaDeklaracijaID,
+    ViewProizvodNormativ.CarinskaTarifa, ViewProizvodNormativ.CarinskaTarifaIme,
+    SUM(tblPriemnicaOdProizvodstvo.Kolicina) AS Kolicina
+FROM tblPriemnicaOdProizvodstvo
+    INNER JOIN tblRabotenNalog ON tblPriemnicaOdProizvodstvo.RabotenNalogID = tblRabotenNalog.DokumentID
+    INNER JOIN ViewProizvodNormativ ON ViewProizvodNormativ.FakturaBroj = tblRabotenNalog.FakturaBroj
+        AND ViewProizvodNormativ.ProizvodSifra = tblRabotenNalog.ModelSifra
+GROUP BY ViewProizvodNormativ.ProizvodSifra, ViewProizvodNormativ.ProizvodIme, ViewProizvodNormativ.Edmerka,
+    tblRabotenNalog.CarinskaDeklaracija, ViewProizvodNormativ.CarinskaTarifa, ViewProizvodNormativ.CarinskaTarifaIme
+GO
