@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Accounting;
@@ -38,49 +37,26 @@ namespace evveVio.Tests
         }
 
         /// <summary>
-        /// An incoming invoice of the declaration with MAT1 at 10 and MAT2 at 4, and its models
-        /// (code, norm of MAT1, norm of MAT2, quantity received from production).
+        /// An incoming invoice of the declaration with MAT1 at 10 and MAT2 at 4 and, for each of its
+        /// models (code, norm of MAT1, norm of MAT2, quantity received, work order's ID), the norm, the
+        /// work order and its receipt from production.
         /// </summary>
-        void Produced(int id, string deklaracija, params object[][] models)
+        void Produced(string faktura, string deklaracija, params object[][] models)
         {
-            Execute("INSERT INTO tblVleznaFaktura (DokumentID, Broj, CarinskaDeklaracijaBroj, CarinskaDeklaracijaDatum, Datum, DatumNaDDO, Carina, DDV, DrugiTrosoci, Placanje, Magacioner, StokataJaPrimil, StokataJaPredal, Komentar, Valuta, SredenKurs, Transport, Lon, Carinarnica, Firma) " +
-                "VALUES (@p0, @p1, @p2, '2026-01-10', '2026-01-10', '2026-01-10', 0, 0, 0, '', '', '', '', '', 'EUR', 61.5, 0, 1, 0, 'LF1')", id, "VF" + id, deklaracija);
-            foreach (object[] mat in new[] { new object[] { 1, "MAT1", 10 }, new object[] { 2, "MAT2", 4 } })
-                Execute("INSERT INTO tblVleznaFakturaStavka VALUES (@p0, @p1, @p2, @p2, 'M', 1000, @p3, 'A', 0, '', 0, 0, 0, 0, 0, '5407000000', N'Ткаенини', 'M', 1000, 100)", id, mat[0], mat[1], mat[2]);
+            ReceiptTests.SaveInvoice(faktura, deklaracija, "MAT1", 1000m, 10m, "MAT2", 1000m, 4m);
             foreach (object[] model in models)
             {
-                Execute("INSERT INTO tblProizvodNormativ VALUES (@p0, @p1, @p2, @p2, 100, @p3, @p4)", "VF" + id, deklaracija, model[0], "T" + model[0], "Тарифа " + model[0]);
+                Execute("INSERT INTO tblProizvodNormativ VALUES (@p0, @p1, @p2, @p2, 100, @p3, @p4)", faktura, deklaracija, model[0], "T" + model[0], "Тарифа " + model[0]);
                 foreach (object[] norm in new[] { new[] { "MAT1", model[1] }, new[] { "MAT2", model[2] } })
-                    Execute("INSERT INTO tblReproMaterijaProizvod VALUES (@p0, @p1, @p2, @p3, @p3, 100, @p4, @p4, '5407000000', N'Ткаенини')", "VF" + id, deklaracija, model[0], norm[0], norm[1]);
-                Execute("INSERT INTO tblPriemnicaOdProizvodstvo VALUES (@p0, @p1, '2026-01-20', 0, '', @p2, @p3, @p4)", id + (int)model[4], "П" + id, deklaracija, model[0], model[3]);
+                    Execute("INSERT INTO tblReproMaterijaProizvod VALUES (@p0, @p1, @p2, @p3, @p3, 100, @p4, @p4, '5407000000', N'Ткаенини')", faktura, deklaracija, model[0], norm[0], norm[1]);
+                Execute("INSERT INTO tblRabotenNalog VALUES (@p0, @p1, '2026-01-15', @p2, @p3, @p4, @p4, 100, 'N')", model[4], "РН" + model[4], faktura, deklaracija, model[0]);
+                Execute("INSERT INTO tblPriemnicaOdProizvodstvo VALUES (@p0, @p1, '2026-01-20', @p0, @p1, @p2, @p3, @p4)", model[4], "П" + model[4], deklaracija, model[0], model[3]);
             }
-        }
-
-        static Func<string> Answer(string button)
-        {
-            string text = null;
-            HelpMenuTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box =>
-            {
-                text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
-                box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
-            });
-            return () => text;
-        }
-
-        static string[] LastPrint(string template)
-        {
-            return File.ReadAllLines(new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Print"))
-                .GetFiles(template + "_*.txt").OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => f.Name).Last().FullName);
         }
 
         static FrmLonIzleznaFaktura OpenFromMenu()
         {
-            MenuStrip strip = new MenuStrip();
-            ((IMenuService)oXServices.Services.GetService(typeof(IMenuService))).BuildMenu(strip);
-            ToolStripItem item = strip.Items.Cast<ToolStripMenuItem>().SelectMany(g => g.DropDownItems.Cast<ToolStripItem>()).Single(i => "pr11p08".Equals(i.Tag));
-            Assert.Equal("08. Лон излезна фактура", item.Text);
-            item.PerformClick();
-            return Application.OpenForms.OfType<FrmLonIzleznaFaktura>().Single();
+            return (FrmLonIzleznaFaktura)ReceiptTests.OpenFromMenu("pr11p08", "08. Лон излезна фактура");
         }
 
         /// <summary>
@@ -107,7 +83,7 @@ namespace evveVio.Tests
                     txtKolicina.NumericValue = kolicina.Value;
                 foreach (string answer in answers)
                 {
-                    Answer(answer);
+                    ReceiptTests.Answer(answer);
                     Field<Button>(uc, "btnOk").PerformClick();
                 }
                 if (answers.Length == 0)
@@ -127,7 +103,7 @@ namespace evveVio.Tests
         public void TwoModelsAreInvoicedSavedReopenedAndPrinted()
         {
             Execute("INSERT INTO tblKomintent (Firma, Ime, Adresa, Mesto) VALUES ('LF1', N'Лон Партнер', N'Улица 1', N'Милано')");
-            Produced(9300, "CD-LF", new object[] { "LM1", 2, 0.5, 100, 1 }, new object[] { "LM2", 1, 0, 50, 2 });
+            Produced("VF-LF1", "CD-LF", new object[] { "LM1", 2, 0.5, 100, 9301 }, new object[] { "LM2", 1, 0, 50, 9302 });
 
             FrmLonIzleznaFaktura form = OpenFromMenu();
             Call(form, "cKomitentiPopup_Accept", null, new PopupFormEventArgs(PopupFormStatus.Accept, CVratiFirma.FindKomintent("LF1")));
@@ -159,12 +135,12 @@ namespace evveVio.Tests
             Assert.Equal(2500m, (decimal)Field<txtNumericControl>(form, "txtNumVrednost").NumericValue);
 
             Field<Button>(form, "btnPecatiFaktura").PerformClick();
-            string[] print = LastPrint("IzleznaFaktura");
+            string[] print = ReceiptTests.LastPrint("IzleznaFaktura");
             foreach (string cell in new[] { "A6\tЛон фактура LF-1", "A7\tЛон Партнер", "A9\tМилано", "A14\tCD-LF", "B14\tLM1", "E14\t100", "F14\t22", "G14\t2200",
                 "B15\tLM2", "E15\t30", "G15\t300", "G30\t2500", "B35\tИЗ-7  ", "B36\tБруто 120 kg" })
                 Assert.Contains(print, l => l.Contains("!" + cell));
             Field<Button>(form, "btnPecatiIzjava").PerformClick();
-            print = LastPrint("IzjavaFaktura");
+            print = ReceiptTests.LastPrint("IzjavaFaktura");
             foreach (string cell in new[] { "A15\tTLM1", "B15\tТарифа LM1", "C15\t100", "D15\t2200", "A16\tTLM2", "C16\t30", "D16\t300" })
                 Assert.Contains(print, l => l.EndsWith("!" + cell));
             form.Close();
@@ -173,9 +149,9 @@ namespace evveVio.Tests
         [Fact]
         public void ASecondInvoiceProposesWhatIsLeftAndAsksBeforeTakingMore()
         {
-            Produced(9400, "CD-LF2", new object[] { "LM3", 1, 1, 100, 1 });
-            Produced(9500, "CD-LF3", new object[] { "LM3", 1, 1, 70, 1 });
-            Execute("INSERT INTO tblPriemnicaOdProizvodstvo VALUES (9402, 'П9402', '2026-01-21', 0, '', 'CD-LF2', 'LM3', 20)");
+            Produced("VF-LF2", "CD-LF2", new object[] { "LM3", 1, 1, 100, 9401 });
+            Produced("VF-LF3", "CD-LF3", new object[] { "LM3", 1, 1, 70, 9501 });
+            Execute("INSERT INTO tblPriemnicaOdProizvodstvo VALUES (9402, 'П9402', '2026-01-21', 9401, 'РН9401', 'CD-LF2', 'LM3', 20)");
 
             FrmLonIzleznaFaktura form = OpenFromMenu();
             Call(form, "cKomitentiPopup_Accept", null, new PopupFormEventArgs(PopupFormStatus.Accept, new CKomintent { Firma = "LF1" }));

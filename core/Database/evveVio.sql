@@ -13,13 +13,15 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 8, N'Тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 9, N'Производи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 10, N'Царински тарифи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (1, 11, N'Царинарници')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 2, N'Нормативи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 0, N'Лон производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 1, N'Влезна фактура')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 3, N'Приемница')
-INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 12, N'Документ за уништување')
-INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 13, N'Извештај за уништување')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 4, N'Работен налог')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 8, N'Лон излезна фактура')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 12, N'Документ за уништување')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 13, N'Извештај за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
@@ -283,6 +285,64 @@ CREATE TABLE tblPriemnicaOdProizvodstvo (
 INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('020', N'Приемница од производство', 0)
 GO
 
+CREATE TABLE tblProizvodNormativ (
+    FakturaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
+    ProizvodSifra nvarchar(50) NOT NULL,
+    ProizvodIme nvarchar(100) NOT NULL,
+    Kolicina decimal(18, 4) NOT NULL,
+    CarinskaTarifa nvarchar(10) NOT NULL,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    PRIMARY KEY (FakturaBroj, ProizvodSifra)
+)
+GO
+
+CREATE TABLE tblReproMaterijaProizvod (
+    FakturaBroj nvarchar(50) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(50) NOT NULL,
+    ModelSifra nvarchar(50) NOT NULL,
+    ProizvodSifra nvarchar(50) NOT NULL,
+    ProizvodIme nvarchar(100) NOT NULL,
+    Kolicina decimal(18, 4) NOT NULL,
+    PredlozenNormativ decimal(18, 6) NOT NULL,
+    Normativ decimal(18, 6) NOT NULL,
+    MaterijalCarinskaTarifa nvarchar(10) NOT NULL,
+    CarinskaTarifaIme nvarchar(50) NOT NULL,
+    PRIMARY KEY (FakturaBroj, ModelSifra, ProizvodSifra)
+)
+GO
+
+CREATE VIEW ViewMaterijaliFaktura AS
+SELECT DISTINCT ISNULL(tblVleznaFakturaStavka.ProizvodSifra, '') AS ProizvodSifra,
+    ISNULL(tblVleznaFakturaStavka.ProizvodIme, '') AS ProizvodIme,
+    ISNULL(tblVleznaFakturaStavka.Edmerka, '') AS Edmerka,
+    ISNULL(tblVleznaFakturaStavka.CarinskaTarifa, '') AS CarinskaTarifa,
+    ISNULL(tblVleznaFakturaStavka.CarinskaTarifaIme, '') AS CarinskaTarifaIme,
+    tblVleznaFaktura.CarinskaDeklaracijaBroj
+FROM tblVleznaFaktura INNER JOIN tblVleznaFakturaStavka ON tblVleznaFaktura.DokumentID = tblVleznaFakturaStavka.DokumentID
+GO
+
+CREATE VIEW ViewProizvodNormativ AS
+SELECT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme,
+    ISNULL(tblProizvod.Edmerka, '') AS Edmerka,
+    tblProizvodNormativ.CarinskaTarifa, tblProizvodNormativ.CarinskaTarifaIme,
+    tblProizvodNormativ.CarinskaDeklaracijaBroj, tblProizvodNormativ.FakturaBroj, tblProizvodNormativ.Kolicina
+FROM tblProizvodNormativ LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
+GO
+
+CREATE VIEW ViewZProizvedeniModeli AS
+SELECT ViewProizvodNormativ.ProizvodSifra, ViewProizvodNormativ.ProizvodIme, ViewProizvodNormativ.Edmerka,
+    tblRabotenNalog.CarinskaDeklaracija AS CarinskaDeklaracijaID,
+    ViewProizvodNormativ.CarinskaTarifa, ViewProizvodNormativ.CarinskaTarifaIme,
+    SUM(tblPriemnicaOdProizvodstvo.Kolicina) AS Kolicina
+FROM tblPriemnicaOdProizvodstvo
+    INNER JOIN tblRabotenNalog ON tblPriemnicaOdProizvodstvo.RabotenNalogID = tblRabotenNalog.DokumentID
+    INNER JOIN ViewProizvodNormativ ON ViewProizvodNormativ.FakturaBroj = tblRabotenNalog.FakturaBroj
+        AND ViewProizvodNormativ.ProizvodSifra = tblRabotenNalog.ModelSifra
+GROUP BY ViewProizvodNormativ.ProizvodSifra, ViewProizvodNormativ.ProizvodIme, ViewProizvodNormativ.Edmerka,
+    tblRabotenNalog.CarinskaDeklaracija, ViewProizvodNormativ.CarinskaTarifa, ViewProizvodNormativ.CarinskaTarifaIme
+GO
+
 CREATE TABLE tblLonFaktura (
     DokumentID int NOT NULL PRIMARY KEY,
     Broj nvarchar(20) NOT NULL,
@@ -316,14 +376,6 @@ CREATE VIEW ViewIzleznaFaktura AS
 SELECT tblLonFaktura.Broj, ISNULL(tblKomintent.Ime, '') AS Ime, tblLonFaktura.Datum,
     tblLonFaktura.Deklaracija AS CarinskaDeklaracijaBroj
 FROM tblLonFaktura LEFT OUTER JOIN tblKomintent ON tblLonFaktura.Firma = tblKomintent.Firma
-GO
-
-CREATE VIEW ViewZProizvedeniModeli AS
-SELECT DISTINCT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme, ISNULL(tblProizvod.Edmerka, '') AS Edmerka,
-    tblPriemnicaOdProizvodstvo.CarinskaDeklaracijaID, tblProizvodNormativ.CarinskaTarifa, tblProizvodNormativ.CarinskaTarifaIme
-FROM tblPriemnicaOdProizvodstvo INNER JOIN tblProizvodNormativ ON tblPriemnicaOdProizvodstvo.ModelSifra = tblProizvodNormativ.ProizvodSifra
-    AND tblPriemnicaOdProizvodstvo.CarinskaDeklaracijaID = tblProizvodNormativ.CarinskaDeklaracijaBroj
-    LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
 GO
 
 CREATE VIEW ViewReproMaterijalNormativCena AS
