@@ -29,5 +29,21 @@ namespace evveVio.Common
             comm.Parameters.Add("@ProizvodSifra", SqlDbType.NVarChar).Value = proizvodSifra;
             return Convert.ToDecimal(comm.ExecuteScalar());
         }
+
+        /// <summary>
+        /// The quantity of a model received from production under a customs declaration, less what
+        /// the outgoing lohn invoices already took of it under that declaration.
+        /// </summary>
+        public static decimal GetOstanatModel(string modelSifra, string carinskaDeklaracija)
+        {
+            string sql = "SELECT ISNULL((SELECT SUM(Kolicina) FROM tblPriemnicaOdProizvodstvo " +
+                         " WHERE ModelSifra = @ModelSifra AND CarinskaDeklaracijaID = @CarinskaDeklaracija), 0) " +
+                         " - ISNULL((SELECT SUM(Kolicina) FROM tblLonFakturaStavka " +
+                         " WHERE ProizvodSifra = @ModelSifra AND CarinskaDeklaracijaBroj = @CarinskaDeklaracija), 0) ";
+            SqlCommand comm = new SqlCommand(sql, CSQLConnection.m_conn);
+            comm.Parameters.Add("@ModelSifra", SqlDbType.NVarChar).Value = modelSifra;
+            comm.Parameters.Add("@CarinskaDeklaracija", SqlDbType.NVarChar).Value = carinskaDeklaracija;
+            return Convert.ToDecimal(comm.ExecuteScalar());
+        }
     }
 }

@@ -17,10 +17,12 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 2, N'Нормативи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 0, N'Лон производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 1, N'Влезна фактура')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 3, N'Приемница')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 4, N'Работен налог')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 8, N'Лон излезна фактура')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 11, N'Лист за пресметка')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 12, N'Документ за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 13, N'Извештај за уништување')
-INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
-INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 11, N'Лист за пресметка')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
@@ -330,5 +332,58 @@ SELECT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme,
 FROM tblProizvodNormativ LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
 GO
 
-UPDATE tblTipNaDokument SET VidNaCarinskaDeklracija = 'EX 3' WHERE Numeracija = '021'
+CREATE VIEW ViewZProizvedeniModeli AS
+SELECT ViewProizvodNormativ.ProizvodSifra, ViewProizvodNormativ.ProizvodIme, ViewProizvodNormativ.Edmerka,
+    tblRabotenNalog.CarinskaDeklaracija AS CarinskaDeklaracijaID,
+    ViewProizvodNormativ.CarinskaTarifa, ViewProizvodNormativ.CarinskaTarifaIme,
+    SUM(tblPriemnicaOdProizvodstvo.Kolicina) AS Kolicina
+FROM tblPriemnicaOdProizvodstvo
+    INNER JOIN tblRabotenNalog ON tblPriemnicaOdProizvodstvo.RabotenNalogID = tblRabotenNalog.DokumentID
+    INNER JOIN ViewProizvodNormativ ON ViewProizvodNormativ.FakturaBroj = tblRabotenNalog.FakturaBroj
+        AND ViewProizvodNormativ.ProizvodSifra = tblRabotenNalog.ModelSifra
+GROUP BY ViewProizvodNormativ.ProizvodSifra, ViewProizvodNormativ.ProizvodIme, ViewProizvodNormativ.Edmerka,
+    tblRabotenNalog.CarinskaDeklaracija, ViewProizvodNormativ.CarinskaTarifa, ViewProizvodNormativ.CarinskaTarifaIme
+GO
+
+CREATE TABLE tblLonFaktura (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    Datum datetime NOT NULL,
+    Firma nvarchar(5) NOT NULL,
+    Deklaracija nvarchar(30) NOT NULL,
+    CarinskaDeklaracijaDatum datetime NOT NULL,
+    Odobrenie nvarchar(50) NOT NULL,
+    Bruto nvarchar(50) NOT NULL,
+    Komentar nvarchar(255) NOT NULL,
+    VrednostNaUslugata decimal(18,2) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj, VidNaCarinskaDeklracija) VALUES ('021', N'Лон излезна фактура', 0, 'EX 3')
+GO
+
+CREATE TABLE tblLonFakturaStavka (
+    DokumentID int NOT NULL,
+    RedenBroj int NOT NULL,
+    ProizvodSifra nvarchar(30) NOT NULL,
+    ProizvodIme nvarchar(64) NOT NULL,
+    Edmerka nvarchar(10) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(30) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL,
+    ProdaznaCena decimal(18,4) NOT NULL,
+    Iznos decimal(18,2) NOT NULL,
+    PRIMARY KEY (DokumentID, RedenBroj)
+)
+GO
+
+CREATE VIEW ViewIzleznaFaktura AS
+SELECT tblLonFaktura.Broj, ISNULL(tblKomintent.Ime, '') AS Ime, tblLonFaktura.Datum,
+    tblLonFaktura.Deklaracija AS CarinskaDeklaracijaBroj
+FROM tblLonFaktura LEFT OUTER JOIN tblKomintent ON tblLonFaktura.Firma = tblKomintent.Firma
+GO
+
+CREATE VIEW ViewReproMaterijalNormativCena AS
+SELECT tblReproMaterijaProizvod.ModelSifra AS Proizvod, tblReproMaterijaProizvod.CarinskaDeklaracijaBroj,
+    tblReproMaterijaProizvod.ProizvodSifra, tblReproMaterijaProizvod.Normativ, tblVleznaFakturaStavka.NabavnaCena
+FROM tblReproMaterijaProizvod INNER JOIN tblVleznaFaktura ON tblReproMaterijaProizvod.FakturaBroj = tblVleznaFaktura.Broj
+    INNER JOIN tblVleznaFakturaStavka ON tblVleznaFaktura.DokumentID = tblVleznaFakturaStavka.DokumentID
+    AND tblReproMaterijaProizvod.ProizvodSifra = tblVleznaFakturaStavka.ProizvodSifra
 GO
