@@ -239,7 +239,7 @@ namespace evveVio.Trebovanje
                 // Only the partner's name is stored with a requisition, so its code cannot be
                 // restored and is cleared.
                 txtKooperantSifra.Text = string.Empty; 
-                txtKooperantOpis.Text = row.Kooperant;
+                txtKooperantOpis.Text = row.IsKooperantNull() ? string.Empty : row.Kooperant;
                 txtStokataJaIzdal.Text = row.Izdal;
                 txtStokataJaPrimil.Text = row.Primil;
             }

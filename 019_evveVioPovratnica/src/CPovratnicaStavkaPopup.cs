@@ -1,11 +1,6 @@
 using evveVio.Controls.Popup;
 using evveVio.RabotenNalog;
 using System.Windows.Forms;
-using SystemTable;
-using evveVio.SystemConfig.DSStandardTableAdapters;
-using evveVio.CommonForm;
-using evveVio.Povratnica.DSPovratnicaTableAdapters;
-using ZalmeDor.Core.Data;
 namespace evveVio.Povratnica
 {
   /// <summary>
@@ -30,7 +25,7 @@ namespace evveVio.Povratnica
         {
             this.AcceptKey = System.Windows.Forms.Keys.Insert;
             this.AutoShowKey = System.Windows.Forms.Keys.Insert;
-            this.FormSize = new System.Drawing.Size(325, 165);
+            this.FormSize = new System.Drawing.Size(325, 245);
             this.ShowSaerch = false;
             
         }

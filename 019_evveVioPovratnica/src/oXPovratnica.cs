@@ -1,10 +1,7 @@
 using evveVio.Base;
 using System.Drawing;
 using evveVio.RabotenNalog;
-using evveVio.SystemConfig.DSStandardTableAdapters;
 using System.Windows.Forms;
-using evveVio.CommonForm;
-using ZalmeDor.Core.Data;
 namespace evveVio.Povratnica
 {
     public class oXPovratnica : IMenuCommand

@@ -108,7 +108,7 @@ namespace evveVio.Povratnica
             this.txtNumNormativ.TabStop = false;
             this.txtNumNormativ.Text = "1.00";
             this.txtNumNormativ.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txtNumNormativ.Visible = false;
+            this.txtNumNormativ.Visible = true;
             this.txtNumNormativ.ZeroIsValid = false;
             this.txtNumNormativ.NumericValueChanged += new System.EventHandler(this.txtNumNormativ_NumericValueChanged);
             // 
@@ -121,7 +121,7 @@ namespace evveVio.Povratnica
             this.lblNormativ.Size = new System.Drawing.Size(74, 13);
             this.lblNormativ.TabIndex = 26;
             this.lblNormativ.Text = "Норматив:";
-            this.lblNormativ.Visible = false;
+            this.lblNormativ.Visible = true;
             // 
             // txtNumPredlozenNormativ
             // 
@@ -143,7 +143,7 @@ namespace evveVio.Povratnica
             this.txtNumPredlozenNormativ.TabStop = false;
             this.txtNumPredlozenNormativ.Text = "1.00";
             this.txtNumPredlozenNormativ.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txtNumPredlozenNormativ.Visible = false;
+            this.txtNumPredlozenNormativ.Visible = true;
             this.txtNumPredlozenNormativ.ZeroIsValid = false;
             // 
             // lblPrdlozenNormativ
@@ -155,7 +155,7 @@ namespace evveVio.Povratnica
             this.lblPrdlozenNormativ.Size = new System.Drawing.Size(156, 13);
             this.lblPrdlozenNormativ.TabIndex = 24;
             this.lblPrdlozenNormativ.Text = "Предложен Норматив:";
-            this.lblPrdlozenNormativ.Visible = false;
+            this.lblPrdlozenNormativ.Visible = true;
             // 
             // txtProizvodOpis
             // 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using evveVio.Common;
 using evveVio.RabotenNalog;
-using evveVio.Controls.DateTimePicker;
 using evveVio.VleznaFaktura.Proizvodi;
 using evveVio.Controls.Popup;
 

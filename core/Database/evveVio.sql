@@ -22,6 +22,8 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница о
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 8, N'Лон излезна фактура')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 12, N'Документ за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 13, N'Извештај за уништување')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 5, N'Требување')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 6, N'Повратница')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
@@ -384,4 +386,47 @@ SELECT tblReproMaterijaProizvod.ModelSifra AS Proizvod, tblReproMaterijaProizvod
 FROM tblReproMaterijaProizvod INNER JOIN tblVleznaFaktura ON tblReproMaterijaProizvod.FakturaBroj = tblVleznaFaktura.Broj
     INNER JOIN tblVleznaFakturaStavka ON tblVleznaFaktura.DokumentID = tblVleznaFakturaStavka.DokumentID
     AND tblReproMaterijaProizvod.ProizvodSifra = tblVleznaFakturaStavka.ProizvodSifra
+GO
+
+CREATE TABLE tblTrebovanje (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    RabotenNalogID int NOT NULL,
+    RabotenNalogBroj nvarchar(20) NOT NULL,
+    CarinskaDeklaracijaID nvarchar(50) NOT NULL,
+    Datum datetime NOT NULL,
+    Kooperant nvarchar(50) NULL,
+    Izdal nvarchar(30) NOT NULL,
+    Primil nvarchar(30) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('039', N'Требување', 0)
+GO
+
+CREATE TABLE tblReproMaterijalLonVlezIzlez (
+    Proizvod nvarchar(30) NOT NULL,
+    DokumentID int NOT NULL,
+    Numeracija nvarchar(10) NOT NULL,
+    Broj nvarchar(20) NOT NULL,
+    CarinskaDeklaracijaID nvarchar(50) NOT NULL,
+    VlezIzlez nvarchar(1) NOT NULL,
+    Kolicina float NOT NULL
+)
+GO
+
+CREATE TABLE tblPovratnica (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    RabotenNalogID int NOT NULL,
+    RabotenNalogBroj nvarchar(20) NOT NULL,
+    CarinskaDeklaracijaID nvarchar(50) NOT NULL,
+    Datum datetime NOT NULL,
+    Kooperant nvarchar(50) NULL,
+    Izdal nvarchar(30) NOT NULL,
+    Primil nvarchar(30) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('040', N'Повратница', 0)
+GO
+
+CREATE VIEW ViewReproMaterijalNormativ AS
+SELECT FakturaBroj, ModelSifra, ProizvodSifra, Normativ, PredlozenNormativ FROM tblReproMaterijaProizvod
 GO
