@@ -21,6 +21,10 @@ namespace evveVio.RabotenNalog
     /// </summary>
     public partial class FrmRabotenNalog : Form
     {
+        // What was picked; the text boxes only show it, so text typed over them is not saved.
+        private CVleznaFaktura m_Faktura;
+        private CProizvod m_Model;
+
         public FrmRabotenNalog()
         {
             InitializeComponent();
@@ -31,9 +35,10 @@ namespace evveVio.RabotenNalog
         {
             if (e.Status != PopupFormStatus.Accept || (string)e.Object == string.Empty)
                 return;
-            CVleznaFaktura faktura = new CDBVleznaFaktura().Get((string)e.Object);
-            txtFaktura.Text = faktura.Broj;
-            txtCarinskaDeklaracija.Text = faktura.CarinskaDeklaracijaBroj;
+            m_Faktura = new CDBVleznaFaktura().Get((string)e.Object);
+            m_Model = null;
+            txtFaktura.Text = m_Faktura.Broj;
+            txtCarinskaDeklaracija.Text = m_Faktura.CarinskaDeklaracijaBroj;
             txtModelSifra.Text = string.Empty;
             txtModelOpis.Text = string.Empty;
         }
@@ -41,7 +46,9 @@ namespace evveVio.RabotenNalog
         private void cModeliPopup_Popup(object sender, CancelEventArgs e)
         {
             // The models are those with norms of the chosen declaration.
-            cModeliPopup.CarinskaDeklaracija = txtCarinskaDeklaracija.Text;
+            e.Cancel = m_Faktura == null;
+            if (m_Faktura != null)
+                cModeliPopup.CarinskaDeklaracija = m_Faktura.CarinskaDeklaracijaBroj;
         }
 
         private void cModeliPopup_Accept(object sender, PopupFormEventArgs e)
@@ -49,13 +56,14 @@ namespace evveVio.RabotenNalog
             CProizvod model = e.Object as CProizvod;
             if (e.Status != PopupFormStatus.Accept || model == null || model.ProizvodSifra == null)
                 return;
+            m_Model = model;
             txtModelSifra.Text = model.ProizvodSifra.Trim();
             txtModelOpis.Text = model.ProizvodIme.Trim();
         }
 
         private void btnRecord_Click(object sender, EventArgs e)
         {
-            if (txtCarinskaDeklaracija.Text == string.Empty || txtModelOpis.Text == string.Empty || (decimal)txtNumKolicina.NumericValue == 0)
+            if (m_Model == null || (decimal)txtNumKolicina.NumericValue == 0)
             {
                 MessageBox.Show(STRINGS.VF_STR_NEDOVOLNO_PODATOCI, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -68,10 +76,10 @@ namespace evveVio.RabotenNalog
             command.Parameters.Add("@DokumentID", SqlDbType.Int).Value = dokumentID;
             command.Parameters.Add("@Broj", SqlDbType.NVarChar).Value = broj;
             command.Parameters.Add("@Datum", SqlDbType.DateTime).Value = dtpDatum.Value.Date;
-            command.Parameters.Add("@FakturaBroj", SqlDbType.NVarChar).Value = txtFaktura.Text;
-            command.Parameters.Add("@CarinskaDeklaracija", SqlDbType.NVarChar).Value = txtCarinskaDeklaracija.Text;
-            command.Parameters.Add("@ModelSifra", SqlDbType.NVarChar).Value = txtModelSifra.Text;
-            command.Parameters.Add("@ModelOpis", SqlDbType.NVarChar).Value = txtModelOpis.Text;
+            command.Parameters.Add("@FakturaBroj", SqlDbType.NVarChar).Value = m_Faktura.Broj;
+            command.Parameters.Add("@CarinskaDeklaracija", SqlDbType.NVarChar).Value = m_Faktura.CarinskaDeklaracijaBroj;
+            command.Parameters.Add("@ModelSifra", SqlDbType.NVarChar).Value = m_Model.ProizvodSifra.Trim();
+            command.Parameters.Add("@ModelOpis", SqlDbType.NVarChar).Value = m_Model.ProizvodIme.Trim();
             command.Parameters.Add("@Kolicina", SqlDbType.Decimal).Value = txtNumKolicina.NumericValue;
             command.ExecuteNonQuery();
 
