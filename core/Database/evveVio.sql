@@ -19,6 +19,7 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 1, N'Влезна факт
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 3, N'Приемница')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 4, N'Работен налог')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 8, N'Лон излезна фактура')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 12, N'Документ за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 13, N'Извештај за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
@@ -340,4 +341,47 @@ FROM tblPriemnicaOdProizvodstvo
         AND ViewProizvodNormativ.ProizvodSifra = tblRabotenNalog.ModelSifra
 GROUP BY ViewProizvodNormativ.ProizvodSifra, ViewProizvodNormativ.ProizvodIme, ViewProizvodNormativ.Edmerka,
     tblRabotenNalog.CarinskaDeklaracija, ViewProizvodNormativ.CarinskaTarifa, ViewProizvodNormativ.CarinskaTarifaIme
+GO
+
+CREATE TABLE tblLonFaktura (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    Datum datetime NOT NULL,
+    Firma nvarchar(5) NOT NULL,
+    Deklaracija nvarchar(30) NOT NULL,
+    CarinskaDeklaracijaDatum datetime NOT NULL,
+    Odobrenie nvarchar(50) NOT NULL,
+    Bruto nvarchar(50) NOT NULL,
+    Komentar nvarchar(255) NOT NULL,
+    VrednostNaUslugata decimal(18,2) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('021', N'Лон излезна фактура', 0)
+GO
+
+CREATE TABLE tblLonFakturaStavka (
+    DokumentID int NOT NULL,
+    RedenBroj int NOT NULL,
+    ProizvodSifra nvarchar(30) NOT NULL,
+    ProizvodIme nvarchar(64) NOT NULL,
+    Edmerka nvarchar(10) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(30) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL,
+    ProdaznaCena decimal(18,4) NOT NULL,
+    Iznos decimal(18,2) NOT NULL,
+    PRIMARY KEY (DokumentID, RedenBroj)
+)
+GO
+
+CREATE VIEW ViewIzleznaFaktura AS
+SELECT tblLonFaktura.Broj, ISNULL(tblKomintent.Ime, '') AS Ime, tblLonFaktura.Datum,
+    tblLonFaktura.Deklaracija AS CarinskaDeklaracijaBroj
+FROM tblLonFaktura LEFT OUTER JOIN tblKomintent ON tblLonFaktura.Firma = tblKomintent.Firma
+GO
+
+CREATE VIEW ViewReproMaterijalNormativCena AS
+SELECT tblReproMaterijaProizvod.ModelSifra AS Proizvod, tblReproMaterijaProizvod.CarinskaDeklaracijaBroj,
+    tblReproMaterijaProizvod.ProizvodSifra, tblReproMaterijaProizvod.Normativ, tblVleznaFakturaStavka.NabavnaCena
+FROM tblReproMaterijaProizvod INNER JOIN tblVleznaFaktura ON tblReproMaterijaProizvod.FakturaBroj = tblVleznaFaktura.Broj
+    INNER JOIN tblVleznaFakturaStavka ON tblVleznaFaktura.DokumentID = tblVleznaFakturaStavka.DokumentID
+    AND tblReproMaterijaProizvod.ProizvodSifra = tblVleznaFakturaStavka.ProizvodSifra
 GO
