@@ -115,14 +115,19 @@ namespace evveVio.Tests
         }
 
         [Fact]
-        public void RemainingMaterialCountsEveryInvoiceOfTheDeclarationAndOnlyItsDestructions()
+        public void RemainingMaterialCountsEveryInvoiceOfTheDeclarationAndOnlyItsDischarges()
         {
             SaveInvoice("VF-O1", "UCD-O1", "O11", 10m, 1m);
             SaveInvoice("VF-O2", "UCD-O1", "O11", 5m, 1m, "O12", 7m, 1m);
             SaveInvoice("VF-O3", "UCD-O3", "O11", 100m, 1m);
             SaveDocument("VF-O2", "O11", 4m);
             SaveDocument("VF-O3", "O11", 50m);
-            Assert.Equal(11m, LonFunctions.GetOstanatMaterijal("O11", "UCD-O1"));
+            // 3 of a model with a norm of 2 of O11 exported under UCD-O1: 6 more discharged.
+            foreach (string sql in new[] {
+                "INSERT INTO tblReproMaterijaProizvod VALUES ('VF-O1', 'UCD-O1', 'MO1', 'O11', 'O11', 6, 2, 2, '5407000000', 'T')",
+                "INSERT INTO tblLonFakturaStavka VALUES (9901, 1, 'MO1', 'MO1', 'kom', 'UCD-O1', 3, 1, 3)" })
+                new SqlCommand(sql, CSQLConnection.m_conn).ExecuteNonQuery();
+            Assert.Equal(5m, LonFunctions.GetOstanatMaterijal("O11", "UCD-O1"));
             Assert.Equal(7m, LonFunctions.GetOstanatMaterijal("O12", "UCD-O1"));
             Assert.Equal(50m, LonFunctions.GetOstanatMaterijal("O11", "UCD-O3"));
             Assert.Equal(0m, LonFunctions.GetOstanatMaterijal("O11", "UCD-NEMA"));

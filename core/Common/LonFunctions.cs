@@ -13,13 +13,17 @@ namespace evveVio.Common
     {
         /// <summary>
         /// The quantity of a material on the incoming invoices of a customs declaration, in the
-        /// invoices' unit, less what the destruction documents of those invoices destroyed.
+        /// invoices' unit, less what the outgoing lohn invoices exported of it in their models (by the
+        /// models' norms) and what the destruction documents of those invoices destroyed.
         /// </summary>
         public static decimal GetOstanatMaterijal(string proizvodSifra, string carinskaDeklaracijaBroj)
         {
             string sql = "SELECT ISNULL((SELECT SUM(s.Kolicina) FROM tblVleznaFakturaStavka s " +
                          " INNER JOIN tblVleznaFaktura f ON f.DokumentID = s.DokumentID " +
                          " WHERE f.CarinskaDeklaracijaBroj = @CarinskaDeklaracijaBroj AND s.ProizvodSifra = @ProizvodSifra), 0) " +
+                         " - ISNULL((SELECT SUM(s.Kolicina * n.Normativ) FROM tblLonFakturaStavka s " +
+                         " INNER JOIN tblReproMaterijaProizvod n ON n.ModelSifra = s.ProizvodSifra AND n.CarinskaDeklaracijaBroj = s.CarinskaDeklaracijaBroj " +
+                         " WHERE n.CarinskaDeklaracijaBroj = @CarinskaDeklaracijaBroj AND n.ProizvodSifra = @ProizvodSifra), 0) " +
                          " - ISNULL((SELECT SUM(s.Kolicina) FROM tblDokumentZaUnistuvanjeStavka s " +
                          " INNER JOIN tblDokumentZaUnistuvanje d ON d.DokumentID = s.DokumentID " +
                          " INNER JOIN tblVleznaFaktura f ON f.Broj = d.FakturaBroj " +
