@@ -17,10 +17,15 @@ INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 2, N'Нормативи')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 0, N'Лон производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 1, N'Влезна фактура')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 3, N'Приемница')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 4, N'Работен налог')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 8, N'Лон излезна фактура')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 11, N'Лист за пресметка')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 12, N'Документ за уништување')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 13, N'Извештај за уништување')
-INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 7, N'Приемница од производство')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 9, N'Царински лист')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 5, N'Требување')
+INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (11, 6, N'Повратница')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 0, N'Систем')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 1, N'Отворање деловна година')
 INSERT INTO tblMeni (Colona, Red, NASLOV) VALUES (15, 2, N'Лица за работа со програмата')
@@ -138,6 +143,7 @@ CREATE TABLE tblVleznaFaktura (
     PriemnicaBroj nvarchar(20) NULL,
     PriemnicaDatum datetime NULL
 )
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj, VidNaCarinskaDeklracija) VALUES ('014', N'Влезна фактура', 0, 'IM 5')
 GO
 
 CREATE TABLE tblVleznaFakturaStavka (
@@ -327,4 +333,103 @@ SELECT tblProizvodNormativ.ProizvodSifra, tblProizvodNormativ.ProizvodIme,
     tblProizvodNormativ.CarinskaTarifa, tblProizvodNormativ.CarinskaTarifaIme,
     tblProizvodNormativ.CarinskaDeklaracijaBroj, tblProizvodNormativ.FakturaBroj, tblProizvodNormativ.Kolicina
 FROM tblProizvodNormativ LEFT OUTER JOIN tblProizvod ON tblProizvodNormativ.ProizvodSifra = tblProizvod.ProizvodSifra
+GO
+
+CREATE VIEW ViewZProizvedeniModeli AS
+SELECT ViewProizvodNormativ.ProizvodSifra, ViewProizvodNormativ.ProizvodIme, ViewProizvodNormativ.Edmerka,
+    tblRabotenNalog.CarinskaDeklaracija AS CarinskaDeklaracijaID,
+    ViewProizvodNormativ.CarinskaTarifa, ViewProizvodNormativ.CarinskaTarifaIme,
+    SUM(tblPriemnicaOdProizvodstvo.Kolicina) AS Kolicina
+FROM tblPriemnicaOdProizvodstvo
+    INNER JOIN tblRabotenNalog ON tblPriemnicaOdProizvodstvo.RabotenNalogID = tblRabotenNalog.DokumentID
+    INNER JOIN ViewProizvodNormativ ON ViewProizvodNormativ.FakturaBroj = tblRabotenNalog.FakturaBroj
+        AND ViewProizvodNormativ.ProizvodSifra = tblRabotenNalog.ModelSifra
+GROUP BY ViewProizvodNormativ.ProizvodSifra, ViewProizvodNormativ.ProizvodIme, ViewProizvodNormativ.Edmerka,
+    tblRabotenNalog.CarinskaDeklaracija, ViewProizvodNormativ.CarinskaTarifa, ViewProizvodNormativ.CarinskaTarifaIme
+GO
+
+CREATE TABLE tblLonFaktura (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    Datum datetime NOT NULL,
+    Firma nvarchar(5) NOT NULL,
+    Deklaracija nvarchar(30) NOT NULL,
+    CarinskaDeklaracijaDatum datetime NOT NULL,
+    Odobrenie nvarchar(50) NOT NULL,
+    Bruto nvarchar(50) NOT NULL,
+    Komentar nvarchar(255) NOT NULL,
+    VrednostNaUslugata decimal(18,2) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj, VidNaCarinskaDeklracija) VALUES ('021', N'Лон излезна фактура', 0, 'EX 3')
+GO
+
+CREATE TABLE tblLonFakturaStavka (
+    DokumentID int NOT NULL,
+    RedenBroj int NOT NULL,
+    ProizvodSifra nvarchar(30) NOT NULL,
+    ProizvodIme nvarchar(64) NOT NULL,
+    Edmerka nvarchar(10) NOT NULL,
+    CarinskaDeklaracijaBroj nvarchar(30) NOT NULL,
+    Kolicina decimal(18,4) NOT NULL,
+    ProdaznaCena decimal(18,4) NOT NULL,
+    Iznos decimal(18,2) NOT NULL,
+    PRIMARY KEY (DokumentID, RedenBroj)
+)
+GO
+
+CREATE VIEW ViewIzleznaFaktura AS
+SELECT tblLonFaktura.Broj, ISNULL(tblKomintent.Ime, '') AS Ime, tblLonFaktura.Datum,
+    tblLonFaktura.Deklaracija AS CarinskaDeklaracijaBroj
+FROM tblLonFaktura LEFT OUTER JOIN tblKomintent ON tblLonFaktura.Firma = tblKomintent.Firma
+GO
+
+CREATE VIEW ViewReproMaterijalNormativCena AS
+SELECT tblReproMaterijaProizvod.ModelSifra AS Proizvod, tblReproMaterijaProizvod.CarinskaDeklaracijaBroj,
+    tblReproMaterijaProizvod.ProizvodSifra, tblReproMaterijaProizvod.Normativ, tblVleznaFakturaStavka.NabavnaCena
+FROM tblReproMaterijaProizvod INNER JOIN tblVleznaFaktura ON tblReproMaterijaProizvod.FakturaBroj = tblVleznaFaktura.Broj
+    INNER JOIN tblVleznaFakturaStavka ON tblVleznaFaktura.DokumentID = tblVleznaFakturaStavka.DokumentID
+    AND tblReproMaterijaProizvod.ProizvodSifra = tblVleznaFakturaStavka.ProizvodSifra
+GO
+
+CREATE TABLE tblTrebovanje (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    RabotenNalogID int NOT NULL,
+    RabotenNalogBroj nvarchar(20) NOT NULL,
+    CarinskaDeklaracijaID nvarchar(50) NOT NULL,
+    Datum datetime NOT NULL,
+    Kooperant nvarchar(50) NULL,
+    Izdal nvarchar(30) NOT NULL,
+    Primil nvarchar(30) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('039', N'Требување', 0)
+GO
+
+CREATE TABLE tblReproMaterijalLonVlezIzlez (
+    Proizvod nvarchar(30) NOT NULL,
+    DokumentID int NOT NULL,
+    Numeracija nvarchar(10) NOT NULL,
+    Broj nvarchar(20) NOT NULL,
+    CarinskaDeklaracijaID nvarchar(50) NOT NULL,
+    VlezIzlez nvarchar(1) NOT NULL,
+    Kolicina float NOT NULL
+)
+GO
+
+CREATE TABLE tblPovratnica (
+    DokumentID int NOT NULL PRIMARY KEY,
+    Broj nvarchar(20) NOT NULL,
+    RabotenNalogID int NOT NULL,
+    RabotenNalogBroj nvarchar(20) NOT NULL,
+    CarinskaDeklaracijaID nvarchar(50) NOT NULL,
+    Datum datetime NOT NULL,
+    Kooperant nvarchar(50) NULL,
+    Izdal nvarchar(30) NOT NULL,
+    Primil nvarchar(30) NOT NULL
+)
+INSERT INTO tblTipNaDokument (Numeracija, Opis, RedenBroj) VALUES ('040', N'Повратница', 0)
+GO
+
+CREATE VIEW ViewReproMaterijalNormativ AS
+SELECT FakturaBroj, ModelSifra, ProizvodSifra, Normativ, PredlozenNormativ FROM tblReproMaterijaProizvod
 GO
