@@ -23,21 +23,7 @@ namespace evveVio.Common
             {
                 if (!reader.Read())
                     return null;
-                CKomintent komintent = new CKomintent();
-                komintent.Firma = reader["Firma"].ToString().Trim();
-                komintent.Ime = reader["Ime"].ToString().Trim();
-                komintent.Adresa = reader["Adresa"].ToString().Trim();
-                komintent.Oznaka = reader["Oznaka"].ToString().Trim();
-                komintent.Mesto = reader["Mesto"].ToString().Trim();
-                komintent.PostenskiBroj = reader["PostenskiBroj"].ToString().Trim();
-                komintent.ZiroSmetka = reader["ZiroSmetka"].ToString().Trim();
-                komintent.DeponentnaBanka = reader["DeponentnaBanka"].ToString().Trim();
-                komintent.Telefon = reader["Telefon"].ToString().Trim();
-                komintent.Telefax = reader["Telefax"].ToString().Trim();
-                komintent.Kontakt = reader["Kontakt"].ToString().Trim();
-                komintent.Distributer = reader["Distributer"].ToString().Trim();
-                komintent.OdZemjata = reader["OdZemjata"].ToString().Trim() == "1";
-                return komintent;
+                return CDBCColKomintent.Read(reader);
             }
         }
 

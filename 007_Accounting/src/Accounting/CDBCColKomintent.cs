@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Data.SqlClient;
 using evveVio.SQLConnection;
 
@@ -72,23 +73,31 @@ namespace Accounting
 			{
 				while (reader.Read())
 				{
-					CKomintent komintent = new CKomintent();
-					komintent.Firma = reader["Firma"].ToString().Trim();
-					komintent.Ime = reader["Ime"].ToString().Trim();
-					komintent.Adresa = reader["Adresa"].ToString().Trim();
-					komintent.Oznaka = reader["Oznaka"].ToString().Trim();
-					komintent.Mesto = reader["Mesto"].ToString().Trim();
-					komintent.PostenskiBroj = reader["PostenskiBroj"].ToString().Trim();
-					komintent.ZiroSmetka = reader["ZiroSmetka"].ToString().Trim();
-					komintent.DeponentnaBanka = reader["DeponentnaBanka"].ToString().Trim();
-					komintent.Telefon = reader["Telefon"].ToString().Trim();
-					komintent.Telefax = reader["Telefax"].ToString().Trim();
-					komintent.Kontakt = reader["Kontakt"].ToString().Trim();
-					komintent.Distributer = reader["Distributer"].ToString().Trim();
-					komintent.OdZemjata = reader["OdZemjata"].ToString().Trim() == "1";
-					m_Komintenti.Add(komintent);
+					m_Komintenti.Add(Read(reader));
 				}
 			}
+		}
+
+		/// <summary>
+		/// The partner of the current row of a tblKomintent reader.
+		/// </summary>
+		internal static CKomintent Read(IDataRecord reader)
+		{
+			CKomintent komintent = new CKomintent();
+			komintent.Firma = reader["Firma"].ToString().Trim();
+			komintent.Ime = reader["Ime"].ToString().Trim();
+			komintent.Adresa = reader["Adresa"].ToString().Trim();
+			komintent.Oznaka = reader["Oznaka"].ToString().Trim();
+			komintent.Mesto = reader["Mesto"].ToString().Trim();
+			komintent.PostenskiBroj = reader["PostenskiBroj"].ToString().Trim();
+			komintent.ZiroSmetka = reader["ZiroSmetka"].ToString().Trim();
+			komintent.DeponentnaBanka = reader["DeponentnaBanka"].ToString().Trim();
+			komintent.Telefon = reader["Telefon"].ToString().Trim();
+			komintent.Telefax = reader["Telefax"].ToString().Trim();
+			komintent.Kontakt = reader["Kontakt"].ToString().Trim();
+			komintent.Distributer = reader["Distributer"].ToString().Trim();
+			komintent.OdZemjata = reader["OdZemjata"].ToString().Trim() == "1";
+			return komintent;
 		}
 	}
 }
