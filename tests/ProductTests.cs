@@ -105,7 +105,7 @@ namespace evveVio.Tests
         public void ProductsAreListedFoundByCodeAndNameEditedAndRefusedWithoutAName()
         {
             new CProizvod { ProizvodSifra = "P-101", ProizvodIme = "Јакна", Edmerka = new CEdmerka { Edmerka = "KO" }, Tarifa = new CTarifa { Tarifa = "A" } }.Save();
-            new CProizvod { ProizvodSifra = "P-102", ProizvodIme = "Капут", Edmerka = new CEdmerka { Edmerka = "KO" }, Tarifa = new CTarifa { Tarifa = "A" } }.Save();
+            new CProizvod { ProizvodSifra = "P-102", ProizvodIme = "Капут", ProdaznaCena = 150.5f, Edmerka = new CEdmerka { Edmerka = "KO" }, Tarifa = new CTarifa { Tarifa = "A" } }.Save();
             using (frmProizvodi form = new frmProizvodi())
             {
                 form.Show();
@@ -125,13 +125,18 @@ namespace evveVio.Tests
                 Key(panel, "txtProizvodSifra_KeyDown", sifra, Keys.Down);
                 Assert.Equal(new[] { "P-102" }, Codes(list));
 
+                txtNumericControl cena = Field<txtNumericControl>(panel, "txtProdCena");
+                cena.NumericValue = 1200m;
                 Choose(panel.ctrAllProizvod, "P-102");
                 Assert.False(Field<Panel>(panel, "pnlAddCtrl").Visible);
                 Assert.False(sifra.Enabled);
                 Assert.Equal("Капут", ime.Text);
                 ime.Text = "Капут зимски";
+                Call(cena, "OnEnter", EventArgs.Empty);
+                Assert.Equal("150.50", cena.Text);
+                Call(cena, "OnLeave", EventArgs.Empty);
                 Field<Button>(panel, "btnRecord").PerformClick();
-                Assert.Equal("Капут зимски", new CCollProizvod().FindProizvod("P-102").ProizvodIme);
+                Assert.Equal(new object[] { "Капут зимски", 150.5f }, new object[] { new CCollProizvod().FindProizvod("P-102").ProizvodIme, new CCollProizvod().FindProizvod("P-102").ProdaznaCena });
 
                 sifra.Text = "P-101";
                 Press(panel, "txtProizvodSifra_KeyPress", sifra, '\r');

@@ -29,6 +29,8 @@ namespace Accounting
             {
                 if (this.Focused)
                     TakeTyped();
+                else
+                    TakeShown();
                 return m_Value;
             }
             set
@@ -91,6 +93,7 @@ namespace Accounting
 
         protected override void OnEnter(EventArgs e)
         {
+            TakeShown();
             this.Text = Format(m_ScaleOnFocus);
             base.OnEnter(e);
         }
@@ -112,6 +115,17 @@ namespace Accounting
                 if ((typed >= 0 || m_AllowNegative) && (typed != 0 || m_ZeroIsValid) && !tooLong)
                     Change(typed);
             }
+        }
+
+        /// <summary>
+        /// A text set in code while the box was not being typed in (a screen loading a record) is
+        /// the value the box holds; an empty text is zero.
+        /// </summary>
+        private void TakeShown()
+        {
+            decimal shown;
+            if (this.Text != Format(m_ScaleOnLostFocus) && this.Text != Format(m_ScaleOnFocus))
+                Change(decimal.TryParse(this.Text.Trim().Replace(',', '.'), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out shown) ? shown : 0m);
         }
 
         private void Change(decimal value)
