@@ -108,13 +108,18 @@ namespace Accounting
         private void TakeTyped()
         {
             decimal typed;
-            if (decimal.TryParse(this.Text.Trim().Replace(',', '.'), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out typed))
+            if (ParseText(out typed))
             {
                 typed = Math.Round(typed, (int)m_ScaleOnLostFocus, MidpointRounding.AwayFromZero);
                 bool tooLong = Math.Truncate(Math.Abs(typed)).ToString(CultureInfo.InvariantCulture).Length > m_Precision - m_ScaleOnLostFocus;
                 if ((typed >= 0 || m_AllowNegative) && (typed != 0 || m_ZeroIsValid) && !tooLong)
                     Change(typed);
             }
+        }
+
+        private bool ParseText(out decimal value)
+        {
+            return decimal.TryParse(this.Text.Trim().Replace(',', '.'), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out value);
         }
 
         /// <summary>
@@ -125,7 +130,7 @@ namespace Accounting
         {
             decimal shown;
             if (this.Text != Format(m_ScaleOnLostFocus) && this.Text != Format(m_ScaleOnFocus))
-                Change(decimal.TryParse(this.Text.Trim().Replace(',', '.'), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out shown) ? shown : 0m);
+                Change(ParseText(out shown) ? shown : 0m);
         }
 
         private void Change(decimal value)
