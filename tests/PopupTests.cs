@@ -1,6 +1,8 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using evveVio.Carinarnica;
+using evveVio.Controls;
 using evveVio.Controls.Popup;
 using Xunit;
 using static evveVio.Tests.ShellTests;
@@ -50,6 +52,26 @@ namespace evveVio.Tests
 
                 parent.Enabled = false;
                 Assert.False(button.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ListSortedDownByAColumnSomeRowsLackIsBandedWithThoseCellsEmpty()
+        {
+            foreach (ListViewTextSort sort in new[] { new ListViewTextSort(1, false), new ListViewTimeSort(1, false) })
+            using (ListView list = new ListView())
+            {
+                list.Items.Add(new ListViewItem(new[] { "a", "10:15" }));
+                list.Items.Add(new ListViewItem("b"));
+                list.Items.Add(new ListViewItem(new[] { "c", "10:59" }));
+                list.CreateControl();
+                list.ListViewItemSorter = sort;
+                sort.DrawBackGround(1, list);
+                Assert.Equal("cab", string.Concat(list.Items.Cast<ListViewItem>().Select(i => i.Text)));
+                Color[] bands = sort is ListViewTimeSort
+                    ? new[] { list.BackColor, list.BackColor, Color.Gainsboro }
+                    : new[] { list.BackColor, Color.Gainsboro, list.BackColor };
+                Assert.Equal(bands, list.Items.Cast<ListViewItem>().Select(i => i.BackColor));
             }
         }
     }

@@ -97,8 +97,8 @@ namespace evveVio.Controls
 
             ListViewItem item0 = lv.Items[0];
             if (item0.SubItems == null) return ;
-            // Only the first row is checked for enough sub-items; a later shorter row throws when
-            // indexed in the loop.
+            // A first row without the column leaves the list unbanded; a later shorter row reads
+            // that cell as empty, as Compare does.
             if (item0.SubItems.Count <= column)
             {
                 return ;
@@ -112,13 +112,15 @@ namespace evveVio.Controls
             Color BackColorRightNow = BackColorOsnovna;
             foreach (ListViewItem itemLVI in lv.Items)
             {
-                if (itemLVI.SubItems[column].Text == prethodnaVredns)
+                string vrednost = (itemLVI.SubItems.Count > column)
+                    ? itemLVI.SubItems[column].Text : String.Empty;
+                if (vrednost == prethodnaVredns)
                 {
                     itemLVI.BackColor = BackColorRightNow;
                 }
                 else
                 {
-                    prethodnaVredns = itemLVI.SubItems[column].Text;
+                    prethodnaVredns = vrednost;
                     if (BackColorRightNow == BackColorOsnovna)
                     {
                         BackColorRightNow = BackColorPriSortiranje;

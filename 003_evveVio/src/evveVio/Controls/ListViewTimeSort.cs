@@ -39,11 +39,12 @@ namespace evveVio.Controls
             if (listView != null)
             {
                 if (listView.Items == null) return ;
-                // Unlike the base method, sub-item count is not checked, so a row without the
-                // column throws.
                 if (listView.Items.Count <= 0) return ;
 
                 ListViewItem item0 = listView.Items[0];
+                // As in the base method, a first row without the column leaves the list unbanded
+                // and a later shorter row reads that cell as empty.
+                if (item0.SubItems.Count <= column) return ;
                 string prethodnaVredns = GetHH( item0.SubItems[column].Text);
                 Color BackColorOsnovna = listView.BackColor;
                 Color BackColorPriSortiranje = Color.Gainsboro;
@@ -51,13 +52,15 @@ namespace evveVio.Controls
                 Color BackColorRightNow = BackColorOsnovna;
                 foreach (ListViewItem itemLVI in listView.Items)
                     {
-                        if (GetHH( itemLVI.SubItems[column].Text) == prethodnaVredns)
+                        string vrednost = GetHH((itemLVI.SubItems.Count > column)
+                            ? itemLVI.SubItems[column].Text : String.Empty);
+                        if (vrednost == prethodnaVredns)
                         {
                             itemLVI.BackColor = BackColorRightNow;
                         }
                         else
                         {
-                            prethodnaVredns = GetHH( itemLVI.SubItems[column].Text);
+                            prethodnaVredns = vrednost;
                             if (BackColorRightNow == BackColorOsnovna)
                             {
                                 BackColorRightNow = BackColorPriSortiranje;
