@@ -306,6 +306,7 @@ namespace evveVio
             this.frmIzlez = new frmIzlez("Подразбирлива вредност?", "Конфигурација");
             this.frmIzlez.IzlezOdFaktura += new IzlezOdFakturaEventHandler(this.frmIzlez_IzlezOdFaktura);
             this.frmIzlez.ShowDialog();
+            this.frmIzlez.Dispose();
             if (!this.DaNe)
                 return;
             this.SaveConfig(true);
@@ -418,9 +419,12 @@ namespace evveVio
 
         public void frmChangeConfigShow()
         {
+            this.Shown += delegate
+            {
+                this.txtConfigValue.Focus();
+                this.txtConfigValue.DeselectAll();
+            };
             this.ShowDialog();
-            this.txtConfigValue.Focus();
-            this.txtConfigValue.DeselectAll();
         }
     }
 }
