@@ -121,8 +121,10 @@ namespace MenuCommandApp
 				mi.Font = m_MenuStrip.Font;
 				newFont = new Font(m_MenuStrip.Font.FontFamily,(float)(m_MenuStrip.Font.Size + 1));				
 				iMenuLength += Math.Max((int)grfx.MeasureString(mi.Text, newFont).Width, mi.GetPreferredSize(Size.Empty).Width);
+				newFont.Dispose();
 				iMenuLength += 10;
 			}
+			grfx.Dispose();
 			this.Size = new System.Drawing.Size(iMenuLength + 10 ,60);
 			m_MinWidth = iMenuLength;
 			m_MinHeight = 60;
