@@ -1,9 +1,12 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using Accounting;
 using evveVio.Controls;
+using evveVio.SQLConnection;
 using evveVio.Tarifi;
 using ZalmeDor.IServices;
 using ZalmeDor.Services;
@@ -145,6 +148,40 @@ namespace evveVio.Tests
                 AnswerOk();
                 Field<Button>(panel, "btnRecord").PerformClick();
                 Assert.Equal("Јакна", new CCollProizvod().FindProizvod("P-101").ProizvodIme);
+            }
+        }
+
+        [Fact]
+        public void TypedPriceIsSavedUnderTheLocalCultureAndAFailedSaveKeepsTheEntries()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            using (frmProizvodi form = new frmProizvodi())
+            {
+                form.Show();
+                pnlProizvod panel = Field<pnlProizvod>(form, "pnlProizvod");
+                txtControl ime = Field<txtControl>(panel, "txtProizvodIme");
+                txtNumericControl cena = Field<txtNumericControl>(panel, "txtProdCena");
+                try
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("mk-MK");
+                    Field<txtControl>(panel, "txtProizvodSifra").Text = "P-301";
+                    ime.Text = "Сандали";
+                    Call(cena, "OnEnter", EventArgs.Empty);
+                    cena.Text = "99,90";
+                    Call(cena, "OnLeave", EventArgs.Empty);
+                    CSQLConnection.m_conn.Close();
+                    AnswerOk();
+                    Field<Button>(panel, "btnRecord").PerformClick();
+                    Assert.Equal("Сандали", ime.Text);
+                    new CSQLConnection();
+                    Field<Button>(panel, "btnRecord").PerformClick();
+                    Assert.Equal(99.9f, new CCollProizvod().FindProizvod("P-301").ProdaznaCena);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    new CSQLConnection();
+                }
             }
         }
 

@@ -261,7 +261,7 @@ namespace Accounting
         /// <summary>
         /// A yes flag is stored only for the single letter "D" (Latin) or "Д" (Cyrillic). Any other
         /// text, including "N", "Н" or empty, stores false. An empty price stores 0. Otherwise the
-        /// text is parsed with Convert.ToSingle under the current culture.
+        /// price is the price box's own value, read as the box shows it, whatever the culture.
         /// </summary>
         private void ControlToObject()
         {
@@ -280,7 +280,7 @@ namespace Accounting
                 m_Proizvod.AvtomatskaKolicina = false;
             if (this.txtProdCena.Text != "")
             {
-                m_Proizvod.ProdaznaCena = Convert.ToSingle(this.txtProdCena.Text.Trim());
+                m_Proizvod.ProdaznaCena = Convert.ToSingle(this.txtProdCena.NumericValue);
             }
             else
             {
@@ -338,7 +338,7 @@ namespace Accounting
             else
                 this.txtAvtKolicina.Text = "N";
 
-            this.txtProdCena.Text = proizvod.ProdaznaCena.ToString().Trim();
+            this.txtProdCena.NumericValue = proizvod.ProdaznaCena;
         }
 
         /// <summary>
@@ -418,13 +418,15 @@ namespace Accounting
         }
 
         /// <summary>
-        /// The group box is disabled only when m_Proizvod.Save() returns true.
+        /// The group box is disabled only when m_Proizvod.Save() returns true, and that is returned.
         /// </summary>
-        private void Save()
+        private bool Save()
         {
             ControlToObject();
-            if (m_Proizvod.Save())
+            bool saved = m_Proizvod.Save();
+            if (saved)
                 this.m_grpFirmaProperties.Enabled = false;
+            return saved;
         }
 
         /// <summary>
@@ -910,11 +912,13 @@ namespace Accounting
 
             if (sifra != "" && proizvod != "" && edmerka != "" && tarifa != "" && plDanok != "")
             {
-                Save();
                 // Save() disables the group box on success, so it is enabled again before New()
-                // starts the next product.
-                this.m_grpFirmaProperties.Enabled = true;
-                New();
+                // starts the next product. After a failure the entries stay, to be corrected.
+                if (Save())
+                {
+                    this.m_grpFirmaProperties.Enabled = true;
+                    New();
+                }
             }
             else
             {
