@@ -119,9 +119,10 @@ namespace Accounting
 		/// </summary>
 		public void InsertProizvod(CCollProizvod collProizvod)
 		{			
+			SqlTransaction trn = null;
 			try
 			{
-                SqlTransaction trn = m_conn.BeginTransaction();
+                trn = m_conn.BeginTransaction();
                 SqlCommand cmd;
 				string platenDanok;
 				string avtomatskaKolicina;
@@ -172,7 +173,10 @@ namespace Accounting
 			}
 			catch(Exception ex)
 			{
-				// Errors during the loop are shown but not rethrown.
+				// Errors during the loop are shown but not rethrown; the batch is rolled back, so no
+				// transaction stays open on the shared connection.
+				if(trn != null && trn.Connection != null)
+					trn.Rollback();
 				MessageBox.Show(ex.ToString());
 			}
 		}
