@@ -188,6 +188,8 @@ namespace evveVio.Tests
         [Fact]
         public void VatRateIsAddedChangedAndSavedWithItsActiveFlag()
         {
+            new CTarifa { Tarifa = "DD", TarifaIme = "Прва", Procent = 10 }.Save();
+            new CTarifa { Tarifa = "DD1", TarifaIme = "Втора", Procent = 20 }.Save();
             using (frmTarifi form = new frmTarifi())
             {
                 form.frmTarifiShow();
@@ -217,6 +219,10 @@ namespace evveVio.Tests
                 aktivna.Text = "D";
                 record.PerformClick();
                 Assert.Equal(new object[] { 12f, "D" }, new object[] { Tarifa("E").Procent, Tarifa("E").Aktivna });
+
+                list.Items.Cast<ListViewItem>().Single(i => i.Text == "DD1").Selected = true;
+                Field<Button>(panel, "btnIzmeni").PerformClick();
+                Assert.Equal(new[] { "Втора", "20" }, new[] { ime.Text, procent.Text });
             }
         }
 

@@ -31,8 +31,8 @@ namespace Accounting
 		}
 
 		/// <summary>
-		/// The rate of the code, both sides trimmed: pnlTarifa asks with the code padded to two
-		/// characters, pnlProizvod with the code as typed. A new CTarifa (empty code) when none has it.
+		/// The rate of the code, both sides trimmed: pnlTarifa and pnlProizvod ask with the code as
+		/// typed. A new CTarifa (empty code) when none has it.
 		/// </summary>
 		public CTarifa FindTarifa(string sTarifa)
 		{

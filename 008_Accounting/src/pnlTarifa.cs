@@ -378,16 +378,18 @@ namespace Accounting
 			btnDodaj.Enabled=false;
 			btnIzmeni.Enabled=false;
 		}
-		private void Save()
+		private bool Save()
 		{
 			ControlToObject();
 			// The field group stays enabled when Save reports failure, so the entries can be
 			// corrected.
-			if(m_Tarifa.Save())
+			bool saved = m_Tarifa.Save();
+			if(saved)
 			{
 				m_grpTarifaProperties.Enabled = false;
 			}
 			panelButtons.Enabled = true;
+			return saved;
 		}
 
 		private void Cancel()
@@ -429,11 +431,9 @@ namespace Accounting
 			
 			m_isExsist = false;
 			
-			// The lookup key is always exactly two characters. The code is padded with two spaces
-			// and cut to its first two, so "A" is sought as "A " and "ABCDE" as "AB". A null
-			// result is treated as a lookup failure. A record with an empty Tarifa means the code
-			// is not stored yet.
-			CTarifa tsfTarifa =(CTarifa)colTarifa.FindTarifa((txtTarifa.Text.Trim()+ "  ").Substring(0, 2));
+			// The lookup key is the whole code as typed, trimmed. A null result is treated as a
+			// lookup failure. A record with an empty Tarifa means the code is not stored yet.
+			CTarifa tsfTarifa =(CTarifa)colTarifa.FindTarifa(txtTarifa.Text.Trim());
 
 			if ( tsfTarifa == null) 
 			{
@@ -707,11 +707,10 @@ namespace Accounting
 					// Save is reached only with an integer of zero or more. With MaxLength 2 that
 					// is 0 to 99, so the Convert.ToSingle in ControlToObject always gets integer
 					// text here.
-					if(Convert.ToInt32(txtProcent.Text.Trim())>=0)
+					if(Convert.ToInt32(txtProcent.Text.Trim())>=0 && Save())
 					{
 						// The collection is reloaded and handed to the list again after saving, so
-						// the list shows the added or changed rate.
-						Save();
+						// the list shows the added or changed rate; a failed save keeps the entries.
 						colTarifa.Initialize(); 
 						frmallTarifi.Initialize(colTarifa); //refresh ako sme dodali ili smene
 						panelButtons.Enabled = false;
