@@ -1,9 +1,12 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using Accounting;
 using evveVio.Controls;
+using evveVio.SQLConnection;
 using evveVio.Tarifi;
 using ZalmeDor.IServices;
 using ZalmeDor.Services;
@@ -149,8 +152,44 @@ namespace evveVio.Tests
         }
 
         [Fact]
+        public void TypedPriceIsSavedUnderTheLocalCultureAndAFailedSaveKeepsTheEntries()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            using (frmProizvodi form = new frmProizvodi())
+            {
+                form.Show();
+                pnlProizvod panel = Field<pnlProizvod>(form, "pnlProizvod");
+                txtControl ime = Field<txtControl>(panel, "txtProizvodIme");
+                txtNumericControl cena = Field<txtNumericControl>(panel, "txtProdCena");
+                try
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("mk-MK");
+                    Field<txtControl>(panel, "txtProizvodSifra").Text = "P-301";
+                    ime.Text = "Сандали";
+                    Call(cena, "OnEnter", EventArgs.Empty);
+                    cena.Text = "99,90";
+                    Call(cena, "OnLeave", EventArgs.Empty);
+                    CSQLConnection.m_conn.Close();
+                    AnswerOk();
+                    Field<Button>(panel, "btnRecord").PerformClick();
+                    Assert.Equal("Сандали", ime.Text);
+                    new CSQLConnection();
+                    Field<Button>(panel, "btnRecord").PerformClick();
+                    Assert.Equal(99.9f, new CCollProizvod().FindProizvod("P-301").ProdaznaCena);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    new CSQLConnection();
+                }
+            }
+        }
+
+        [Fact]
         public void VatRateIsAddedChangedAndSavedWithItsActiveFlag()
         {
+            new CTarifa { Tarifa = "DD", TarifaIme = "Прва", Procent = 10 }.Save();
+            new CTarifa { Tarifa = "DD1", TarifaIme = "Втора", Procent = 20 }.Save();
             using (frmTarifi form = new frmTarifi())
             {
                 form.frmTarifiShow();
@@ -180,6 +219,10 @@ namespace evveVio.Tests
                 aktivna.Text = "D";
                 record.PerformClick();
                 Assert.Equal(new object[] { 12f, "D" }, new object[] { Tarifa("E").Procent, Tarifa("E").Aktivna });
+
+                list.Items.Cast<ListViewItem>().Single(i => i.Text == "DD1").Selected = true;
+                Field<Button>(panel, "btnIzmeni").PerformClick();
+                Assert.Equal(new[] { "Втора", "20" }, new[] { ime.Text, procent.Text });
             }
         }
 
