@@ -97,15 +97,24 @@ namespace evveVio.Tests
                 Assert.Equal("Скопје", CDBCarinarnica.FindCarinarnica(901).CarinarnicaOpis);
                 Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.Text == "902" && i.SubItems[1].Text == "Битола");
 
-                // The code of an office cannot change in Edit: the update finds the office by it.
+                // Edit may change the code of an office: the update finds the office by its old code.
                 Select(list, "901");
                 Press(uc, "listCarinarnici_KeyPress", list, '\r');
                 Assert.Equal(DocumentStatus.Edit, Field<DocumentStatus>(uc, "m_Status"));
-                Assert.True(sifra.ReadOnly);
+                sifra.Text = "903";
                 opis.Text = "Скопје 1";
                 record.PerformClick();
-                Assert.Equal("Скопје 1", CDBCarinarnica.FindCarinarnica(901).CarinarnicaOpis);
+                Assert.Null(CDBCarinarnica.FindCarinarnica(901));
+                Assert.Equal("Скопје 1", CDBCarinarnica.FindCarinarnica(903).CarinarnicaOpis);
                 Assert.Equal("Битола", CDBCarinarnica.FindCarinarnica(902).CarinarnicaOpis);
+
+                // The code of another office is refused, and the row keeps its own code.
+                Select(list, "903");
+                Press(uc, "listCarinarnici_KeyPress", list, '\r');
+                sifra.Text = "902";
+                Answer("OK");
+                record.PerformClick();
+                Assert.Equal(903, ((CCarinarnica)list.Items.Cast<ListViewItem>().Single(i => i.Text == "903").Tag).CarinarnicaID);
 
                 Select(list, "902");
                 Answer("No");
@@ -118,7 +127,7 @@ namespace evveVio.Tests
                 Assert.DoesNotContain(list.Items.Cast<ListViewItem>(), i => i.Text == "902");
             }
             using (frmCarinarnica form = new frmCarinarnica())
-                Assert.Contains(Field<ListView>(Show(form, new ucCarinarnica()), "listCarinarnici").Items.Cast<ListViewItem>(), i => i.Text == "901" && i.SubItems[1].Text == "Скопје 1");
+                Assert.Contains(Field<ListView>(Show(form, new ucCarinarnica()), "listCarinarnici").Items.Cast<ListViewItem>(), i => i.Text == "903" && i.SubItems[1].Text == "Скопје 1");
         }
 
         [Fact]

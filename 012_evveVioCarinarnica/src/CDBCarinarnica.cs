@@ -39,17 +39,19 @@ namespace evveVio.Carinarnica
         }
 
         /// <summary>
-        /// Only the description changes. An unknown code updates zero rows and raises no error.
+        /// The row is found by the old code, so the code itself can be changed. An unknown code
+        /// updates zero rows and raises no error.
         /// </summary>
-        public void Update(CCarinarnica crinarnica)
+        public void Update(CCarinarnica crinarnica, CCarinarnica oldCrinarnica)
         {
-            string sQuery = "UPDATE tblCarinarnica SET CarinarnicaOpis=@CarinarnicaOpis " +
-                            "WHERE CarinarnicaID=@CarinarnicaID ";
+            string sQuery = "UPDATE tblCarinarnica SET CarinarnicaID=@CarinarnicaID,CarinarnicaOpis=@CarinarnicaOpis " +
+                            "WHERE CarinarnicaID=@OldCarinarnicaID ";
             SqlCommand comm = new SqlCommand(sQuery, m_conn);
             try
             {
                 comm.Parameters.Add("@CarinarnicaID", SqlDbType.Int).Value = crinarnica.CarinarnicaID;
                 comm.Parameters.Add("@CarinarnicaOpis", SqlDbType.NVarChar).Value = crinarnica.CarinarnicaOpis;
+                comm.Parameters.Add("@OldCarinarnicaID", SqlDbType.Int).Value = oldCrinarnica.CarinarnicaID;
                 comm.ExecuteNonQuery();
             }
             catch (Exception ex)

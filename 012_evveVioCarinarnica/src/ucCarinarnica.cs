@@ -105,12 +105,12 @@ namespace evveVio.Carinarnica
                     {
                         m_Status = status;
                         gbProperties.Enabled = true;
-                        txtCarinarnicaSifra.ReadOnly = true;
                         txtCarinarnicaSifra.Focus();
                         lblStatus.Text = "Status: Edit";
                         pnlButtons.Enabled = true;
                         // Edit keeps the selected row's own Tag object, so saving changes that
-                        // same instance in place. The clone holds its values from before the edit.
+                        // same instance in place. The clone holds its values from before the edit,
+                        // and its code finds the row to update.
                         m_CarinarnicaOld = (CCarinarnica)m_Carinarnica.Clone();
                         break;
                     }
@@ -135,7 +135,6 @@ namespace evveVio.Carinarnica
 
                         m_Status = status;
                         gbProperties.Enabled = true;
-                        txtCarinarnicaSifra.ReadOnly = false;
                         txtCarinarnicaSifra.Focus();
                         lblStatus.Text = "Status: New";
                         pnlButtons.Enabled = true;
@@ -279,6 +278,9 @@ namespace evveVio.Carinarnica
                 CCarinarnica tempCompany = listCarinarnici.SelectedItems[0].Tag as CCarinarnica;
                 m_Carinarnica = tempCompany;
                 UpdateControl();
+                // A row picked while editing is the one now edited, so its code finds it.
+                if (m_Status == DocumentStatus.Edit)
+                    m_CarinarnicaOld = (CCarinarnica)m_Carinarnica.Clone();
             }
         }
 
@@ -309,7 +311,7 @@ namespace evveVio.Carinarnica
                 }
                 else if (m_Status == DocumentStatus.Edit)
                 {
-                    m_DBCarinarnica.Update(m_Carinarnica);
+                    m_DBCarinarnica.Update(m_Carinarnica, m_CarinarnicaOld);
                     RefreshCrinarnici();
                 }
                 SendKeys.Send("\t");
@@ -320,6 +322,9 @@ namespace evveVio.Carinarnica
             {
 
                 MessageBox.Show(ex.ToString());
+                // A failed edit has already changed the row's own object; the list is read again,
+                // so its rows hold what the database holds.
+                RefreshCrinarnici();
             }
             finally
             {
