@@ -531,6 +531,9 @@ namespace evveVio.CarinskiTarifi
                 // is saved. A selection count of 0 leaves the previous record in place.
                 m_CarinskaTaifa = (CCarinskaTarifa )CarinskaTaifa.Clone();
                 UpdateControl();
+                // A row picked while editing is the one now edited, so its code finds it.
+                if (m_Status == DocumentStatus.Edit)
+                    m_CarinskaTaifaOld = (CCarinskaTarifa)m_CarinskaTaifa.Clone();
             }
         }
         private void txtTarifa_KeyDown(object sender, KeyEventArgs e)
