@@ -94,8 +94,13 @@ namespace evveVio.Tests
             ToolStripItem item = group.DropDownItems.Cast<ToolStripItem>().Single(i => "pr11p01".Equals(i.Tag));
             Assert.Equal("01. Влезна фактура", item.Text);
             item.PerformClick();
-            Form form = Application.OpenForms.Cast<Form>().Single(f => f.Controls.OfType<ucFleznaFaktura>().Any());
-            form.Close();
+            item.PerformClick();
+            Form[] forms = Application.OpenForms.Cast<Form>().Where(f => f.Controls.OfType<ucFleznaFaktura>().Any()).ToArray();
+            Assert.Equal(2, forms.Length);
+            // Closing the first window leaves the second open.
+            forms[0].Close();
+            Assert.False(forms[1].IsDisposed);
+            forms[1].Close();
         }
 
         [Fact]

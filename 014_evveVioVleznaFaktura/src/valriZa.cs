@@ -59,13 +59,15 @@ namespace evveVio.VleznaFaktura
 
 		private void frm_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			// Guards against disposing a form twice, since the close handler can run after the
-			// form is already disposed.
-			if ( frm != null && !frm.IsDisposed )
+			// Disposes the form that closed, not the latest one, and guards against disposing it
+			// twice, since the close handler can run after the form is already disposed.
+			Form closed = (Form)sender;
+			if ( closed != null && !closed.IsDisposed )
 			{
-				frm.Dispose();
+				closed.Dispose();
 			}
-			frm = null;
+			if ( frm == closed )
+				frm = null;
 		}
 		public Image Icon
 		{
