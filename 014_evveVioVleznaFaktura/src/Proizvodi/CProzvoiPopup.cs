@@ -16,8 +16,9 @@ namespace evveVio.VleznaFaktura.Proizvodi
 		private ucProizvodList m_ProizvodiList = null;
 		public CProzvoiPopup()
 		{
-			// The list is only built at run time, so the designer does not create it.
-			if ( !DesignMode )
+			// The list is only built at run time, so the designer does not create it. DesignMode is
+			// not yet set in a constructor, so the designer is told by the usage mode.
+			if ( System.ComponentModel.LicenseManager.UsageMode != System.ComponentModel.LicenseUsageMode.Designtime )
 			{
 				m_ProizvodiList = new ucProizvodList();
 				this.AddPopupList(m_ProizvodiList);
