@@ -147,6 +147,20 @@ namespace evveVio.Tests
         }
 
         [Fact]
+        public void AnInvoiceIsPrintedWithACaptionKeyMissing()
+        {
+            Execute("DELETE FROM tblDefaultKonfiguracija WHERE ImeID = 'STR_LON_BRUTO'");
+            FrmLonIzleznaFaktura form = OpenFromMenu();
+            Field<txtControl>(form, "txtBruto").Text = "90 kg";
+            Timer box = HelpMenuTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
+            Field<Button>(form, "btnPecatiFaktura").PerformClick();
+            box.Stop();
+            form.Close();
+            Execute("INSERT INTO tblDefaultKonfiguracija (ImeID, Vrednost, Tip, Dolzina, Opis, Ogranicuvanje) VALUES ('STR_LON_BRUTO', N'Бруто', 'String', 100, N'Бруто', 0)");
+            Assert.Contains(ReceiptTests.LastPrint("IzleznaFaktura"), l => l.EndsWith("!B36\t 90 kg"));
+        }
+
+        [Fact]
         public void ASecondInvoiceProposesWhatIsLeftAndAsksBeforeTakingMore()
         {
             Produced("VF-LF2", "CD-LF2", new object[] { "LM3", 1, 1, 100, 9401 });

@@ -70,17 +70,17 @@ namespace LonIzleznaFaktura
 
         public void ImportData(DSIzleznaFaktura.tblLonFakturaRow fakturaRow, DSIzleznaFaktura dsIzleznaFaktura, CKomintent komitent)
         {
-            // If the config service is missing, the caption prefixes stay empty and only the
-            // values are written; a missing key would make GetConfig's result null here.
+            // If the config service or a caption key is missing, that caption prefix stays empty
+            // and only the value is written.
             IConfigFunction cfg = (IConfigFunction)oXServices.Services.GetService(typeof(IConfigFunction));
             string strLON_FAKTURA = string.Empty;
             string strLON_ODOBRENIE = string.Empty;
             string strLON_BRUTO = string.Empty;
             if(cfg != null)
             {
-                strLON_FAKTURA = cfg.GetConfig("STR_LON_FAKTURA").Vrednost;
-                strLON_BRUTO = cfg.GetConfig("STR_LON_BRUTO").Vrednost;
-                strLON_ODOBRENIE = cfg.GetConfig("STR_LON_ODOBRENIE").Vrednost;
+                strLON_FAKTURA = cfg.GetConfig("STR_LON_FAKTURA")?.Vrednost ?? string.Empty;
+                strLON_BRUTO = cfg.GetConfig("STR_LON_BRUTO")?.Vrednost ?? string.Empty;
+                strLON_ODOBRENIE = cfg.GetConfig("STR_LON_ODOBRENIE")?.Vrednost ?? string.Empty;
             }
             //POPOLNI EXCEL SO PODATOCI
             iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellFakturaBroj.Cell, cellFakturaBroj.Cell);
