@@ -262,9 +262,9 @@ namespace LonIzleznaFaktura
                 oSQLCom.Parameters.AddWithValue("@Ime", firma);
                 SqlDataAdapter oSQLDataAdapter = new SqlDataAdapter(oSQLCom);
                 oSQLDataAdapter.Fill(this.ViewIzleznaFaktura);
-                // Compares the first column with the untrimmed name, without trimming the column
-                // value as FillFilterByBroj does.
-                if (this.ViewIzleznaFaktura.Rows.Count == 1 && this.ViewIzleznaFaktura.Rows[0][0].ToString() == firma)
+                // Compares the company name column with the untrimmed name, without trimming the
+                // column value as FillFilterByBroj does.
+                if (this.ViewIzleznaFaktura.Rows.Count == 1 && this.ViewIzleznaFaktura.Rows[0]["Ime"].ToString() == firma)
                 {
                     return true;
                 }
