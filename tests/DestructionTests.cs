@@ -91,6 +91,26 @@ namespace evveVio.Tests
         }
 
         [Fact]
+        public void ItemsPastTheSheetsTwentyEightGoOnToACopyOfIt()
+        {
+            SaveInvoice("VF-U2", "UCD-U2", "U21", 100m, 2m);
+            string broj = SaveDocument("VF-U2", Enumerable.Range(1, 29).SelectMany(i => new object[] { "U21", 1m }).ToArray());
+            using (FrmDokumentZaUnistuvanje form = new FrmDokumentZaUnistuvanje())
+            {
+                form.Show();
+                Field<txtControl>(form, "txtBroj").Text = broj;
+                Call(form, "txtBroj_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Field<Button>(form, "btnPrint").PerformClick();
+            }
+            string[] print = LastPrint("DokumentZaUnistuvanje");
+            Assert.Equal("28", Cells(print, 42)[0]);
+            Assert.Empty(Cells(print, 43));
+            Assert.Contains("Sheet1 (2)!A15\t29", print);
+            Assert.DoesNotContain(print, l => l.StartsWith("Sheet1 (2)!A16"));
+            Assert.Contains("Sheet1 (2)!B43\tPetre", print);
+        }
+
+        [Fact]
         public void ReportShowsWhatIsLeftAfterTheDestruction()
         {
             SaveInvoice("VF-R1", "UCD-R1", "R11", 100m, 2m, "R12", 50m, 4m);

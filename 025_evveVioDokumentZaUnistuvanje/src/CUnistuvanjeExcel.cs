@@ -16,7 +16,8 @@ namespace evveVio.DokumentZaUnistuvanje
 {
 	/// <summary>
 	/// Excel form for a goods-destruction document: fixed header cells, then one row per item from
-	/// row 15, then the handed-over/received names at row 43 and the company header in rows 1 to 4.
+	/// row 15, 28 a sheet, then the handed-over/received names at row 43 and the company header in
+	/// rows 1 to 4.
 	/// </summary>
 	internal class CUnistuvanjeExcel : BaseExcelApp
 	{
@@ -98,8 +99,23 @@ namespace evveVio.DokumentZaUnistuvanje
 			iRange = sheet.get_Range(cellCarinskaIspostava.Cell, cellCarinskaIspostava.Cell);
 			iRange.Value2 = carinskaIspostava.Trim();
 
+			int stavkiNaList = 0;
 			foreach(DSDokumentZaUnistuvanje.tblDokumentZaUnistuvanjeStavkaRow r in tblStavki.Rows)
 			{
+				// A sheet holds 28 items, rows 15 to 42, above the names at row 43. A full sheet
+				// gets its company header, and the next item goes on to a copy of it with the items
+				// cleared, from row 15 again; the names are written on the last sheet.
+				if (stavkiNaList == 28)
+				{
+					AddKorisnik();
+					sheet.Copy(Type.Missing, sheet);
+					sheet = (Worksheet)workBook.Sheets[workBook.Sheets.Count];
+					iRange = sheet.get_Range("A15", "H42");
+					iRange.Value2 = null;
+					cellStavka.ResetRow();
+					stavkiNaList = 0;
+				}
+				stavkiNaList++;
 				// Each item starts again at column 1 of the current row, so the eight values fill
 				// columns 1 to 8 of that row.
 				cellStavka.ResetCollumn();
@@ -141,8 +157,7 @@ namespace evveVio.DokumentZaUnistuvanje
 				cellStavka.NextRow();
 			}
 
-			// These cells sit at row 43. The item rows run from row 15, so the write order decides
-			// which value stays if the rows reach row 43.
+			// These cells sit at row 43, below the item rows of the last sheet.
 			iRange = sheet.get_Range(cellIzdal.Cell, cellIzdal.Cell);
 			iRange.Value2 = dokumentRow.StokataJaPredal;
 
