@@ -214,7 +214,7 @@ namespace evveVio.Tests
         [InlineData(typeof(evveVio.Povratnica.FrmTrebovanje), "cProzvoiPopup1_Accept")]
         public void ALineWithoutMaterialOrQuantityIsRefused(Type window, string handler)
         {
-            DSRabotenNalog.tblRabotenNalogRow rabotenNalog = WorkOrder("RN-" + window.Namespace, "N");
+            DSRabotenNalog.tblRabotenNalogRow rabotenNalog = WorkOrder("RN-" + window.Namespace.Split('.').Last(), "N");
             using (Form form = (Form)Activator.CreateInstance(window))
             {
                 form.Show();

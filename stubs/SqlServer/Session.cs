@@ -378,6 +378,7 @@ namespace SqlServerStandIn
                 return new SqlFault(2627, "Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key in object 'dbo." + m.Groups[1] + "'.", abort, 14);
             if ((m = Regex.Match(msg, @"NOT NULL constraint failed: (\w+)\.(\w+)")).Success)
                 return new SqlFault(515, "Cannot insert the value NULL into column '" + m.Groups[2] + "', table '" + m.Groups[1] + "'; column does not allow nulls. INSERT fails.", abort);
+            if (msg.Contains("CHECK constraint failed")) return new SqlFault(8152, "String or binary data would be truncated.", abort);
             if (msg.Contains("FOREIGN KEY constraint failed")) return new SqlFault(547, "The statement conflicted with a FOREIGN KEY constraint.", abort);
             if (msg.Contains("locked") || msg.Contains("busy")) return new SqlFault(1222, "Lock request time out period exceeded.", true);
             if ((m = Regex.Match(msg, @"near ""(.*)"": syntax error")).Success) return new SqlFault(102, "Incorrect syntax near '" + m.Groups[1] + "'.", true, 15);

@@ -465,7 +465,10 @@ namespace SqlServerStandIn
                     if (rest[k].Is("PRIMARY") && rest[k + 1].Is("KEY")) rest.RemoveRange(k, 2);
                 return Lexer.Emit(new[] { d[0] }) + " INTEGER PRIMARY KEY AUTOINCREMENT " + Lexer.Emit(rest);
             }
-            return Lexer.Emit(new[] { d[0] }) + " " + MapType(type, args) + " " + Lexer.Emit(rest);
+            // SQL Server refuses a text longer than its column (trailing blanks aside), error 8152 in Session.Map.
+            string check = new[] { "nvarchar", "varchar", "nchar", "char" }.Contains(type) && args.Count == 1 && char.IsDigit(args[0][0])
+                ? " CHECK (length(rtrim(" + Lexer.Emit(new[] { d[0] }) + ", ' ')) <= " + args[0] + ")" : "";
+            return Lexer.Emit(new[] { d[0] }) + " " + MapType(type, args) + " " + Lexer.Emit(rest) + check;
         }
 
         /// <summary>SQLite declared type for a SQL Server column type (Col.FromDecl reads it back).</summary>
