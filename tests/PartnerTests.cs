@@ -138,6 +138,35 @@ namespace evveVio.Tests
         }
 
         [Fact]
+        public void AFailedWriteKeepsTheEntriesAndABatchWithOneIsRolledBack()
+        {
+            // A name longer than its column (typing stops at MaxLength, text set in code does not) fails the write.
+            string tooLong = new string('Т', 51);
+            using (frmKomintenti form = new frmKomintenti())
+            {
+                form.Show();
+                pnlKomintent pnl = Field<pnlKomintent>(form, "pnlKomintent");
+                Answer("OK");
+                Save(pnl, "93001", tooLong, "Куманово", "D");
+                Assert.Equal(tooLong, Field<txtControl>(pnl, "txtIme").Text);
+                Assert.Equal("Куманово", Field<txtControl>(pnl, "txtMesto").Text);
+                Assert.Null(CVratiFirma.FindKomintent("93001"));
+            }
+            // Partners copied under new codes, one of them with that name: none is written and the connection stays usable.
+            new CKomintent { Firma = "93002", Ime = "Тета" }.Save();
+            new CKomintent { Firma = "93003", Ime = "Јота" }.Save();
+            CColKomintent col = new CColKomintent();
+            col.FindKomintentPoSifa("9300");
+            foreach (CKomintent komintent in col)
+                komintent.Firma = "931" + komintent.Firma.Substring(3);
+            col.FindKomintent("93103").Ime = tooLong;
+            Answer("OK");
+            new CDBKomintent().InsertKomintent(col);
+            Assert.Null(CVratiFirma.FindKomintent("93102"));
+            Assert.True(new CKomintent { Firma = "93102", Ime = "Тета" }.Save());
+        }
+
+        [Fact]
         public void NextCodeSkipsCodesThatAreNoNumbersAndSearchesMatchCodeStartAndNamePart()
         {
             foreach (string[] p in new[] { new[] { "99990", "Гама Трикотажа" }, new[] { "99995", "Делта" }, new[] { "ZZZZZ", "Текстил Гама" } })

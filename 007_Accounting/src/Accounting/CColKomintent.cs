@@ -11,7 +11,7 @@ namespace Accounting
 	{
 		#region Class Members
 		ArrayList			m_ALKomintent;
-		int					m_nKomintent;
+		int					m_nKomintent = -1;
 		private CDBCColKomintent				cdbcolkomintent;
 		#endregion
 

@@ -129,10 +129,12 @@ namespace Accounting
 		}
 
 		/// <summary>
-		/// All partners are written in one transaction that is committed after the loop.
+		/// All partners are written in one transaction that is committed after the loop. False when a
+		/// write failed; then the transaction is rolled back and nothing is written.
 		/// </summary>
-		public void InsertKomintent(CColKomintent collKomintent)
+		public bool InsertKomintent(CColKomintent collKomintent)
 		{
+			bool flag = true;
 			// Save into database
 			try
 			{
@@ -168,7 +170,15 @@ namespace Accounting
 					AddParameter(cmdDB, "@OdZemjata", lDomades);
 					AddParameter(cmdDB, "@Distributer", komintent.Distributer);
 					AddParameter(cmdDB, "@Oznaka", komintent.Oznaka);
-					cmdDB.ExecuteNonQuery();
+					try
+					{
+						cmdDB.ExecuteNonQuery();
+					}
+					catch
+					{
+						tblSqlTrans.Rollback();
+						throw;
+					}
 				}
 				
 				try
@@ -179,14 +189,17 @@ namespace Accounting
 				{
                     tblSqlTrans.Rollback();
 					MessageBox.Show(excTran.Message.ToString());
+					flag = false;
 				}
                 tblSqlTrans = null;
 			}
 			catch(Exception ex)
 			{
-				// An error inside the loop comes here, before any commit is reached.
+				// An error inside the loop comes here after its rollback, before any commit is reached.
 				MessageBox.Show(ex.ToString());
+				flag = false;
 			}
+			return flag;
 		}
 		#endregion
 

@@ -6,6 +6,6 @@ namespace Accounting
 	public interface IDBKomintent
 	{
 		bool SaveKomintent(IKomintent Komintent);
-		void InsertKomintent(CColKomintent collKomintent);
+		bool InsertKomintent(CColKomintent collKomintent);
 	}
 }

@@ -786,16 +786,18 @@ namespace Accounting
 			txtOznaka.Focus();
 		}
 		
-		private void Save()
+		private bool Save()
 		{
 			ControlToObject();
 			// On success the fields are locked. The buttons are re-enabled either way so the user
 			// can act again.
-			if(m_Komintent.Save())
+			bool saved=m_Komintent.Save();
+			if(saved)
 			{
 				m_grpFirmaProperties.Enabled=false;
 			}
 			panelButtons.Enabled=true;
+			return saved;
 		}
 
 		private void Cancel()
@@ -1164,12 +1166,13 @@ namespace Accounting
 			string ime=txtIme.Text.Trim();
 			string odZemjata=txtOdZemjata.Text.Trim();
 			// Code, name and domestic flag are the only required fields. After a save the form is
-			// always reset through New for the next entry.
+			// reset through New for the next entry; a failed save keeps the entries.
 			if (sifra!="" && ime!="" && odZemjata!="")
 			{
-				Save();
+				bool saved=Save();
 				m_grpFirmaProperties.Enabled=true;
-				New();
+				if (saved)
+					New();
 				panelButtons.Enabled=true;
 			}
 			else
