@@ -111,5 +111,27 @@ namespace evveVio.Tests
             Assert.Equal(new[] { "C2" }, Persons().Where(p => p.Value.EndsWith("|D")).Select(p => p.Key));
             Assert.Equal("Прво лице|N", Persons()["C1"]);
         }
+
+        [Fact]
+        public void AFailedWriteReturnsFalseAndABatchWithOneIsRolledBack()
+        {
+            string tooLong = new string('И', 51);
+            HelpMenuTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.Close());
+            Assert.False(new CLice { Lice = "E1", LiceIme = tooLong, Aktivno = "D" }.Save());
+            Assert.False(Persons().ContainsKey("E1"));
+
+            new CLice { Lice = "E2", LiceIme = "Второ" }.Save();
+            new CLice { Lice = "E3", LiceIme = "Трето" }.Save();
+            CColLice col = new CColLice();
+            col.Initialize();
+            // Persons copied under new codes, one of them with a name too long: none is written.
+            foreach (CLice lice in col)
+                if (lice.Lice.StartsWith("E"))
+                    lice.Lice = "F" + lice.Lice.Substring(1);
+            col.FindLice("F3").LiceIme = tooLong;
+            HelpMenuTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.Close());
+            new CDBLice().InsertLice(col);
+            Assert.False(Persons().ContainsKey("F2"));
+        }
     }
 }

@@ -20,8 +20,8 @@ namespace Accounting
         #region CDBLice:implements IDBLice
 
         /// <summary>
-        /// Inserts or updates one person by its Lice value and returns false only when the outer
-        /// block catches an exception.
+        /// Inserts or updates one person by its Lice value and returns false when any step fails;
+        /// a failed write is rolled back.
         /// </summary>
         public bool SaveLice(ILice Lice)
         {
@@ -96,26 +96,26 @@ namespace Accounting
 
                 comSel.Transaction = transExecute;
 
-                if (bUpdate)
-                {
-                    // Runs inside the same transaction as the save, so clearing every Aktivna flag
-                    // and writing the new active record commit or roll back together; at most one
-                    // record is left active.
-                    this.SetAktivnaN(transExecute);
-                    bUpdate = false;
-                }
-
                 try
                 {
+                    if (bUpdate)
+                    {
+                        // Runs inside the same transaction as the save, so clearing every Aktivna flag
+                        // and writing the new active record commit or roll back together; at most one
+                        // record is left active.
+                        this.SetAktivnaN(transExecute);
+                        bUpdate = false;
+                    }
+
                     comSel.ExecuteNonQuery();
                     transExecute.Commit();
                 }
                 catch (Exception ex)
                 {
-                    // A failure here rolls back and shows the message, but bRetVal stays true, so
-                    // the caller only sees false for errors raised before the transaction.
+                    // A failure here rolls back, shows the message and makes the method return false.
                     transExecute.Rollback();
                     System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+                    bRetVal = false;
                 }
 
                 transExecute = null;
@@ -123,8 +123,8 @@ namespace Accounting
             }
             catch (Exception ex)
             {
-                // Errors from the SELECT, from BeginTransaction or from SetAktivnaN end up here
-                // and make the method return false.
+                // Errors from the SELECT or from BeginTransaction end up here and make the method
+                // return false.
                 System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
 
                 bRetVal = false;
@@ -140,10 +140,12 @@ namespace Accounting
         /// <summary>
         /// Adds each person in the collection whose Lice value is not yet in tblLice; existing rows
         /// are left unchanged, and the Aktivna flag is stored as given, so several rows may end up
-        /// active.
+        /// active. False when a write failed; then the transaction is rolled back and nothing is
+        /// written.
         /// </summary>
-        public void InsertLice(CColLice collLice)
+        public bool InsertLice(CColLice collLice)
         {
+            bool bRetVal = true;
             try
             {
                 System.Data.SqlClient.SqlTransaction transExecute = evveVio.SQLConnection.CSQLConnection.m_conn.BeginTransaction();
@@ -176,9 +178,17 @@ namespace Accounting
                     comSel.Parameters.AddWithValue("@OperMesto", Convert.ToString(Licence.OperatorskoMesto));
                     comSel.Parameters.AddWithValue("@Aktivna", Convert.ToString(Licence.Aktivno));
 
-                    // An exception here skips the commit and goes to the outer catch, so the
-                    // transaction is neither committed nor rolled back in this method.
-                    comSel.ExecuteNonQuery();
+                    // An exception here rolls the transaction back, skips the commit and goes to the
+                    // outer catch.
+                    try
+                    {
+                        comSel.ExecuteNonQuery();
+                    }
+                    catch
+                    {
+                        transExecute.Rollback();
+                        throw;
+                    }
                 }
 
                 try
@@ -189,6 +199,7 @@ namespace Accounting
                 {
                     transExecute.Rollback();
                     System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+                    bRetVal = false;
                 }
                 
                 transExecute = null;
@@ -196,7 +207,9 @@ namespace Accounting
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.ToString());
+                bRetVal = false;
             }
+            return bRetVal;
         }
 
         /// <summary>
