@@ -177,6 +177,10 @@ namespace evveVio.Tests
             {
                 materijal.cnProizvod = new CNProizvod { Sifra = "M1", Kolicina = 10 };
                 materijal.Initialize();
+                // A material picked from the invoice keeps its tariff when the tariff box is left.
+                Call(materijal, "cProzvoiPopup1_Accept", null, Accepted(new CProizvod { ProizvodSifra = "MAT2", CarinskaTarifa = "5204000000", CarinskaTarifaIme = "Конци" }));
+                Call(materijal, "txtCarinskaTarifa_Leave", null, EventArgs.Empty);
+                Assert.Equal("5204000000", ((CNReproMateriali)materijal.GetSeletedItem()).CarinskaTraifa);
                 materijal.cnReproMaterijal = new CNReproMateriali { Sifra = "MAT1", Ime = "Штоф", Kolicina = 5, Normativ = 0.5m, CarinskaTraifa = "5407000000" };
                 Assert.True(materijal.AllowClose());
                 Assert.Equal("MAT1", ((CNReproMateriali)materijal.GetSeletedItem()).Sifra);

@@ -180,6 +180,9 @@ namespace ModelNormativ
                 txtCarinskaTarifa.Text = proizvod.CarinskaTarifa;
                 txtCarinskaTarifaOpis.Text = proizvod.CarinskaTarifaIme;
                 m_Proizvod = proizvod;
+                m_CarinskaTarifa = new evveVio.CarinskiTarifi.CCarinskaTarifa();
+                m_CarinskaTarifa.Tarifa = proizvod.CarinskaTarifa;
+                m_CarinskaTarifa.Ime = proizvod.CarinskaTarifaIme;
             
 
 
@@ -383,8 +386,8 @@ namespace ModelNormativ
         }
 
         /// <summary>
-        /// Only a tariff picked from the popup survives leaving the field; anything else is
-        /// cleared.
+        /// Only a tariff picked from the popup or taken from the picked material survives leaving
+        /// the field; anything else is cleared.
         /// </summary>
         private void txtCarinskaTarifa_Leave(object sender, EventArgs e)
         {
