@@ -97,6 +97,7 @@ namespace ModelNormativ
             txtCarinskaTarifa.Text = "";
             txtCarinskaTarifaOpis.Text ="";
             txtCarinskaTarifa.Enabled = true;
+            txtProizvod.BackColor = txtCarinskaTarifa.BackColor = txtNumKolicina.BackColor = Color.Empty;
 
             if (m_cnProizvod != null)
             {

@@ -85,6 +85,7 @@ namespace ModelNormativ
             txtCarinskaTarifaOpis.Text = string.Empty;
             m_Proizvod = null;
             m_CarinskaTarifa = null;
+            txtProizvod.BackColor = txtNumKolicina.BackColor = txtCarinskaTarifa.BackColor = Color.Empty;
             this.txtProizvod.Focus();
             ActiveControl = txtProizvod;
 
@@ -200,6 +201,7 @@ namespace ModelNormativ
                 txtProizvod.Text = value.Sifra;
                 txtProizvodOpis.Text = value.Ime;
                 txtProizvod.Enabled = false;
+                txtProizvod.BackColor = txtNumKolicina.BackColor = txtCarinskaTarifa.BackColor = Color.Empty;
                 txtCarinskaTarifa.Text = value.CarinskaTraifa;
                 txtCarinskaTarifaOpis.Text = value.CarinskaTarifaIme;
                 m_CarinskaTarifa = new evveVio.CarinskiTarifi.CCarinskaTarifa();
