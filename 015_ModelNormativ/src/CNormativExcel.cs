@@ -196,7 +196,8 @@ namespace ModelNormativ
                     AddKorisnik();
                 }
             }
-            ((Worksheet)workBook.Worksheets[1]).Delete();
+            if (workBook.Worksheets.Count > 1)
+                ((Worksheet)workBook.Worksheets[1]).Delete();
         }
 
 
