@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using evveVio.Base;
 using evveVio.Database;
+using evveVio.SQLConnection;
 using MenuCommandApp;
 using ZalmeDor.IServices;
 using ZalmeDor.Services;
@@ -100,6 +102,48 @@ namespace evveVio.Tests
             }
             Assert.True(opened);
             Assert.Equal(m_Fixture.Xml.WorkYear, new CGetAndSetXML().GetFromXML().WorkYear);
+        }
+
+        /// <summary>Windows authentication, which fails at the login on this machine.</summary>
+        static void LogInWithWindows()
+        {
+            CXML xml = new CGetAndSetXML().GetFromXML();
+            xml.Authentisation = "WIN";
+            new CGetAndSetXML().SetToXML(xml);
+        }
+
+        /// <summary>Closes the next message box and hands over its text.</summary>
+        static Timer Answer(Action<string> shown)
+        {
+            return HelpMenuTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box =>
+            {
+                shown((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                box.Close();
+            });
+        }
+
+        [Fact]
+        public void StartShowsAFailedLogin()
+        {
+            SqlConnection shared = CSQLConnection.m_conn;
+            string connString = CSQLConnection.connString;
+            string shown = null;
+            LogInWithWindows();
+            Timer answer = Answer(text => shown = text);
+            try
+            {
+                CSQLConnection.m_conn = null;
+                CSQLConnection.connString = CSQLConnection.GetConnectinString();
+                Assert.Equal(ConnectionState.Closed, new CSQLConnection().Status);
+            }
+            finally
+            {
+                answer.Dispose();
+                CSQLConnection.m_conn = shared;
+                CSQLConnection.connString = connString;
+                new CGetAndSetXML().SetToXML(m_Fixture.Xml);
+            }
+            Assert.NotNull(shown);
         }
 
         [Fact]

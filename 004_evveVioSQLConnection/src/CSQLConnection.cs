@@ -75,6 +75,10 @@ namespace evveVio.SQLConnection
                         else
                             throw new SQLException();
                     }
+                    // Any other error, e.g. a failed login, is shown; the start goes on with the
+                    // connection closed, so the server configuration of the help menu stays at hand.
+                    else
+                        System.Windows.Forms.MessageBox.Show(ex.Message);
                 }
                 catch (System.Exception) 
                 {
