@@ -102,6 +102,7 @@ namespace evveVio.SQLConnection
             frmOpenYear.OnCreateDatabase += new CreateDatabaseEventHandler(frmOpenYear_OnCreateDatabase);
             frmOpenYear.FormClosing += new FormClosingEventHandler(frmOpenYear_FormClosing);
             frmOpenYear.ShowDialog();
+            frmOpenYear.Dispose();
             m_conn = null;
             connString=GetConnectinString();
         }
@@ -222,15 +223,15 @@ namespace evveVio.SQLConnection
             {
                //ako Server ne e stratiran  
                 GenerateWorkYear();   
-                // When the dialog was closed the application exits; the state returned below is
-                // then whatever m_conn holds.
+                // When the dialog was closed the application exits; the connection, cleared by
+                // GenerateWorkYear, is then reported closed.
                 if (m_close)
                     System.Windows.Forms.Application.Exit();
                 else
                     throw new SQLException();                 
             }
        
-            return m_conn.State;
+            return m_conn == null ? ConnectionState.Closed : m_conn.State;
         }
 
         public ConnectionState Close()
