@@ -123,6 +123,30 @@ namespace evveVio.Tests
         }
 
         [Fact]
+        public void OpenYearShowsAFailedLoginAndKeepsTheYear()
+        {
+            string shown = null;
+            LogInWithWindows();
+            Timer answer = Answer(text => shown = text);
+            try
+            {
+                using (frmOpenYear form = new frmOpenYear())
+                {
+                    Field<TextBox>(form, "txtGodina").Text = (DateTime.Now.Year + 1).ToString();
+                    Call(form, "btnSave_Click", null, EventArgs.Empty);
+                    Assert.DoesNotContain("форматот", Field<Label>(form, "lblWait").Text);
+                }
+                Assert.Equal(m_Fixture.Xml.WorkYear, new CGetAndSetXML().GetFromXML().WorkYear);
+            }
+            finally
+            {
+                answer.Dispose();
+                new CGetAndSetXML().SetToXML(m_Fixture.Xml);
+            }
+            Assert.NotNull(shown);
+        }
+
+        [Fact]
         public void StartShowsAFailedLogin()
         {
             SqlConnection shared = CSQLConnection.m_conn;

@@ -91,7 +91,7 @@ namespace evveVio.Database
         #region Methods
         /// <summary>
         /// Accepts only a year not earlier than the current one. A text that does not parse resets
-        /// the box to the current year.
+        /// the box to the current year; any other failure is shown as an error.
         /// </summary>
         private void OpenNewWorkYear()
         {
@@ -133,8 +133,13 @@ namespace evveVio.Database
                             objConnect.Close();
                             opened = true;
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            // Only a missing catalog (4060) means the year is to be created; another
+                            // SQL error, such as an unreachable server or a failed login, is shown.
+                            if (ex is SqlException && ((SqlException)ex).Number != 4060)
+                                throw;
+
                             lblWait.Text = "Ве молам почекајте! Во тек е отворање нова деловна година.";
 
                             // Repaints so the wait message shows before the creation call blocks
@@ -173,13 +178,17 @@ namespace evveVio.Database
                     txtGodina.SelectAll();
                 }
             }
-            catch
+            catch (FormatException)
             {
                 lblWait.Text = "Не e правилен форматот внесената година!";
 
                 txtGodina.Text = DateTime.Now.Year.ToString().Trim();
                 txtGodina.Focus();
                 txtGodina.SelectAll();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Грешка", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
