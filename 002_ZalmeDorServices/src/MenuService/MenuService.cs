@@ -111,8 +111,9 @@ namespace ZalmeDor.Services.MenuService
 					}
 				}
 			}
-			catch 
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
@@ -143,9 +144,14 @@ namespace ZalmeDor.Services.MenuService
 			{
 				ISqlConnectionService sqlService = (ISqlConnectionService)Services.oXServices.Services.GetService(typeof(ISqlConnectionService));
 				sqlCommand.Connection = sqlService.SQLConnection; 
-				// The cast throws on a database NULL from an empty table; the catch then leaves 0,
-				// and no menu is built.
+				// The cast throws on a database NULL from an empty table, and the service has no
+				// connection once the year dialog was closed; the last catch then leaves 0, and no
+				// menu is built. A failed connection or query is shown.
 				retVal = (int) sqlCommand.ExecuteScalar();
+			}
+			catch (SqlException ex)
+			{
+				MessageBox.Show(ex.Message);
 			}
 			catch 
 			{
@@ -297,8 +303,9 @@ namespace ZalmeDor.Services.MenuService
 					}
 				}
 			}
-			catch 
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
