@@ -117,7 +117,7 @@ namespace evveVio.Tests
         {
             return HelpMenuTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box =>
             {
-                shown((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                shown(Field<string>(box, "msgbox_text"));
                 box.Close();
             });
         }
