@@ -439,7 +439,7 @@ namespace evveVio.DokumentZaUnistuvanje
 
         public void ExportToExcel()
         {
-            CUnistuvanjeExcel template = new CUnistuvanjeExcel();
+            CIzvestajZaUnistuvanjeExcel template = new CIzvestajZaUnistuvanjeExcel();
             try
             {
                 // Print is disabled while the template runs so a second click cannot start another

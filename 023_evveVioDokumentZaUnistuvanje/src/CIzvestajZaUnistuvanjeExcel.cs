@@ -8,7 +8,7 @@ using evveVio.Base;
 
 namespace evveVio.DokumentZaUnistuvanje
 {
-    public class CUnistuvanjeExcel : BaseExcelApp
+    public class CIzvestajZaUnistuvanjeExcel : BaseExcelApp
     {
         ExcelCell cellDeklarcijaDatum = new ExcelCell(1, 3);
         ExcelCell cellDeklarcija = new ExcelCell(1, 4);
@@ -22,7 +22,7 @@ namespace evveVio.DokumentZaUnistuvanje
 
 
         
-        public CUnistuvanjeExcel(): base()
+        public CIzvestajZaUnistuvanjeExcel(): base()
         {
            
             // The template is loaded from the LonExcel folder beside the application, so it must
