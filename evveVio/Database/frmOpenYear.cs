@@ -45,9 +45,9 @@ namespace evveVio.Database
                     {
                         try
                         {
-                            int b = int.Parse(txtGodina.Text);
+                            int godina = int.Parse(txtGodina.Text);
 
-                            if (b >= DateTime.Now.Year)
+                            if (godina >= DateTime.Now.Year)
                             {
                                 lblWait.Text = "";
                                 OpenNewWorkYear();
@@ -97,9 +97,9 @@ namespace evveVio.Database
         {
             try
             {
-                int b = int.Parse(txtGodina.Text);
+                int godina = int.Parse(txtGodina.Text);
 
-                if (b >= DateTime.Now.Year)
+                if (godina >= DateTime.Now.Year)
                 {
 
                     if (m_xml != null)
