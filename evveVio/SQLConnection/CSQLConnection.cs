@@ -152,11 +152,11 @@ namespace evveVio.SQLConnection
             
             try
             {
-                string tmp = System.Windows.Forms.Application.StartupPath + "\\" + "Database.xml";
+                string xmlPath = System.Windows.Forms.Application.StartupPath + "\\" + "Database.xml";
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                 // Stops the file from pulling in external DTDs or entities.
                 doc.XmlResolver = null;
-                doc.Load(tmp);
+                doc.Load(xmlPath);
                 foreach (System.Xml.XmlNode node in doc.ChildNodes)
                 {
                     if (node.Name == "Connection")
