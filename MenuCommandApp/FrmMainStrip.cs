@@ -119,7 +119,7 @@ namespace MenuCommandApp
 			foreach(ToolStripMenuItem mi in m_MenuStrip.Items)
 			{
 				mi.Font = m_MenuStrip.Font;
-				newFont = new Font(m_MenuStrip.Font.FontFamily,(float)(m_MenuStrip.Font.Size + 1));				
+				newFont = new Font(m_MenuStrip.Font.FontFamily,m_MenuStrip.Font.Size + 1);				
 				iMenuLength += Math.Max((int)grfx.MeasureString(mi.Text, newFont).Width, mi.GetPreferredSize(Size.Empty).Width);
 				newFont.Dispose();
 				iMenuLength += 10;

@@ -44,8 +44,8 @@ namespace MenuCommandApp
             this.AutoScaleDimensions = new SizeF(7f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(360, 107);
-            this.Controls.Add((Control)this.lblPoraka);
-            this.Controls.Add((Control)this.btnZatvori);
+            this.Controls.Add(this.lblPoraka);
+            this.Controls.Add(this.btnZatvori);
             this.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)204);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;

@@ -51,10 +51,10 @@ namespace MenuCommandApp
             this.AutoScaleDimensions = new SizeF(7f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(320, 145);
-            this.Controls.Add((Control)this.lblIme);
-            this.Controls.Add((Control)this.lblOpis);
-            this.Controls.Add((Control)this.lblVerzija);
-            this.Controls.Add((Control)this.btnZatvori);
+            this.Controls.Add(this.lblIme);
+            this.Controls.Add(this.lblOpis);
+            this.Controls.Add(this.lblVerzija);
+            this.Controls.Add(this.btnZatvori);
             this.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)204);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
