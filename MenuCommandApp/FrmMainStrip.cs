@@ -262,10 +262,10 @@ namespace MenuCommandApp
 			string supportfile = Path.GetFileNameWithoutExtension(Application.ExecutablePath);
 			supportfile += ".pdf";
 
-			Process calcProc = new Process();		
+			Process manualProc = new Process();		
 			string startPath = AppDomain.CurrentDomain.BaseDirectory;
-			calcProc.StartInfo.FileName = startPath + @"Manual\" + supportfile;
-			calcProc.Start();
+			manualProc.StartInfo.FileName = startPath + @"Manual\" + supportfile;
+			manualProc.Start();
 		}
 
 		private void miConfigServer_Click(object sender, EventArgs e)
