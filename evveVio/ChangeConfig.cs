@@ -133,11 +133,11 @@ namespace evveVio
             this.lblOpis.Size = new Size(396, 24);
             this.lblOpis.TabIndex = 6;
             this.lblOpis.TextAlign = ContentAlignment.MiddleLeft;
-            this.grpBoxConfig.Controls.Add((Control)this.txtDefaultValue);
-            this.grpBoxConfig.Controls.Add((Control)this.lblNewConfigOpis);
-            this.grpBoxConfig.Controls.Add((Control)this.lblPodrazbirliva);
-            this.grpBoxConfig.Controls.Add((Control)this.txtConfigValue);
-            this.grpBoxConfig.Controls.Add((Control)this.lblNova);
+            this.grpBoxConfig.Controls.Add(this.txtDefaultValue);
+            this.grpBoxConfig.Controls.Add(this.lblNewConfigOpis);
+            this.grpBoxConfig.Controls.Add(this.lblPodrazbirliva);
+            this.grpBoxConfig.Controls.Add(this.txtConfigValue);
+            this.grpBoxConfig.Controls.Add(this.lblNova);
             this.grpBoxConfig.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)204);
             this.grpBoxConfig.Location = new Point(3, 3);
             this.grpBoxConfig.Name = "grpBoxConfig";
@@ -152,9 +152,9 @@ namespace evveVio
             this.lblNewConfigOpis.Size = new Size(399, 36);
             this.lblNewConfigOpis.TabIndex = 7;
             this.lblNewConfigOpis.TextAlign = ContentAlignment.MiddleLeft;
-            this.pnlButtons.Controls.Add((Control)this.btnPodrazbirlivo);
-            this.pnlButtons.Controls.Add((Control)this.btnOtkazi);
-            this.pnlButtons.Controls.Add((Control)this.btnPotvrdi);
+            this.pnlButtons.Controls.Add(this.btnPodrazbirlivo);
+            this.pnlButtons.Controls.Add(this.btnOtkazi);
+            this.pnlButtons.Controls.Add(this.btnPotvrdi);
             this.pnlButtons.Location = new Point(3, 164);
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.Size = new Size(409, 31);
@@ -184,11 +184,11 @@ namespace evveVio
             this.AutoScaleDimensions = new SizeF(7f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(414, 193);
-            this.Controls.Add((Control)this.pnlButtons);
-            this.Controls.Add((Control)this.lblOpis);
-            this.Controls.Add((Control)this.txtImeID);
-            this.Controls.Add((Control)this.lblIzmena);
-            this.Controls.Add((Control)this.grpBoxConfig);
+            this.Controls.Add(this.pnlButtons);
+            this.Controls.Add(this.lblOpis);
+            this.Controls.Add(this.txtImeID);
+            this.Controls.Add(this.lblIzmena);
+            this.Controls.Add(this.grpBoxConfig);
             this.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)204);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
@@ -223,7 +223,7 @@ namespace evveVio
             this.txtDefaultValue.Text = configRow.DefaultVrednost.Trim();
             this.txtConfigValue.Text = configRow.Vrednost.Trim();
             // Dolzina caps typing length and is also quoted in the hint text.
-            this.txtConfigValue.MaxLength = (int)configRow.Dolzina;
+            this.txtConfigValue.MaxLength = configRow.Dolzina;
             this.OpisNaNovaVrednost(configRow.Tip, configRow.Dolzina.ToString());
             // Ogranicuvanje selects the casing applied on key press and the check made on Leave. 2
             // requires D or N; 3 requires an integer.
@@ -285,7 +285,7 @@ namespace evveVio
         {
             // A missing service or a failed save throws, and the dialog stays open. Subscribers
             // are notified only after a successful save.
-            IConfigFunction service = (IConfigFunction)((ZalmeDor.Core.Services.ServiceManager)ZalmeDor.Services.oXServices.Services).GetService(typeof(IConfigFunction));
+            IConfigFunction service = (IConfigFunction)ZalmeDor.Services.oXServices.Services.GetService(typeof(IConfigFunction));
             if (service == null)
                 throw new Exception("iConfigFunctions");
             if (service.SaveConfig(this.ControlToObject(isDefault)))
@@ -323,7 +323,7 @@ namespace evveVio
         /// </summary>
         private Base.IConfigObject ControlToObject(bool isDefault)
         {
-            Base.IConfigObject configObject = (Base.IConfigObject)new CConfigObject();
+            Base.IConfigObject configObject = new CConfigObject();
             configObject.ImeID = this.txtImeID.Text.Trim();
             if (isDefault)
                 configObject.Vrednost = this.txtDefaultValue.Text.Trim();

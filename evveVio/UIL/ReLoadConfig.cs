@@ -59,8 +59,8 @@ namespace evveVio.UIL
             this.lblUpatstvo.TabIndex = 1;
             this.lblUpatstvo.Text = "Enter или двоен клик - промена на вредноста;  Esc - излез.";
             this.lblUpatstvo.TextAlign = ContentAlignment.MiddleLeft;
-            this.Controls.Add((Control)this.lvConfig);
-            this.Controls.Add((Control)this.lblUpatstvo);
+            this.Controls.Add(this.lvConfig);
+            this.Controls.Add(this.lblUpatstvo);
             this.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)204);
             this.Name = "ReLoadConfig";
             this.Size = new Size(735, 378);
