@@ -65,7 +65,7 @@ namespace evveVio
 
         private void InitializeComponent()
         {
-            ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ChangeConfig));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(ChangeConfig));
             this.lblIzmena = new Label();
             this.lblPodrazbirliva = new Label();
             this.lblNova = new Label();
@@ -191,7 +191,7 @@ namespace evveVio
             this.Controls.Add(this.grpBoxConfig);
             this.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)204);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
+            this.Icon = (Icon)resources.GetObject("$this.Icon");
             this.MaximizeBox = false;
             this.MaximumSize = new Size(420, 225);
             this.MinimizeBox = false;
@@ -236,7 +236,7 @@ namespace evveVio
         /// </summary>
         private void OpisNaNovaVrednost(string tip, string dolzina)
         {
-            string empty = string.Empty;
+            string opisNaTip = string.Empty;
             string str = tip;
             if (str != null)
             {
@@ -248,25 +248,25 @@ namespace evveVio
                         {
                             if (str == "Double")
                             {
-                                empty = "децимален број";
+                                opisNaTip = "децимален број";
                             }
                         }
                         else
                         {
-                            empty = "децимален број";
+                            opisNaTip = "децимален број";
                         }
                     }
                     else
                     {
-                        empty = "цел број";
+                        opisNaTip = "цел број";
                     }
                 }
                 else
                 {
-                    empty = "текст";
+                    opisNaTip = "текст";
                 }
             }
-            this.lblNewConfigOpis.Text = string.Format("Новата вредност треба да е {0} со максимална должина {1} знаци." ,empty, dolzina);
+            this.lblNewConfigOpis.Text = string.Format("Новата вредност треба да е {0} со максимална должина {1} знаци." ,opisNaTip, dolzina);
             
         }
 
