@@ -237,16 +237,15 @@ namespace evveVio
         private void OpisNaNovaVrednost(string tip, string dolzina)
         {
             string opisNaTip = string.Empty;
-            string str = tip;
-            if (str != null)
+            if (tip != null)
             {
-                if (!(str == "String"))
+                if (!(tip == "String"))
                 {
-                    if (!(str == "Int"))
+                    if (!(tip == "Int"))
                     {
-                        if (!(str == "Float"))
+                        if (!(tip == "Float"))
                         {
-                            if (str == "Double")
+                            if (tip == "Double")
                             {
                                 opisNaTip = "децимален број";
                             }
