@@ -6,7 +6,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace evveVio
@@ -32,7 +31,7 @@ namespace evveVio
         private Button btnPotvrdi;
         private Button btnPodrazbirlivo;
         private Label lblNewConfigOpis;
-        private EscapeFromChangeConfigEventHandler escapeFromChangeConfigEvent;
+        public event EscapeFromChangeConfigEventHandler EscapeFromChangeConfig;
         private frmIzlez frmIzlez;
         private bool DaNe;
         private int m_Ogranicuvanje;
@@ -41,20 +40,6 @@ namespace evveVio
         /// Created once; this layout is switched in while the value box has focus.
         /// </summary>
         private InputLanguage inputLang = InputLanguage.FromCulture(new CultureInfo("en"));
-
-        public event EscapeFromChangeConfigEventHandler EscapeFromChangeConfig
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                this.escapeFromChangeConfigEvent += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                this.escapeFromChangeConfigEvent -= value;
-            }
-        }
 
         protected override void Dispose(bool disposing)
         {
@@ -271,7 +256,7 @@ namespace evveVio
 
         private void btnOtkazi_Click(object sender, EventArgs e)
         {
-            this.escapeFromChangeConfigEvent(null, null);
+            this.EscapeFromChangeConfig(null, null);
             this.Close();
         }
 
@@ -289,7 +274,7 @@ namespace evveVio
                 throw new Exception("iConfigFunctions");
             if (service.SaveConfig(this.ControlToObject(isDefault)))
             {
-                this.escapeFromChangeConfigEvent(null, null);
+                this.EscapeFromChangeConfig(null, null);
                 this.Close();
             }
             else
@@ -351,8 +336,8 @@ namespace evveVio
                 case '\r':
                     this.btnPotvrdi.Focus();
                     break;
-                case '\x001b':
-                    this.escapeFromChangeConfigEvent(null, null);
+                case (char)Keys.Escape:
+                    this.EscapeFromChangeConfig(null, null);
                     this.Close();
                     break;
                 default:

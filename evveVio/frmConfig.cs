@@ -87,9 +87,9 @@ namespace evveVio
 
         private void DefaultKonfiguracija()
         {
-            // Equal minimum and maximum sizes fix the window at 755x430 pixels (0x2f3 is 755).
-            this.MaximumSize = new Size(0x2f3, 430);
-            this.MinimumSize = new Size(0x2f3, 430);
+            // Equal minimum and maximum sizes fix the window at 755x430 pixels.
+            this.MaximumSize = new Size(755, 430);
+            this.MinimumSize = new Size(755, 430);
             this.StartPosition = FormStartPosition.CenterScreen;
             this.txtPassword.Visible = false;
             this.lblInformacija.Visible = false;
@@ -112,8 +112,8 @@ namespace evveVio
                     {
                         if (this.txtPassword.Text.Trim() == "CHANGE_ME".Trim())
                         {
-                            this.MaximumSize = new Size(0x2f3, 420);
-                            this.MinimumSize = new Size(0x2f3, 420);
+                            this.MaximumSize = new Size(755, 420);
+                            this.MinimumSize = new Size(755, 420);
                             this.StartPosition = FormStartPosition.CenterScreen;
                             this.txtPassword.Visible = false;
                             this.lblInformacija.Visible = false;
@@ -129,7 +129,7 @@ namespace evveVio
                         }
                         break;
                     }
-                case '\x001b':
+                case (char)Keys.Escape:
                     {
                         this.txtPassword.Text = "".Trim();
                         base.Close();
