@@ -152,7 +152,7 @@ namespace Accounting
 
                 System.Data.SqlClient.SqlCommand comSel;
 
-                foreach(CLice Licence in collLice)
+                foreach(CLice lice in collLice)
                 {
                     comSel = new System.Data.SqlClient.SqlCommand();
                     comSel.Connection = evveVio.SQLConnection.CSQLConnection.m_conn;
@@ -171,12 +171,12 @@ namespace Accounting
                                             "@OperMesto, " +
                                             "@Aktivna " +
                                             ") ";
-                    comSel.Parameters.AddWithValue("@Lice", Convert.ToString(Licence.Lice));
-                    comSel.Parameters.AddWithValue("@LiceIme", Convert.ToString(Licence.LiceIme));
-                    comSel.Parameters.AddWithValue("@Operator", Convert.ToString(Licence.Operator));
-                    comSel.Parameters.AddWithValue("@SifFisk", Convert.ToString(Licence.SifraFiskalen));
-                    comSel.Parameters.AddWithValue("@OperMesto", Convert.ToString(Licence.OperatorskoMesto));
-                    comSel.Parameters.AddWithValue("@Aktivna", Convert.ToString(Licence.Aktivno));
+                    comSel.Parameters.AddWithValue("@Lice", Convert.ToString(lice.Lice));
+                    comSel.Parameters.AddWithValue("@LiceIme", Convert.ToString(lice.LiceIme));
+                    comSel.Parameters.AddWithValue("@Operator", Convert.ToString(lice.Operator));
+                    comSel.Parameters.AddWithValue("@SifFisk", Convert.ToString(lice.SifraFiskalen));
+                    comSel.Parameters.AddWithValue("@OperMesto", Convert.ToString(lice.OperatorskoMesto));
+                    comSel.Parameters.AddWithValue("@Aktivna", Convert.ToString(lice.Aktivno));
 
                     // An exception here rolls the transaction back, skips the commit and goes to the
                     // outer catch.
