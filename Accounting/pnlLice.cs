@@ -322,7 +322,7 @@ namespace Accounting
 
 		private void txtLice_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Int32)Keys.Enter)
+			if(e.KeyChar == (char)Keys.Enter)
 			{
 				if(txtLice.Text.Trim() != "")
 				{
@@ -339,7 +339,7 @@ namespace Accounting
 
 		private void txtLiceIme_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Int32)Keys.Enter)
+			if(e.KeyChar == (char)Keys.Enter)
 			{
 				if(txtLiceIme.Text.Trim() != "")
 				{
@@ -355,7 +355,7 @@ namespace Accounting
 
 		private void txtPole_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Int32)Keys.Enter)
+			if(e.KeyChar == (char)Keys.Enter)
 			{
 				SendKeys.Send("\t");
 			}
@@ -367,7 +367,7 @@ namespace Accounting
 
 		private void txtAktivno_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Int32)Keys.Enter)
+			if(e.KeyChar == (char)Keys.Enter)
 			{
 				// A valid letter is normalised and focus jumps straight to the record button.
 				if(ProveriAktivno())
@@ -392,7 +392,7 @@ namespace Accounting
 		/// </summary>
 		private void Escape_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Int32)Keys.Escape)
+			if(e.KeyChar == (char)Keys.Escape)
 			{
 				EscapeFromTextBox();
 			}
