@@ -45,13 +45,13 @@ namespace Accounting
 		}
 		public Boolean FindKomintentPoSifa(String poznaci)
 		{
-			Boolean kausFilter = false;
+			Boolean found = false;
 			cdbcolkomintent.FindPoSifra(poznaci);
 			m_ALKomintent = cdbcolkomintent.GetKomintenti;
 			// True when the search by code returned at least one partner.
 			if (m_ALKomintent.Count != 0)
-				kausFilter = true;
-			return kausFilter;
+				found = true;
+			return found;
 		}
 		public String FindLastKomintent()
 		{
@@ -99,13 +99,13 @@ namespace Accounting
 
 		public bool MoveNext()
 		{
-			bool flag = true;
+			bool moved = true;
 			if(m_nKomintent < m_ALKomintent.Count - 1)
 				m_nKomintent++;
 			else
-				flag = false;
+				moved = false;
 
-			return flag;
+			return moved;
 		}
 
 		#endregion

@@ -32,7 +32,7 @@ namespace Accounting
 
 		public bool SaveKomintent(IKomintent Komintent)
 		{
-			bool flag = true;
+			bool saved = true;
 			try
 			{
 				// Save into database
@@ -114,7 +114,7 @@ namespace Accounting
                     // A failed write is rolled back and reported here, and the method returns false.
                     tblSqlTrans.Rollback();
 				    MessageBox.Show(excTran.Message.ToString());
-                    flag = false;
+                    saved = false;
                 }
                 tblSqlTrans = null;
 			}
@@ -123,9 +123,9 @@ namespace Accounting
                 // Errors outside the write, such as the lookup, are reported here and make the
                 // method return false.
                 MessageBox.Show(e.Message.ToString());
-                flag = false;
+                saved = false;
             }
-            return flag;
+            return saved;
 		}
 
 		/// <summary>
@@ -134,7 +134,7 @@ namespace Accounting
 		/// </summary>
 		public bool InsertKomintent(CColKomintent collKomintent)
 		{
-			bool flag = true;
+			bool inserted = true;
 			// Save into database
 			try
 			{
@@ -189,7 +189,7 @@ namespace Accounting
 				{
                     tblSqlTrans.Rollback();
 					MessageBox.Show(excTran.Message.ToString());
-					flag = false;
+					inserted = false;
 				}
                 tblSqlTrans = null;
 			}
@@ -197,9 +197,9 @@ namespace Accounting
 			{
 				// An error inside the loop comes here after its rollback, before any commit is reached.
 				MessageBox.Show(ex.ToString());
-				flag = false;
+				inserted = false;
 			}
-			return flag;
+			return inserted;
 		}
 		#endregion
 

@@ -119,7 +119,7 @@ namespace evveVio.Komintenti
 		/// </summary>
 		public Boolean FilterSifra(String strFilter)
 		{
-			Boolean kausFilter = false;
+			Boolean exactMatch = false;
 			int found = 0;
 			Items.Clear();
 			foreach( ListViewItem lvi in m_LVItems)
@@ -132,13 +132,13 @@ namespace evveVio.Komintenti
 					{
 						selectedLvi = lvi;
 						selectedLvi.Selected = true;
-						kausFilter = true;
+						exactMatch = true;
 					}
 				}
 			}
 			this.Update();
 			if (found == 1)
-				return kausFilter;
+				return exactMatch;
 			else
 				return false;
 		}
@@ -149,14 +149,14 @@ namespace evveVio.Komintenti
 		/// </summary>
 		public Object GetSeletedItem()
 		{
-			Object o = null;
+			Object komintent = null;
 
 			if(selectedLvi != null)
 			{
-				o = selectedLvi.Tag;
+				komintent = selectedLvi.Tag;
 			}
 
-			return o;
+			return komintent;
 		}
 
 		/// <summary>
