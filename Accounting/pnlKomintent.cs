@@ -620,9 +620,7 @@ namespace Accounting
 				}
 				else
 				{
-					string pom=txtFirmaSifra.Text.Trim();
-					bool find=colKomintent.FindKomintentPoSifa(pom);
-					if (find)
+					if (colKomintent.FindKomintentPoSifa(txtFirmaSifra.Text.Trim()))
 					{
 						FindPoSifra();
 						return;
@@ -642,8 +640,7 @@ namespace Accounting
 			// The name search uses whatever was typed into the code field as its search text.
 			if(txtFirmaSifra.Text.Trim()!="")
 			{
-				string znaci=txtFirmaSifra.Text.Trim();
-				FindPoIme(znaci);
+				FindPoIme(txtFirmaSifra.Text.Trim());
 				return;
 			}
 			txtFirmaSifra.Focus();						
@@ -878,9 +875,7 @@ namespace Accounting
 						}
 						else
 						{
-							string pom=txtFirmaSifra.Text.Trim();
-							bool find=colKomintent.FindKomintentPoSifa(pom);
-							if (find)
+							if (colKomintent.FindKomintentPoSifa(txtFirmaSifra.Text.Trim()))
 							{
 								FindPoSifra();
 								return;
@@ -1114,8 +1109,7 @@ namespace Accounting
 				case (Keys.Down):
 					if (txtFirmaSifra.Text.Trim()!="")
 					{
-						string znaci=txtFirmaSifra.Text.Trim();
-						FindPoIme(znaci);
+						FindPoIme(txtFirmaSifra.Text.Trim());
 					}
 					break;
 			}
