@@ -62,7 +62,7 @@ namespace Accounting
 					cmd.Parameters.AddWithValue("@Tarifa", Proizvod.Tarifa.Tarifa ?? string.Empty);
 					// Price is sent as a SQL float, matching the float property.
 					cmd.Parameters.Add("@ProdaznaCena", SqlDbType.Float).Value = Proizvod.ProdaznaCena;
-					int i = cmd.ExecuteNonQuery();	
+					cmd.ExecuteNonQuery();	
 		
 				}
 				else
@@ -87,7 +87,7 @@ namespace Accounting
 					cmd.Parameters.AddWithValue("@Edmerka", Proizvod.Edmerka.Edmerka ?? string.Empty);
 					cmd.Parameters.AddWithValue("@Tarifa", Proizvod.Tarifa.Tarifa ?? string.Empty);
 					cmd.Parameters.Add("@ProdaznaCena", SqlDbType.Float).Value = Proizvod.ProdaznaCena;
-					int i = cmd.ExecuteNonQuery();				
+					cmd.ExecuteNonQuery();				
 				}
 				// The transaction starts only after the write has run, so the insert or update is
 				// already applied and the commit does not cover it.
@@ -156,7 +156,7 @@ namespace Accounting
 					cmd.Parameters.Add("@EdMerka", SqlDbType.NChar).Value = Proizvod.Edmerka.Edmerka;
 					cmd.Parameters.Add("@Tarifa", SqlDbType.NChar).Value = Proizvod.Tarifa.Tarifa;
 					cmd.Parameters.Add("@ProdaznaCena", SqlDbType.Float).Value = Proizvod.ProdaznaCena;
-					int i = cmd.ExecuteNonQuery();
+					cmd.ExecuteNonQuery();
 				}
 				try
 				{

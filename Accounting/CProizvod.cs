@@ -131,8 +131,7 @@ namespace Accounting
 		{
 			// True when the row was inserted or updated; false after an error the helper has
 			// already shown to the user.
-			bool prodaznaOK = m_dbm.SaveProizvod(this);
-			return prodaznaOK;
+			return m_dbm.SaveProizvod(this);
 		}
 		public bool Edit()
 		{
