@@ -21,7 +21,7 @@ namespace Accounting
 		/// </summary>
 		public bool SaveProizvod(IProizvod Proizvod)
 		{
-			bool Return = true;
+			bool saved = true;
 			try
 			{
 				SqlCommand cmd = new  SqlCommand();
@@ -109,9 +109,9 @@ namespace Accounting
 				// Any failure, including a missing connection, is shown to the user and reported
 				// as false rather than thrown.
 				MessageBox.Show( ex.Message.ToString());
-				Return = false;
+				saved = false;
 			}
-			return Return;
+			return saved;
 		}
 		/// <summary>
 		/// Bulk import in one transaction: a product whose code already exists is skipped, never

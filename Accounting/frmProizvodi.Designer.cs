@@ -48,7 +48,7 @@ namespace Accounting
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(frmProizvodi));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmProizvodi));
             this.statusBarProizvod = new StatusStrip();
             this.lblStatBarProizvod = new ToolStripStatusLabel();
             this.statusBarProizvod.SuspendLayout();
@@ -69,7 +69,7 @@ namespace Accounting
             base.Controls.Add(this.statusBarProizvod);
             this.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0xcc);
             base.FormBorderStyle = FormBorderStyle.FixedSingle;
-            base.Icon = (Icon) manager.GetObject("$this.Icon");
+            base.Icon = (Icon) resources.GetObject("$this.Icon");
             base.MaximizeBox = false;
             base.MaximumSize = new Size(0x290, 0x149);
             base.MinimizeBox = false;

@@ -682,16 +682,16 @@ namespace Accounting
         /// </summary>
         private void txtEdmerka_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Boolean OpenCtrl = true;
+            Boolean moveOn = true;
             switch (e.KeyChar)
             {
                 case ((char)13):
                     if (this.txtEdmerka.Text.Trim() == "")
                     {
-                        OpenCtrl = false;
+                        moveOn = false;
                         PregledAllEdMerki();
                     }
-                    if (OpenCtrl == true)
+                    if (moveOn == true)
                     {
                         SendKeys.Send("\t");
                     }
@@ -709,16 +709,16 @@ namespace Accounting
         /// </summary>
         private void txtTarifa_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Boolean OpenCtrl = true;
+            Boolean moveOn = true;
             switch (e.KeyChar)
             {
                 case ((char)13):
                     if (this.txtTarifa.Text.Trim() == "")
                     {
-                        OpenCtrl = false;
+                        moveOn = false;
                         PregledAllTarifi();
                     }
-                    if (OpenCtrl == true)
+                    if (moveOn == true)
                     {
                         SendKeys.Send("\t");
                     }
@@ -748,17 +748,17 @@ namespace Accounting
         /// </summary>
         private void txtPlatenDanok_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Boolean OpenCtrl = true;
+            Boolean moveOn = true;
             switch (e.KeyChar)
             {
                 case ((char)13):
                     if (this.txtPlatenDanok.Text.Trim() == "")
                     {
-                        OpenCtrl = false;
+                        moveOn = false;
                         MessageBox.Show("Внесете Д или Н.", "Информација",
                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
-                    if (OpenCtrl == true)
+                    if (moveOn == true)
                     {
                         SendKeys.Send("\t");
                         if (this.onStatusBarInformacija != null)
@@ -778,17 +778,17 @@ namespace Accounting
         /// </summary>
         private void txtAvtKolicina_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Boolean OpenCtrl = true;
+            Boolean moveOn = true;
             switch (e.KeyChar)
             {
                 case ((char)13):
                     if (this.txtAvtKolicina.Text.Trim() == "")
                     {
-                        OpenCtrl = false;
+                        moveOn = false;
                         MessageBox.Show("Внесете Д или Н.", "Информација",
                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
-                    if (OpenCtrl == true)
+                    if (moveOn == true)
                     {
                         if (this.onStatusBarInformacija != null)
                         {

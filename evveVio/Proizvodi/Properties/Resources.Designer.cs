@@ -36,8 +36,8 @@ namespace evveVio.Proizvodi.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("oX_strelka isklucci", resourceCulture);
-                return (Bitmap) obj2;
+                object obj = ResourceManager.GetObject("oX_strelka isklucci", resourceCulture);
+                return (Bitmap) obj;
             }
         }
 
@@ -45,8 +45,8 @@ namespace evveVio.Proizvodi.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("oX_strelka nadolu", resourceCulture);
-                return (Bitmap) obj2;
+                object obj = ResourceManager.GetObject("oX_strelka nadolu", resourceCulture);
+                return (Bitmap) obj;
             }
         }
 
@@ -54,8 +54,8 @@ namespace evveVio.Proizvodi.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("oX_strelka nagore", resourceCulture);
-                return (Bitmap) obj2;
+                object obj = ResourceManager.GetObject("oX_strelka nagore", resourceCulture);
+                return (Bitmap) obj;
             }
         }
 
