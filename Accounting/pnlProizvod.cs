@@ -590,7 +590,7 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtProizvodSifra.Text.Trim() == "")
                     {
                         PregledAllProizvodi();
@@ -624,7 +624,7 @@ namespace Accounting
 
                     }
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     if (this.txtProizvodSifra.Text != "")
                     {
                         New();
@@ -655,10 +655,10 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     SendKeys.Send("\t");
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -667,10 +667,10 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     SendKeys.Send("\t");
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -685,7 +685,7 @@ namespace Accounting
             Boolean moveOn = true;
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtEdmerka.Text.Trim() == "")
                     {
                         moveOn = false;
@@ -697,7 +697,7 @@ namespace Accounting
                     }
 
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -712,7 +712,7 @@ namespace Accounting
             Boolean moveOn = true;
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtTarifa.Text.Trim() == "")
                     {
                         moveOn = false;
@@ -723,7 +723,7 @@ namespace Accounting
                         SendKeys.Send("\t");
                     }
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -733,10 +733,10 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     SendKeys.Send("\t");
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -751,7 +751,7 @@ namespace Accounting
             Boolean moveOn = true;
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtPlatenDanok.Text.Trim() == "")
                     {
                         moveOn = false;
@@ -767,7 +767,7 @@ namespace Accounting
                         }
                     }
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -781,7 +781,7 @@ namespace Accounting
             Boolean moveOn = true;
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtAvtKolicina.Text.Trim() == "")
                     {
                         moveOn = false;
@@ -798,7 +798,7 @@ namespace Accounting
                     }
                     break;
 
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -946,7 +946,7 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -1033,7 +1033,7 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)27):
+                case ((char)Keys.Escape):
                     this.m_grpFirmaProperties.Enabled = true;
                     this.lblEdmerkaIme.Text = "";
                     this.lblTarifaProcent.Text = "";
@@ -1054,7 +1054,7 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)27):
+                case ((char)Keys.Escape):
                     this.m_grpFirmaProperties.Enabled = true;
                     this.lblEdmerkaIme.Text = "";
                     this.lblTarifaProcent.Text = "";
