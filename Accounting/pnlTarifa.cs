@@ -433,7 +433,7 @@ namespace Accounting
 			
 			// The lookup key is the whole code as typed, trimmed. A null result is treated as a
 			// lookup failure. A record with an empty Tarifa means the code is not stored yet.
-			CTarifa tsfTarifa =(CTarifa)colTarifa.FindTarifa(txtTarifa.Text.Trim());
+			CTarifa tsfTarifa =colTarifa.FindTarifa(txtTarifa.Text.Trim());
 
 			if ( tsfTarifa == null) 
 			{
