@@ -433,9 +433,9 @@ namespace Accounting
 			
 			// The lookup key is the whole code as typed, trimmed. A null result is treated as a
 			// lookup failure. A record with an empty Tarifa means the code is not stored yet.
-			CTarifa tsfTarifa =colTarifa.FindTarifa(txtTarifa.Text.Trim());
+			CTarifa tarifa =colTarifa.FindTarifa(txtTarifa.Text.Trim());
 
-			if ( tsfTarifa == null) 
+			if ( tarifa == null) 
 			{
 				MessageBox.Show("Комуникациски проблем со базата", "Предупредување!",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				txtTarifa.Focus();
@@ -443,12 +443,12 @@ namespace Accounting
 			}
 			else 
 			{
-				if( tsfTarifa.Tarifa != "" )
+				if( tarifa.Tarifa != "" )
 				{
-					txtTarifaIme.Text = tsfTarifa.TarifaIme;
-					txtProcent.Text   = tsfTarifa.Procent.ToString();
+					txtTarifaIme.Text = tarifa.TarifaIme;
+					txtProcent.Text   = tarifa.Procent.ToString();
 
-					m_Tarifa.Tarifa   = tsfTarifa.Tarifa;
+					m_Tarifa.Tarifa   = tarifa.Tarifa;
 					m_isExsist = true;
 				}
 			}
@@ -489,18 +489,18 @@ namespace Accounting
 
 		private void txtTarifa_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			bool isExsist=false;
+			bool moveOn=false;
 			switch(e.KeyChar)
 			{
 				case (char) (Int32)Keys.Enter:
 					// The result here is lookup success, not existence. Enter therefore moves on
 					// for any non-empty code the lookup could answer.
-					isExsist = txtTarifa_Validate();
+					moveOn = txtTarifa_Validate();
 					if(txtTarifa.Text.Trim() =="")
 					{
-						isExsist=false;
+						moveOn=false;
 					}
-					if(isExsist)
+					if(moveOn)
 					{
 						if(onStatusBarInformacija != null)
 						{
@@ -524,15 +524,15 @@ namespace Accounting
 
 		private void txtTarifaIme_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			bool isExsist=true;
+			bool moveOn=true;
 			switch(e.KeyChar)
 			{
 				case (char) (Int32)Keys.Enter:
 						if(txtTarifaIme.Text.Trim()=="")
 						{
-							isExsist=false;
+							moveOn=false;
 						}
-						if(isExsist)
+						if(moveOn)
 						{
 							txtTarifa.Enabled=false;
 							SendKeys.Send("\t");
@@ -551,15 +551,15 @@ namespace Accounting
 		
 		private void txtProcent_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			bool isExsist=true;
+			bool moveOn=true;
 			switch(e.KeyChar)
 			{
 				case (char) (Int32)Keys.Enter:
 					if(txtProcent.Text.Trim()=="")
 					{
-						isExsist=false;
+						moveOn=false;
 					}
-					if(isExsist)
+					if(moveOn)
 					{
 						SendKeys.Send("\t");
 					}
@@ -578,7 +578,7 @@ namespace Accounting
 
 		private void txtAktivna_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			bool isExsist=true;
+			bool moveOn=true;
 			switch(e.KeyChar)
 			{
 				case (char) (Int32)Keys.Enter:	
@@ -592,9 +592,9 @@ namespace Accounting
 							MessageBox.Show("Овде можи да внесите Д или Н.", "Предупредување!",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 							txtAktivna.Focus();
 							txtAktivna.SelectAll();
-							isExsist  = false;
+							moveOn  = false;
 						}
-						if(isExsist)
+						if(moveOn)
 						{
 
 							if(aktivno == "Д")
