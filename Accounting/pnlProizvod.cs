@@ -590,7 +590,7 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtProizvodSifra.Text.Trim() == "")
                     {
                         PregledAllProizvodi();
@@ -624,7 +624,7 @@ namespace Accounting
 
                     }
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     if (this.txtProizvodSifra.Text != "")
                     {
                         New();
@@ -655,10 +655,10 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     SendKeys.Send("\t");
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -667,10 +667,10 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     SendKeys.Send("\t");
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -682,22 +682,22 @@ namespace Accounting
         /// </summary>
         private void txtEdmerka_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Boolean OpenCtrl = true;
+            Boolean moveOn = true;
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtEdmerka.Text.Trim() == "")
                     {
-                        OpenCtrl = false;
+                        moveOn = false;
                         PregledAllEdMerki();
                     }
-                    if (OpenCtrl == true)
+                    if (moveOn == true)
                     {
                         SendKeys.Send("\t");
                     }
 
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -709,21 +709,21 @@ namespace Accounting
         /// </summary>
         private void txtTarifa_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Boolean OpenCtrl = true;
+            Boolean moveOn = true;
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtTarifa.Text.Trim() == "")
                     {
-                        OpenCtrl = false;
+                        moveOn = false;
                         PregledAllTarifi();
                     }
-                    if (OpenCtrl == true)
+                    if (moveOn == true)
                     {
                         SendKeys.Send("\t");
                     }
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -733,10 +733,10 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     SendKeys.Send("\t");
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -748,17 +748,17 @@ namespace Accounting
         /// </summary>
         private void txtPlatenDanok_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Boolean OpenCtrl = true;
+            Boolean moveOn = true;
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtPlatenDanok.Text.Trim() == "")
                     {
-                        OpenCtrl = false;
+                        moveOn = false;
                         MessageBox.Show("Внесете Д или Н.", "Информација",
                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
-                    if (OpenCtrl == true)
+                    if (moveOn == true)
                     {
                         SendKeys.Send("\t");
                         if (this.onStatusBarInformacija != null)
@@ -767,7 +767,7 @@ namespace Accounting
                         }
                     }
                     break;
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -778,17 +778,17 @@ namespace Accounting
         /// </summary>
         private void txtAvtKolicina_KeyPress(object sender, KeyPressEventArgs e)
         {
-            Boolean OpenCtrl = true;
+            Boolean moveOn = true;
             switch (e.KeyChar)
             {
-                case ((char)13):
+                case ((char)Keys.Enter):
                     if (this.txtAvtKolicina.Text.Trim() == "")
                     {
-                        OpenCtrl = false;
+                        moveOn = false;
                         MessageBox.Show("Внесете Д или Н.", "Информација",
                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
-                    if (OpenCtrl == true)
+                    if (moveOn == true)
                     {
                         if (this.onStatusBarInformacija != null)
                         {
@@ -798,7 +798,7 @@ namespace Accounting
                     }
                     break;
 
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -946,7 +946,7 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)27):
+                case ((char)Keys.Escape):
                     New();
                     break;
             }
@@ -1033,7 +1033,7 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)27):
+                case ((char)Keys.Escape):
                     this.m_grpFirmaProperties.Enabled = true;
                     this.lblEdmerkaIme.Text = "";
                     this.lblTarifaProcent.Text = "";
@@ -1054,7 +1054,7 @@ namespace Accounting
         {
             switch (e.KeyChar)
             {
-                case ((char)27):
+                case ((char)Keys.Escape):
                     this.m_grpFirmaProperties.Enabled = true;
                     this.lblEdmerkaIme.Text = "";
                     this.lblTarifaProcent.Text = "";
