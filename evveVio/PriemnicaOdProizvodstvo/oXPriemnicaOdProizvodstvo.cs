@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace evveVio.PriemnicaOdProizvodstvo
 {
-    public class ixdeNix : IMenuCommand
+    public class oXPriemnicaOdProizvodstvo : IMenuCommand
     {
         /// <summary>
         /// Never assigned here, so Icon returns null unless set elsewhere.
@@ -15,7 +15,7 @@ namespace evveVio.PriemnicaOdProizvodstvo
         /// </summary>
         string m_Text = string.Empty;
 
-        public ixdeNix()
+        public oXPriemnicaOdProizvodstvo()
         {
 
         }
