@@ -34,8 +34,7 @@ namespace evveVio.PriemnicaOdProizvodstvo
         {
             // Each call opens a separate non-modal window, so repeated clicks stack several open
             // forms.
-            FrmPriemnicaOdProizvodstvo frm = new FrmPriemnicaOdProizvodstvo();
-            frm.Show();
+            new FrmPriemnicaOdProizvodstvo().Show();
         }
 
         public Image Icon
