@@ -42,8 +42,7 @@ namespace evveVio.RabotenNalog
         {
             // Each call opens a new non-modal window, so choosing the entry twice gives two
             // windows.
-            FrmRabotenNalog frm = new FrmRabotenNalog();
-            frm.Show();
+            new FrmRabotenNalog().Show();
 
         }
         public Image Icon
