@@ -201,8 +201,8 @@ namespace evveVio.RabotenNalog
                 DataGridViewRow SelectedRow = SelectedRows[0];
                 // Rows come from the DataTable bound in Filter, FilterSifra or Initialize, so each
                 // bound item is a DataRowView.
-                DataRowView dataRow = SelectedRow.DataBoundItem as DataRowView;
-                DataRow row = (DataRow)dataRow.Row;
+                DataRowView dataRowView = SelectedRow.DataBoundItem as DataRowView;
+                DataRow row = (DataRow)dataRowView.Row;
 
 
                 // These casts throw if the column holds DBNull, so every shown column must be
