@@ -27,11 +27,9 @@ namespace evveVio.Priemnica
 		/// </summary>
 		public CPrienicaExcel()
 		{
-			string fileName = 
+			m_BaseExcelDocument = 
 				AppDomain.CurrentDomain.BaseDirectory +
 				@"\LonExcel\PRIEMNICA.xls";
-
-			m_BaseExcelDocument = fileName;
 		}
 
 		public bool Preview
@@ -126,8 +124,7 @@ namespace evveVio.Priemnica
 			try
 			{
 					
-				Common.CVratiKorisnik kor = new Common.CVratiKorisnik();
-				Accounting.CKorisnik korisnik = kor.FindKorisnik();
+				Accounting.CKorisnik korisnik = new Common.CVratiKorisnik().FindKorisnik();
 				if ( korisnik != null )
 				{
 					iRange = sheet.get_Range( cellKomitent.Cell, cellKomitent.Cell);

@@ -40,8 +40,7 @@ namespace evveVio.Priemnica
 		/// </summary>
 		public void Execude()
 		{
-			frmPriemnica frm = new frmPriemnica();
-			frm.Show();
+			new frmPriemnica().Show();
 		}
 
 		public System.Drawing.Image Icon
