@@ -34,12 +34,12 @@ namespace ModelNormativ
 
         private void InitializeDataGridView()
         {
-            DataGridViewTextBoxColumn colTextBox = new DataGridViewTextBoxColumn();
-            colTextBox.DataPropertyName = "ProizvodSifra";
-            colTextBox.Name = "ProizvodSifra";
-            colTextBox.ReadOnly=true;
-            colTextBox.HeaderText = "Производ";
-            this.Columns.Add(colTextBox);
+            DataGridViewTextBoxColumn colProizvodSifra = new DataGridViewTextBoxColumn();
+            colProizvodSifra.DataPropertyName = "ProizvodSifra";
+            colProizvodSifra.Name = "ProizvodSifra";
+            colProizvodSifra.ReadOnly=true;
+            colProizvodSifra.HeaderText = "Производ";
+            this.Columns.Add(colProizvodSifra);
 
             DataGridViewTextBoxColumn colProizvodIme = new DataGridViewTextBoxColumn();
             colProizvodIme.DataPropertyName = "ProizvodIme";

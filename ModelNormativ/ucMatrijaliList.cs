@@ -373,15 +373,15 @@ namespace ModelNormativ
         /// </summary>
         private void txtNumKolicina_NumericValueChanged(object sender, EventArgs e)
         {
-            decimal kol_matrijal = 0;
-            decimal kol_model = (decimal)txtNumKolicina.NumericValue;
+            decimal kol_model = 0;
+            decimal kol_matrijal = (decimal)txtNumKolicina.NumericValue;
             if (m_cnProizvod != null)
             {
-                kol_matrijal = m_cnProizvod.Kolicina;
+                kol_model = m_cnProizvod.Kolicina;
             }
 
-            if (kol_matrijal != 0)
-                txtNumNormativ.NumericValue = kol_model / kol_matrijal;
+            if (kol_model != 0)
+                txtNumNormativ.NumericValue = kol_matrijal / kol_model;
             else
                 txtNumNormativ.NumericValue = 0;
         }
