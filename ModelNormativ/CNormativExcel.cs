@@ -37,8 +37,7 @@ namespace ModelNormativ
         public CNormativExcel()
             : base()
         {
-            string fileName = AppDomain.CurrentDomain.BaseDirectory + "\\LonExcel\\Normativ.xlt";
-            m_BaseExcelDocument=fileName;
+            m_BaseExcelDocument = AppDomain.CurrentDomain.BaseDirectory + "\\LonExcel\\Normativ.xlt";
             // Password of the protected template; it must match the one stored in the file.
             m_Password = "Normativ";
         }
@@ -215,8 +214,7 @@ namespace ModelNormativ
             // sheet without any message.
             try
             {
-                evveVio.Common.CVratiKorisnik cVratiFirma= new evveVio.Common.CVratiKorisnik();
-                CKorisnik korisnik = cVratiFirma.FindKorisnik();
+                CKorisnik korisnik = new evveVio.Common.CVratiKorisnik().FindKorisnik();
                 if (korisnik != null)
                 {
                     iRange = sheet.get_Range(cellName.Cell, cellName.Cell);

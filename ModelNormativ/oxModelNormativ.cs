@@ -45,8 +45,7 @@ namespace ModelNormativ
         /// </summary>
         public void Execude()
         {
-            frmNormativ frmNormativ =new frmNormativ();
-            frmNormativ.Show();
+            new frmNormativ().Show();
         }
 
         #endregion

@@ -122,8 +122,6 @@ namespace ModelNormativ
         /// </summary>
         public bool AllowClose()
         {
-            bool BAllowClose = true;
-
             if (m_Proizvod == null)
             {
                 txtProizvod.Text = string.Empty;
@@ -151,7 +149,7 @@ namespace ModelNormativ
                 return false;
             }
 
-            return BAllowClose;
+            return true;
         }
 
 
@@ -261,14 +259,12 @@ namespace ModelNormativ
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            KeyEventArgs kea = new KeyEventArgs(Keys.Insert);
-            this.OnKeyDown(kea);
+            this.OnKeyDown(new KeyEventArgs(Keys.Insert));
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            KeyEventArgs kea = new KeyEventArgs(Keys.Escape);
-            this.OnKeyDown(kea);
+            this.OnKeyDown(new KeyEventArgs(Keys.Escape));
         }
 
         /// <summary>

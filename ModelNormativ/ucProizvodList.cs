@@ -168,14 +168,12 @@ namespace ModelNormativ
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            KeyEventArgs ke = new KeyEventArgs(Keys.Insert);
-            OnKeyDown(ke);
+            OnKeyDown(new KeyEventArgs(Keys.Insert));
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            KeyEventArgs ke = new KeyEventArgs(Keys.Escape);
-            OnKeyDown(ke);
+            OnKeyDown(new KeyEventArgs(Keys.Escape));
         }
 
         private void txtNumKolicina_KeyDown(object sender, KeyEventArgs e)
