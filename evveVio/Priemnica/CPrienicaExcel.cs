@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Office.Interop.Excel;
-using ZalmeDor.Core.Services;
 using ZalmeDor.Services;
 using evveVio.VleznaFaktura;
 using evveVio.Base;
@@ -41,7 +40,7 @@ namespace evveVio.Priemnica
 				bool imamPrev = true;
 				try
 				{
-					IConfigFunction configFunction = ((ServiceManager)oXServices.Services).GetService( typeof(IConfigFunction) ) as IConfigFunction;
+					IConfigFunction configFunction = oXServices.Services.GetService( typeof(IConfigFunction) ) as IConfigFunction;
 					if ( configFunction != null )
 					{
 						IConfigObject configObj = configFunction.GetConfig( "LON_PRINT_PREVIEW");
