@@ -202,7 +202,7 @@ namespace evveVio.RabotenNalog
                 // Rows come from the DataTable bound in Filter, FilterSifra or Initialize, so each
                 // bound item is a DataRowView.
                 DataRowView dataRowView = SelectedRow.DataBoundItem as DataRowView;
-                DataRow row = (DataRow)dataRowView.Row;
+                DataRow row = dataRowView.Row;
 
 
                 // These casts throw if the column holds DBNull, so every shown column must be
