@@ -122,8 +122,6 @@ namespace ModelNormativ
         /// </summary>
         public bool AllowClose()
         {
-            bool BAllowClose = true;
-
             if (m_Proizvod == null)
             {
                 txtProizvod.Text = string.Empty;
@@ -151,7 +149,7 @@ namespace ModelNormativ
                 return false;
             }
 
-            return BAllowClose;
+            return true;
         }
 
 
@@ -261,14 +259,12 @@ namespace ModelNormativ
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            KeyEventArgs kea = new KeyEventArgs(Keys.Insert);
-            this.OnKeyDown(kea);
+            this.OnKeyDown(new KeyEventArgs(Keys.Insert));
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            KeyEventArgs kea = new KeyEventArgs(Keys.Escape);
-            this.OnKeyDown(kea);
+            this.OnKeyDown(new KeyEventArgs(Keys.Escape));
         }
 
         /// <summary>
@@ -373,15 +369,15 @@ namespace ModelNormativ
         /// </summary>
         private void txtNumKolicina_NumericValueChanged(object sender, EventArgs e)
         {
-            decimal kol_matrijal = 0;
-            decimal kol_model = (decimal)txtNumKolicina.NumericValue;
+            decimal kol_model = 0;
+            decimal kol_matrijal = (decimal)txtNumKolicina.NumericValue;
             if (m_cnProizvod != null)
             {
-                kol_matrijal = m_cnProizvod.Kolicina;
+                kol_model = m_cnProizvod.Kolicina;
             }
 
-            if (kol_matrijal != 0)
-                txtNumNormativ.NumericValue = kol_model / kol_matrijal;
+            if (kol_model != 0)
+                txtNumNormativ.NumericValue = kol_matrijal / kol_model;
             else
                 txtNumNormativ.NumericValue = 0;
         }

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Office.Interop.Excel;
-using ZalmeDor.Core.Services;
 using ZalmeDor.Services;
 using evveVio.VleznaFaktura;
 using evveVio.Base;
@@ -27,11 +26,9 @@ namespace evveVio.Priemnica
 		/// </summary>
 		public CPrienicaExcel()
 		{
-			string fileName = 
+			m_BaseExcelDocument = 
 				AppDomain.CurrentDomain.BaseDirectory +
 				@"\LonExcel\PRIEMNICA.xls";
-
-			m_BaseExcelDocument = fileName;
 		}
 
 		public bool Preview
@@ -43,7 +40,7 @@ namespace evveVio.Priemnica
 				bool imamPrev = true;
 				try
 				{
-					IConfigFunction configFunction = ((ServiceManager)oXServices.Services).GetService( typeof(IConfigFunction) ) as IConfigFunction;
+					IConfigFunction configFunction = oXServices.Services.GetService( typeof(IConfigFunction) ) as IConfigFunction;
 					if ( configFunction != null )
 					{
 						IConfigObject configObj = configFunction.GetConfig( "LON_PRINT_PREVIEW");
@@ -126,8 +123,7 @@ namespace evveVio.Priemnica
 			try
 			{
 					
-				Common.CVratiKorisnik kor = new Common.CVratiKorisnik();
-				Accounting.CKorisnik korisnik = kor.FindKorisnik();
+				Accounting.CKorisnik korisnik = new Common.CVratiKorisnik().FindKorisnik();
 				if ( korisnik != null )
 				{
 					iRange = sheet.get_Range( cellKomitent.Cell, cellKomitent.Cell);
