@@ -492,7 +492,7 @@ namespace Accounting
 			bool moveOn=false;
 			switch(e.KeyChar)
 			{
-				case (char) (Int32)Keys.Enter:
+				case (char)Keys.Enter:
 					// The result here is lookup success, not existence. Enter therefore moves on
 					// for any non-empty code the lookup could answer.
 					moveOn = txtTarifa_Validate();
@@ -511,7 +511,7 @@ namespace Accounting
 						SendKeys.Send("\t");
 					}
 					break;
-				case (char)(Int32)Keys.Escape:
+				case (char)Keys.Escape:
 					EscapeFromTextBox();
 					panelButtons.Enabled = false;
 					if(onStatusBarInformacija != null)
@@ -527,7 +527,7 @@ namespace Accounting
 			bool moveOn=true;
 			switch(e.KeyChar)
 			{
-				case (char) (Int32)Keys.Enter:
+				case (char)Keys.Enter:
 						if(txtTarifaIme.Text.Trim()=="")
 						{
 							moveOn=false;
@@ -538,7 +538,7 @@ namespace Accounting
 							SendKeys.Send("\t");
 						}
 				break;
-				case (char)(Int32)Keys.Escape:
+				case (char)Keys.Escape:
 					EscapeFromTextBox();
 					panelButtons.Enabled = false;
 					if(onStatusBarInformacija != null)
@@ -554,7 +554,7 @@ namespace Accounting
 			bool moveOn=true;
 			switch(e.KeyChar)
 			{
-				case (char) (Int32)Keys.Enter:
+				case (char)Keys.Enter:
 					if(txtProcent.Text.Trim()=="")
 					{
 						moveOn=false;
@@ -564,7 +564,7 @@ namespace Accounting
 						SendKeys.Send("\t");
 					}
 					break;
-				case (char)(Int32)Keys.Escape:
+				case (char)Keys.Escape:
 					EscapeFromTextBox();
 					panelButtons.Enabled = false;
 					if(onStatusBarInformacija != null)
@@ -581,7 +581,7 @@ namespace Accounting
 			bool moveOn=true;
 			switch(e.KeyChar)
 			{
-				case (char) (Int32)Keys.Enter:	
+				case (char)Keys.Enter:	
 					// An empty flag just tabs on. A valid letter is normalised the same way as in
 					// ProveriAktivno, and focus then jumps straight to the record button.
 					if(txtAktivna.Text.Trim()!="")
@@ -612,7 +612,7 @@ namespace Accounting
 						SendKeys.Send("\t");
 				break;
 
-				case (char)(Int32)Keys.Escape:
+				case (char)Keys.Escape:
 					EscapeFromTextBox();
 					panelButtons.Enabled = false;
 					if(onStatusBarInformacija != null)
@@ -787,7 +787,7 @@ namespace Accounting
 		{
 			switch(e.KeyChar)
 			{
-				case (char)(Int32)Keys.Escape:
+				case (char)Keys.Escape:
 				EscapeFromTextBox();
 				panelButtons.Enabled = false;
 				if(onStatusBarInformacija != null)
@@ -802,7 +802,7 @@ namespace Accounting
 		{
 			switch(e.KeyChar)
 			{
-				case (char)(Int32)Keys.Escape:
+				case (char)Keys.Escape:
 					EscapeFromTextBox();
 					panelButtons.Enabled = false;
 					if(onStatusBarInformacija != null)
@@ -817,7 +817,7 @@ namespace Accounting
 		{
 			switch(e.KeyChar)
 			{
-				case (char)(Int32)Keys.Escape:
+				case (char)Keys.Escape:
 					EscapeFromTextBox();
 					panelButtons.Enabled = false;
 					if(onStatusBarInformacija != null)
@@ -832,7 +832,7 @@ namespace Accounting
 		{
 			switch(e.KeyChar)
 			{
-				case (char)(Int32)Keys.Escape:
+				case (char)Keys.Escape:
 					EscapeFromTextBox();
 					panelButtons.Enabled = false;
 					if(onStatusBarInformacija != null)
