@@ -40,12 +40,12 @@ namespace Accounting
 			this.statusBarKomintent.Items.AddRange(new ToolStripItem[] { this.lblStatBarKomintent });
 			this.statusBarKomintent.Name = "statusBarKomintent";
 			this.statusBarKomintent.TabIndex = 0;
-			this.lblStatBarKomintent.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0xcc);
+			this.lblStatBarKomintent.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			this.lblStatBarKomintent.ForeColor = Color.Blue;
 			this.lblStatBarKomintent.Name = "lblStatBarKomintent";
 			base.ClientSize = new Size(644, 462);
 			base.Controls.Add(this.statusBarKomintent);
-			this.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0xcc);
+			this.Font = new Font("Verdana", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 204);
 			base.FormBorderStyle = FormBorderStyle.FixedSingle;
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
