@@ -457,7 +457,7 @@ namespace evveVio.Trebovanje
         /// </summary>
         public void ExportToExcel()
         {
-            CTrebovanjeExcel PUZZLE = new CTrebovanjeExcel();
+            CTrebovanjeExcel template = new CTrebovanjeExcel();
             try
             {
                 // Disabled for the length of the export so a second click cannot start another
@@ -466,9 +466,9 @@ namespace evveVio.Trebovanje
                 DSTrebovanje.tblTrebovanjeRow row = GetSlectedTrebovanjeRow();
                 if (row == null) return;
 
-                PUZZLE.Start("Pudlica");
-                PUZZLE.ImportData(row, dSTrebovanje);
-                PUZZLE.Print(PUZZLE.Preview);
+                template.Start("Pudlica");
+                template.ImportData(row, dSTrebovanje);
+                template.Print(template.Preview);
             }
             catch (Exception ex)
             {
@@ -477,9 +477,9 @@ namespace evveVio.Trebovanje
             finally
             {
                 btnExcel.Enabled = true;
-                PUZZLE.Stop();
-                PUZZLE.Dispose();
-                PUZZLE = null;
+                template.Stop();
+                template.Dispose();
+                template = null;
             }
         }
         #endregion
@@ -504,14 +504,14 @@ namespace evveVio.Trebovanje
             bAllow = false;
             if (e.Status == PopupFormStatus.Accept && e.Object != null && e.Object is DSRabotenNalog.tblRabotenNalogRow)
             {
-                DSRabotenNalog.tblRabotenNalogRow prevoz = e.Object as DSRabotenNalog.tblRabotenNalogRow;
-                txtRabotenNalog.Text = prevoz.Broj.Trim();
-                txtModelSifra.Text = prevoz.ModelSifra.Trim();
-                txtModelOpis.Text = prevoz.ModelOpis.Trim();
-                txtNumKolicina.NumericValue = prevoz.Kolicina;
-                txtCarinskaDeklaracija.Text = prevoz.CarinskaDeklaracija.Trim();
+                DSRabotenNalog.tblRabotenNalogRow rabotenNalog = e.Object as DSRabotenNalog.tblRabotenNalogRow;
+                txtRabotenNalog.Text = rabotenNalog.Broj.Trim();
+                txtModelSifra.Text = rabotenNalog.ModelSifra.Trim();
+                txtModelOpis.Text = rabotenNalog.ModelOpis.Trim();
+                txtNumKolicina.NumericValue = rabotenNalog.Kolicina;
+                txtCarinskaDeklaracija.Text = rabotenNalog.CarinskaDeklaracija.Trim();
                 
-                m_RowRabotenNalog = prevoz;
+                m_RowRabotenNalog = rabotenNalog;
 
                 ChangeStatus(DocumentStatus.Edit);
             }
