@@ -4,7 +4,6 @@ using evveVio.Base;
 using evveVio.Base.Excel;
 using evveVio.Common;
 using ZalmeDor.Services;
-using Range = Microsoft.Office.Interop.Excel.Range;
 
 namespace evveVio.Trebovanje
 {
@@ -49,7 +48,7 @@ namespace evveVio.Trebovanje
 
         private void Set(ExcelCell cell, object value)
         {
-            iRange = (Range)sheet.get_Range(cell.Cell, cell.Cell);
+            iRange = sheet.get_Range(cell.Cell, cell.Cell);
             iRange.Value2 = value;
         }
 

@@ -251,7 +251,7 @@ namespace evveVio.Trebovanje
         /// </summary>
         public void DBSaveTrebovanje(DSTrebovanje.tblTrebovanjeRow trebovanjeRow)
         {
-            IDokumentNumber serviceNumber = (IDokumentNumber)((ServiceManager)oXServices.Services).GetService(typeof(IDokumentNumber));
+            IDokumentNumber serviceNumber = (IDokumentNumber)oXServices.Services.GetService(typeof(IDokumentNumber));
 
 
             // The ID and number come from the numbering service before the transaction starts, so
