@@ -68,19 +68,19 @@ namespace evveVio.Povratnica
         {
 
             //Broj
-            iRange = (Range)sheet.get_Range(cellBroj.Cell, cellBroj.Cell);
+            iRange = sheet.get_Range(cellBroj.Cell, cellBroj.Cell);
             iRange.Value2 = povratnicaRow.Broj.Trim();
 
             //DATUM
-            iRange = (Range)sheet.get_Range(cellDatum.Cell, cellDatum.Cell);
+            iRange = sheet.get_Range(cellDatum.Cell, cellDatum.Cell);
             iRange.Value2 = povratnicaRow.Datum.ToShortDateString();
 
             //Izdal
-            iRange = (Range)sheet.get_Range(cellIzdal.Cell, cellIzdal.Cell);
+            iRange = sheet.get_Range(cellIzdal.Cell, cellIzdal.Cell);
             iRange.Value2 = povratnicaRow.Izdal.Trim();
 
             //Primil
-            iRange = (Range)sheet.get_Range(cellPrimil.Cell, cellPrimil.Cell);
+            iRange = sheet.get_Range(cellPrimil.Cell, cellPrimil.Cell);
             iRange.Value2 = povratnicaRow.Primil.Trim();
 
             int rdBroj = 1;
@@ -92,7 +92,7 @@ namespace evveVio.Povratnica
                 cellRdBroj.ResetCollumn();
 
                 //Redni broj
-                iRange = (Range)sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
+                iRange = sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
                 iRange.Value2 = string.Format("{0}.", rdBroj);
                 rdBroj++;
                
@@ -100,24 +100,24 @@ namespace evveVio.Povratnica
                 //RN
                 cellRdBroj.NextCollumn();
                 cellRdBroj.NextCollumn();
-                iRange = (Range)sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
+                iRange = sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
                 // The work order number comes from the note header, not from the item, so every
                 // row shows the same value.
                 iRange.Value2 = string.Format("{0}",povratnicaRow.RabotenNalogBroj.Trim());
 
                 //IME i Sifra
                 cellRdBroj.NextCollumn();
-                iRange = (Range)sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
+                iRange = sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
                 iRange.Value2 = string.Format("{0}",teRow.ProizvodIme.Trim());
 
                 //Merka
                 cellRdBroj.NextCollumn();
-                iRange = (Range)sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
+                iRange = sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
                 iRange.Value2 = string.Format("{0}.",teRow.Edmerka.Trim());
 
                 //Kolicina
                 cellRdBroj.NextCollumn();
-                iRange = (Range)sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
+                iRange = sheet.get_Range(cellRdBroj.Cell, cellRdBroj.Cell);
                 // Quantities are stored with the opposite sign; negating shows a returned amount
                 // as positive, e.g. a stored -5 prints as 5.
                 iRange.Value2 = -teRow.Kolicina;
@@ -149,13 +149,13 @@ namespace evveVio.Povratnica
 
                 if (korisnik != null)
                 {
-                    iRange = (Range)sheet.get_Range(celKorisnik.Cell, celKorisnik.Cell);
+                    iRange = sheet.get_Range(celKorisnik.Cell, celKorisnik.Cell);
                     iRange.Value2 = korisnik.Ime;
 
-                    iRange = (Range)sheet.get_Range(celKorisnik2.Cell, celKorisnik2.Cell);
+                    iRange = sheet.get_Range(celKorisnik2.Cell, celKorisnik2.Cell);
                     iRange.Value2 = string.Format("{0}-{1}", korisnik.Adresa, korisnik.Mesto);
 
-                    iRange = (Range)sheet.get_Range(celKorisnik3.Cell, celKorisnik3.Cell);
+                    iRange = sheet.get_Range(celKorisnik3.Cell, celKorisnik3.Cell);
 
                     // The fax part is added only when a fax number is present, so an empty fax
                     // never prints a bare "факс:" label.

@@ -94,7 +94,7 @@ namespace evveVio.Povratnica
         /// </summary>
         private void DBSavePovratnica(DSPovratnica.tblPovratnicaRow row)
         {
-            IDokumentNumber serviceNumber = (IDokumentNumber)((ServiceManager)oXServices.Services).GetService(typeof(IDokumentNumber));
+            IDokumentNumber serviceNumber = (IDokumentNumber)oXServices.Services.GetService(typeof(IDokumentNumber));
             row.DokumentID = serviceNumber.GetDokumentID();
             if (row.Broj == string.Empty)
             {
