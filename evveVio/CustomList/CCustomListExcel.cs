@@ -40,7 +40,7 @@ namespace evveVio.CustomList
                 try
                 {
                     // settings -> print preview = true
-                    evveVio.Base.IConfigFunction iConfig = (evveVio.Base.IConfigFunction)((ZalmeDor.Core.Services.ServiceManager)ZalmeDor.Services.oXServices.Services).GetService(typeof(evveVio.Base.IConfigFunction));
+                    evveVio.Base.IConfigFunction iConfig = (evveVio.Base.IConfigFunction)ZalmeDor.Services.oXServices.Services.GetService(typeof(evveVio.Base.IConfigFunction));
                     if (iConfig != null)
                     {
                         evveVio.Base.IConfigObject config = iConfig.GetConfig("LON_PRINT_PREVIEW");
@@ -156,7 +156,7 @@ namespace evveVio.CustomList
                     // Exported value is prorated by quantity: 30 of 100 units with a material
                     // value of 500 adds 150. A model with Kolicina of zero throws a
                     // DivideByZeroException.
-                    vrednostIzvezenaVrednost += (decimal)kolicinaModelDatum * (decimal)model.MaterijalnaVrednost / (decimal)model.Kolicina;
+                    vrednostIzvezenaVrednost += kolicinaModelDatum * model.MaterijalnaVrednost / model.Kolicina;
 
                     iRange.Value2 = vrednostIzvezenaVrednost;
 
@@ -166,7 +166,7 @@ namespace evveVio.CustomList
                     iRange = sheet.get_Range(cellIzvezenaDavacka.Cell, cellIzvezenaDavacka.Cell);
                     if (iRange.Value2 != null) vrednostIzvezenaDavacka = Decimal.Parse(iRange.Value2.ToString());
 
-                    vrednostIzvezenaDavacka += (decimal)kolicinaModelDatum * (decimal)model.UvozniDavacki / (decimal)model.Kolicina;
+                    vrednostIzvezenaDavacka += kolicinaModelDatum * model.UvozniDavacki / model.Kolicina;
                     iRange.Value2 = vrednostIzvezenaDavacka;
 
 
