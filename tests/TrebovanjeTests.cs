@@ -176,7 +176,7 @@ namespace evveVio.Tests
                 "VALUES ('F-16', 'D-16', 'MOD-16', 'TR-M1', N'Штоф', 150, 1.6, 1.5, '5208', N'Ткаенини')");
             DSRabotenNalog.tblRabotenNalogRow rabotenNalog = WorkOrder("RN-17", "N");
             new evveVio.Povratnica.oXPovratnica().Execude();
-            using (Form form = Application.OpenForms.OfType<evveVio.Povratnica.FrmTrebovanje>().Single())
+            using (Form form = Application.OpenForms.OfType<evveVio.Povratnica.FrmPovratnica>().Single())
             {
                 DataGridView list = Field<DataGridView>(form, "dgPovratnici"), lines = Field<DataGridView>(form, "dgMaterijali");
                 CBasePopupForm popup = Field<CBasePopupForm>(form, "cPovratnicaStavkaPopup");
@@ -211,7 +211,7 @@ namespace evveVio.Tests
         /// </summary>
         [Theory]
         [InlineData(typeof(FrmTrebovanje), "ucMaterijaliFakturaPopup1_Accept")]
-        [InlineData(typeof(evveVio.Povratnica.FrmTrebovanje), "cProzvoiPopup1_Accept")]
+        [InlineData(typeof(evveVio.Povratnica.FrmPovratnica), "cProzvoiPopup1_Accept")]
         public void ALineWithoutMaterialOrQuantityIsRefused(Type window, string handler)
         {
             DSRabotenNalog.tblRabotenNalogRow rabotenNalog = WorkOrder("RN-" + window.Namespace.Split('.').Last(), "N");

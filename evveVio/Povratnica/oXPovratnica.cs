@@ -36,7 +36,7 @@ namespace evveVio.Povratnica
         /// </summary>
         public void Execude()
         {
-           FrmTrebovanje frm = new FrmTrebovanje();
+           FrmPovratnica frm = new FrmPovratnica();
             frm.Show();
         }
 

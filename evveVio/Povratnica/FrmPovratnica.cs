@@ -23,7 +23,7 @@ namespace evveVio.Povratnica
     /// movement of the requisition's kind with its quantity negated, so a return takes back what a
     /// requisition issued; CPovratnicaExcel prints the stored quantity negated again.
     /// </summary>
-    public class FrmTrebovanje : Form
+    public class FrmPovratnica : Form
     {
         private DocumentStatus m_Status;
         private DSRabotenNalog.tblRabotenNalogRow m_RowRabotenNalog;
@@ -32,7 +32,7 @@ namespace evveVio.Povratnica
         /// </summary>
         private bool bAllow = true;
 
-        public FrmTrebovanje()
+        public FrmPovratnica()
         {
             InitializeComponent();
             ChangeStatus(DocumentStatus.Edit);
