@@ -9,15 +9,15 @@ namespace evveVio.Povratnica
   /// </summary>
   public  class CPovratnicaStavkaPopup : CBasePopupForm
     {
-        ucPovratnicaStavka m_ucTrebovanjeStavka;
+        ucPovratnicaStavka m_ucPovratnicaStavka;
 
         public CPovratnicaStavkaPopup()
         {
            
             // Must exist before AddPopupList and before the properties below are used, since they
             // forward to it.
-            m_ucTrebovanjeStavka = new ucPovratnicaStavka();
-            this.AddPopupList(m_ucTrebovanjeStavka);
+            m_ucPovratnicaStavka = new ucPovratnicaStavka();
+            this.AddPopupList(m_ucPovratnicaStavka);
           
             InitializeComponent();
         }
@@ -35,16 +35,16 @@ namespace evveVio.Povratnica
         /// </summary>
         public DSRabotenNalog.tblRabotenNalogRow RabotenNalog
         {
-            get { return m_ucTrebovanjeStavka.RabotenNalog; }
-            set { m_ucTrebovanjeStavka.RabotenNalog = value; }
+            get { return m_ucPovratnicaStavka.RabotenNalog; }
+            set { m_ucPovratnicaStavka.RabotenNalog = value; }
         }
         /// <summary>
         /// Return-note data set is passed through to the item list control.
         /// </summary>
-        public DSPovratnica dSTrebovanje
+        public DSPovratnica dSPovratnica
         {
-          get { return m_ucTrebovanjeStavka.dSTrebovanje; }
-          set { m_ucTrebovanjeStavka.dSTrebovanje = value; }
+          get { return m_ucPovratnicaStavka.dSPovratnica; }
+          set { m_ucPovratnicaStavka.dSPovratnica = value; }
         }
     }
 }

@@ -152,7 +152,7 @@ namespace evveVio.Povratnica
         private void cPovratnicaStavkaPopup_Popup(object sender, CancelEventArgs e)
         {
             cPovratnicaStavkaPopup.RabotenNalog = m_RowRabotenNalog;
-            cPovratnicaStavkaPopup.dSTrebovanje = dSPovratnica;
+            cPovratnicaStavkaPopup.dSPovratnica = dSPovratnica;
         }
 
         private void cPovratnicaStavkaPopup_Accept(object sender, PopupFormEventArgs e)

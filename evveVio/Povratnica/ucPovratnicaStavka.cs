@@ -19,11 +19,11 @@ namespace evveVio.Povratnica
             set { m_RabotenNalog = value; }
         }
 
-        private DSPovratnica m_dSTrebovanje;
-        public DSPovratnica dSTrebovanje
+        private DSPovratnica m_dSPovratnica;
+        public DSPovratnica dSPovratnica
         {
-            get { return m_dSTrebovanje; }
-            set { m_dSTrebovanje = value; }
+            get { return m_dSPovratnica; }
+            set { m_dSPovratnica = value; }
         }
         #endregion
 
@@ -85,7 +85,7 @@ namespace evveVio.Povratnica
                 // Norms are looked up only when a work order is set; otherwise both show zero.
                 if (m_RabotenNalog != null)
                 {
-                    nor = m_dSTrebovanje.FillNoramtiv(m_RabotenNalog.FakturaBroj, m_RabotenNalog.ModelSifra, pr.ProizvodSifra);
+                    nor = m_dSPovratnica.FillNoramtiv(m_RabotenNalog.FakturaBroj, m_RabotenNalog.ModelSifra, pr.ProizvodSifra);
                 }
                 if (nor != null)
                 {
@@ -120,12 +120,12 @@ namespace evveVio.Povratnica
         }
 
         /// <summary>
-        /// Needs RabotenNalog and dSTrebovanje set. The row is created but not added to the table,
+        /// Needs RabotenNalog and dSPovratnica set. The row is created but not added to the table,
         /// so the caller must add it.
         /// </summary>
         public object GetSeletedItem()
         {
-            DSPovratnica.TrebovanjeMaterijalRow row = dSTrebovanje.TrebovanjeMaterijal.NewTrebovanjeMaterijalRow();
+            DSPovratnica.TrebovanjeMaterijalRow row = dSPovratnica.TrebovanjeMaterijal.NewTrebovanjeMaterijalRow();
             row.RabotenNalogBorj = m_RabotenNalog.Broj;
             row.ProizvodSifra = txtProizvod.Text.Trim();
             row.ProizvodIme = txtProizvodOpis.Text.Trim();
