@@ -76,8 +76,7 @@ namespace evveVio.Trebovanje
             {
                 case Keys.Insert:
                 case Keys.Delete:
-                    KeyPressEventArgs keyPress = new KeyPressEventArgs((char)e.KeyCode);
-                    OnUserKeyPress(this, keyPress);
+                    OnUserKeyPress(this, new KeyPressEventArgs((char)e.KeyCode));
                     break;
             }
         }
@@ -213,8 +212,7 @@ namespace evveVio.Trebovanje
             DSTrebovanje.tblTrebovanjeRow row = null;
             if (dgTrebovanja.SelectedRows != null && dgTrebovanja.SelectedRows.Count > 0)
             {
-                DataGridViewRow gridRow = dgTrebovanja.SelectedRows[0];
-                System.Data.DataRowView gridRowView = gridRow.DataBoundItem as System.Data.DataRowView;
+                System.Data.DataRowView gridRowView = dgTrebovanja.SelectedRows[0].DataBoundItem as System.Data.DataRowView;
                 row = gridRowView.Row as DSTrebovanje.tblTrebovanjeRow;
             }
             return row;
@@ -565,8 +563,7 @@ namespace evveVio.Trebovanje
 
         private void dgTrebovanja_KeyDown(object sender, KeyEventArgs e)
         {
-            KeyPressEventArgs keyPress = new KeyPressEventArgs((char)e.KeyCode);
-            OnUserKeyPress(sender, keyPress);
+            OnUserKeyPress(sender, new KeyPressEventArgs((char)e.KeyCode));
         }
 
         /// <summary>
@@ -581,8 +578,7 @@ namespace evveVio.Trebovanje
                 return;
             }
 
-            KeyPressEventArgs keyPress = new KeyPressEventArgs((char)e.KeyCode);
-            OnUserKeyPress(sender, keyPress);
+            OnUserKeyPress(sender, new KeyPressEventArgs((char)e.KeyCode));
         }
 
         private void RabotenNalogRegion_KeyDown(object sender, KeyEventArgs e)
@@ -593,8 +589,7 @@ namespace evveVio.Trebovanje
                 return;
             }
 
-            KeyPressEventArgs keyPress = new KeyPressEventArgs((char)e.KeyCode);
-            OnUserKeyPress(sender, keyPress);
+            OnUserKeyPress(sender, new KeyPressEventArgs((char)e.KeyCode));
         }
 
         private void btnExcel_Click(object sender, EventArgs e)
