@@ -20,9 +20,7 @@ namespace evveVio.Povratnica
             : base()
         {
             // The template is expected under LonExcel beside the application's base directory.
-            string reportPath = AppDomain.CurrentDomain.BaseDirectory + "\\LonExcel\\POVRATNICA.xls";
-
-            m_BaseExcelDocument = reportPath;
+            m_BaseExcelDocument = AppDomain.CurrentDomain.BaseDirectory + "\\LonExcel\\POVRATNICA.xls";
         }
 
 
@@ -144,8 +142,7 @@ namespace evveVio.Povratnica
             // cells as the template had them.
             try
             {
-                CVratiKorisnik vratiKorisnik = new CVratiKorisnik();
-                Accounting.CKorisnik korisnik = vratiKorisnik.FindKorisnik();
+                Accounting.CKorisnik korisnik = new CVratiKorisnik().FindKorisnik();
 
                 if (korisnik != null)
                 {

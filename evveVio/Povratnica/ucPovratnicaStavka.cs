@@ -189,13 +189,11 @@ namespace evveVio.Povratnica
         {
             // Takes the same path as pressing Insert, so the host handles the button and the key
             // alike.
-            KeyEventArgs arg = new KeyEventArgs(Keys.Insert);
-            this.OnKeyDown(arg);
+            this.OnKeyDown(new KeyEventArgs(Keys.Insert));
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            KeyEventArgs arg = new KeyEventArgs(Keys.Escape);
-            this.OnKeyDown(arg);
+            this.OnKeyDown(new KeyEventArgs(Keys.Escape));
         }
         private void txtNumNormativ_NumericValueChanged(object sender, EventArgs e)
         {
