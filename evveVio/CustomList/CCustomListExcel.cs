@@ -24,8 +24,7 @@ namespace evveVio.CustomList
         {
             // The template path is resolved against the application base directory, not the
             // working directory.
-            string baseDocument = AppDomain.CurrentDomain.BaseDirectory + "\\LonExcel\\CustomList.xls";
-            base.m_BaseExcelDocument = baseDocument;
+            base.m_BaseExcelDocument = AppDomain.CurrentDomain.BaseDirectory + "\\LonExcel\\CustomList.xls";
 		}
 
         /// <summary>
