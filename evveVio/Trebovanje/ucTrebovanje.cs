@@ -76,8 +76,7 @@ namespace evveVio.Trebovanje
             {
                 case Keys.Insert:
                 case Keys.Delete:
-                    KeyPressEventArgs keyPress = new KeyPressEventArgs((char)e.KeyCode);
-                    OnUserKeyPress(this, keyPress);
+                    OnUserKeyPress(this, new KeyPressEventArgs((char)e.KeyCode));
                     break;
             }
         }
@@ -213,8 +212,7 @@ namespace evveVio.Trebovanje
             DSTrebovanje.tblTrebovanjeRow row = null;
             if (dgTrebovanja.SelectedRows != null && dgTrebovanja.SelectedRows.Count > 0)
             {
-                DataGridViewRow gridRow = dgTrebovanja.SelectedRows[0];
-                System.Data.DataRowView gridRowView = gridRow.DataBoundItem as System.Data.DataRowView;
+                System.Data.DataRowView gridRowView = dgTrebovanja.SelectedRows[0].DataBoundItem as System.Data.DataRowView;
                 row = gridRowView.Row as DSTrebovanje.tblTrebovanjeRow;
             }
             return row;
@@ -251,7 +249,7 @@ namespace evveVio.Trebovanje
         /// </summary>
         public void DBSaveTrebovanje(DSTrebovanje.tblTrebovanjeRow trebovanjeRow)
         {
-            IDokumentNumber serviceNumber = (IDokumentNumber)((ServiceManager)oXServices.Services).GetService(typeof(IDokumentNumber));
+            IDokumentNumber serviceNumber = (IDokumentNumber)oXServices.Services.GetService(typeof(IDokumentNumber));
 
 
             // The ID and number come from the numbering service before the transaction starts, so
@@ -457,7 +455,7 @@ namespace evveVio.Trebovanje
         /// </summary>
         public void ExportToExcel()
         {
-            CTrebovanjeExcel PUZZLE = new CTrebovanjeExcel();
+            CTrebovanjeExcel template = new CTrebovanjeExcel();
             try
             {
                 // Disabled for the length of the export so a second click cannot start another
@@ -466,9 +464,9 @@ namespace evveVio.Trebovanje
                 DSTrebovanje.tblTrebovanjeRow row = GetSlectedTrebovanjeRow();
                 if (row == null) return;
 
-                PUZZLE.Start("Pudlica");
-                PUZZLE.ImportData(row, dSTrebovanje);
-                PUZZLE.Print(PUZZLE.Preview);
+                template.Start("Pudlica");
+                template.ImportData(row, dSTrebovanje);
+                template.Print(template.Preview);
             }
             catch (Exception ex)
             {
@@ -477,9 +475,9 @@ namespace evveVio.Trebovanje
             finally
             {
                 btnExcel.Enabled = true;
-                PUZZLE.Stop();
-                PUZZLE.Dispose();
-                PUZZLE = null;
+                template.Stop();
+                template.Dispose();
+                template = null;
             }
         }
         #endregion
@@ -504,14 +502,14 @@ namespace evveVio.Trebovanje
             bAllow = false;
             if (e.Status == PopupFormStatus.Accept && e.Object != null && e.Object is DSRabotenNalog.tblRabotenNalogRow)
             {
-                DSRabotenNalog.tblRabotenNalogRow prevoz = e.Object as DSRabotenNalog.tblRabotenNalogRow;
-                txtRabotenNalog.Text = prevoz.Broj.Trim();
-                txtModelSifra.Text = prevoz.ModelSifra.Trim();
-                txtModelOpis.Text = prevoz.ModelOpis.Trim();
-                txtNumKolicina.NumericValue = prevoz.Kolicina;
-                txtCarinskaDeklaracija.Text = prevoz.CarinskaDeklaracija.Trim();
+                DSRabotenNalog.tblRabotenNalogRow rabotenNalog = e.Object as DSRabotenNalog.tblRabotenNalogRow;
+                txtRabotenNalog.Text = rabotenNalog.Broj.Trim();
+                txtModelSifra.Text = rabotenNalog.ModelSifra.Trim();
+                txtModelOpis.Text = rabotenNalog.ModelOpis.Trim();
+                txtNumKolicina.NumericValue = rabotenNalog.Kolicina;
+                txtCarinskaDeklaracija.Text = rabotenNalog.CarinskaDeklaracija.Trim();
                 
-                m_RowRabotenNalog = prevoz;
+                m_RowRabotenNalog = rabotenNalog;
 
                 ChangeStatus(DocumentStatus.Edit);
             }
@@ -565,8 +563,7 @@ namespace evveVio.Trebovanje
 
         private void dgTrebovanja_KeyDown(object sender, KeyEventArgs e)
         {
-            KeyPressEventArgs keyPress = new KeyPressEventArgs((char)e.KeyCode);
-            OnUserKeyPress(sender, keyPress);
+            OnUserKeyPress(sender, new KeyPressEventArgs((char)e.KeyCode));
         }
 
         /// <summary>
@@ -581,8 +578,7 @@ namespace evveVio.Trebovanje
                 return;
             }
 
-            KeyPressEventArgs keyPress = new KeyPressEventArgs((char)e.KeyCode);
-            OnUserKeyPress(sender, keyPress);
+            OnUserKeyPress(sender, new KeyPressEventArgs((char)e.KeyCode));
         }
 
         private void RabotenNalogRegion_KeyDown(object sender, KeyEventArgs e)
@@ -593,8 +589,7 @@ namespace evveVio.Trebovanje
                 return;
             }
 
-            KeyPressEventArgs keyPress = new KeyPressEventArgs((char)e.KeyCode);
-            OnUserKeyPress(sender, keyPress);
+            OnUserKeyPress(sender, new KeyPressEventArgs((char)e.KeyCode));
         }
 
         private void btnExcel_Click(object sender, EventArgs e)

@@ -23,7 +23,7 @@ namespace evveVio.Povratnica
     /// movement of the requisition's kind with its quantity negated, so a return takes back what a
     /// requisition issued; CPovratnicaExcel prints the stored quantity negated again.
     /// </summary>
-    public class FrmTrebovanje : Form
+    public class FrmPovratnica : Form
     {
         private DocumentStatus m_Status;
         private DSRabotenNalog.tblRabotenNalogRow m_RowRabotenNalog;
@@ -32,7 +32,7 @@ namespace evveVio.Povratnica
         /// </summary>
         private bool bAllow = true;
 
-        public FrmTrebovanje()
+        public FrmPovratnica()
         {
             InitializeComponent();
             ChangeStatus(DocumentStatus.Edit);
@@ -94,7 +94,7 @@ namespace evveVio.Povratnica
         /// </summary>
         private void DBSavePovratnica(DSPovratnica.tblPovratnicaRow row)
         {
-            IDokumentNumber serviceNumber = (IDokumentNumber)((ServiceManager)oXServices.Services).GetService(typeof(IDokumentNumber));
+            IDokumentNumber serviceNumber = (IDokumentNumber)oXServices.Services.GetService(typeof(IDokumentNumber));
             row.DokumentID = serviceNumber.GetDokumentID();
             if (row.Broj == string.Empty)
             {
@@ -152,7 +152,7 @@ namespace evveVio.Povratnica
         private void cPovratnicaStavkaPopup_Popup(object sender, CancelEventArgs e)
         {
             cPovratnicaStavkaPopup.RabotenNalog = m_RowRabotenNalog;
-            cPovratnicaStavkaPopup.dSTrebovanje = dSPovratnica;
+            cPovratnicaStavkaPopup.dSPovratnica = dSPovratnica;
         }
 
         private void cPovratnicaStavkaPopup_Accept(object sender, PopupFormEventArgs e)
