@@ -110,10 +110,10 @@ namespace LonIzleznaFaktura
                 SqlCommand queryModel = new SqlCommand(SQL, CSQLConnection.m_conn);
                 queryModel.Parameters.Add("@Model", SqlDbType.NVarChar).Value = modelSifra;
                 queryModel.Parameters.Add("@Deklaracija", SqlDbType.NVarChar).Value = deklaracija;
-                object tt = queryModel.ExecuteScalar();
-                if (tt != null)
+                object rezultat = queryModel.ExecuteScalar();
+                if (rezultat != null)
                 {
-                    TarifnaOznaka = tt.ToString();
+                    TarifnaOznaka = rezultat.ToString();
                 }
             }
             catch(Exception ex)
@@ -124,24 +124,24 @@ namespace LonIzleznaFaktura
         }
         private string GetTarifnaOznakaOpis(string modelSifra, string deklaracija)
         {
-            string TarifnaOznaka = string.Empty;
+            string Opis = string.Empty;
             string SQL = "SELECT CarinskaTarifaIme FROM ViewZProizvedeniModeli WHERE ProizvodSifra=@Model AND CarinskaDeklaracijaID=@Deklaracija ";
             try
             {
                 SqlCommand queryModel = new SqlCommand(SQL, CSQLConnection.m_conn);
                 queryModel.Parameters.Add("@Model", SqlDbType.NVarChar).Value = modelSifra;
                 queryModel.Parameters.Add("@Deklaracija", SqlDbType.NVarChar).Value = deklaracija;
-                object tt = queryModel.ExecuteScalar();
-                if (tt != null)
+                object rezultat = queryModel.ExecuteScalar();
+                if (rezultat != null)
                 {
-                    TarifnaOznaka = tt.ToString();
+                    Opis = rezultat.ToString();
                 }
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            return TarifnaOznaka;
+            return Opis;
         }
         public void PrintPreview()
         {
@@ -159,17 +159,17 @@ namespace LonIzleznaFaktura
         {
             string nastap = "Јас долупотпишаниот директор на претпријатието {0} од {1} на улица {2} телефон {3} под морална, материјална и кривична одговорност";
             string lica = "Извозник на стоката е {0} - {1}";
-            ExcelCell cellTip = new ExcelCell(3, 1);
-            ExcelCell cellSets = new ExcelCell(32, 1);
+            ExcelCell cellNastap = new ExcelCell(3, 1);
+            ExcelCell cellLica = new ExcelCell(32, 1);
             try
             {
                 CVratiKorisnik CK = new CVratiKorisnik();
                 Accounting.CKorisnik k = CK.FindKorisnik();
                 if (k != null)
                 {
-                    iRange = sheet.get_Range(cellTip.Cell, cellTip.Cell);
+                    iRange = sheet.get_Range(cellNastap.Cell, cellNastap.Cell);
                     iRange.Value2 = string.Format(nastap, k.Ime, k.Mesto, k.Adresa, k.Telefon);
-                    iRange = sheet.get_Range(cellSets.Cell, cellSets.Cell);
+                    iRange = sheet.get_Range(cellLica.Cell, cellLica.Cell);
                     iRange.Value2 = string.Format(lica, k.Ime, k.Mesto);
                 }
             }

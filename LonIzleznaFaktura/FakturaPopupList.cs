@@ -63,22 +63,22 @@ namespace LonIzleznaFaktura
             this.Columns.Add(colSifra);
 
             //Firma
-            System.Windows.Forms.DataGridViewTextBoxColumn colArtGroup = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            colArtGroup.DataPropertyName = "Ime";
-            colArtGroup.ReadOnly = true;
-            colArtGroup.HeaderText = "Фирма";
-            colArtGroup.Name = "Ime";
+            System.Windows.Forms.DataGridViewTextBoxColumn colIme = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            colIme.DataPropertyName = "Ime";
+            colIme.ReadOnly = true;
+            colIme.HeaderText = "Фирма";
+            colIme.Name = "Ime";
 	        
-            this.Columns.Add(colArtGroup);
+            this.Columns.Add(colIme);
 
             //Datum
-            System.Windows.Forms.DataGridViewTextBoxColumn colPriority = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            colPriority.DataPropertyName = "Datum";
-            colPriority.ReadOnly = true;
-            colPriority.HeaderText = "Датум";
-            colPriority.Name = "Datum";
+            System.Windows.Forms.DataGridViewTextBoxColumn colDatum = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            colDatum.DataPropertyName = "Datum";
+            colDatum.ReadOnly = true;
+            colDatum.HeaderText = "Датум";
+            colDatum.Name = "Datum";
 	        
-            this.Columns.Add(colPriority);
+            this.Columns.Add(colDatum);
 
             //Deklaracija broj
             System.Windows.Forms.DataGridViewTextBoxColumn colCarinskaDeklaracijaBroj = new System.Windows.Forms.DataGridViewTextBoxColumn();

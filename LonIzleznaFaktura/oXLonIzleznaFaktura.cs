@@ -32,8 +32,8 @@ namespace LonIzleznaFaktura
         /// </summary>
         public void Execude()
         {
-            FrmLonIzleznaFaktura frmZalepnTrake = new FrmLonIzleznaFaktura();
-            frmZalepnTrake.Show();
+            FrmLonIzleznaFaktura frmLonIzleznaFaktura = new FrmLonIzleznaFaktura();
+            frmLonIzleznaFaktura.Show();
         }
 
         public System.Drawing.Image Icon

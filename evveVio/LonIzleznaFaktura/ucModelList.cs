@@ -83,22 +83,22 @@ namespace evveVio.LonIzleznaFaktura
             {
                 return null;
             }
-            Accounting.CProizvod temp = new Accounting.CProizvod();
+            Accounting.CProizvod proizvod = new Accounting.CProizvod();
             if (this.SelectedRows != null && this.SelectedRows.Count > 0)
             {
                 DataGridViewRow row = SelectedRows[0];
                 DataRowView drw = row.DataBoundItem as DataRowView;
                 DataRow firstRow = drw.Row;
                 // These casts throw if the view returns DBNull for any of the four columns.
-                temp.ProizvodSifra = (string)firstRow["ProizvodSifra"];
-                temp.ProizvodIme = (string)firstRow["ProizvodIme"];
-                temp.Edmerka = new Accounting.CEdmerka();
-                temp.Edmerka.Edmerka = (string)firstRow["Edmerka"];
+                proizvod.ProizvodSifra = (string)firstRow["ProizvodSifra"];
+                proizvod.ProizvodIme = (string)firstRow["ProizvodIme"];
+                proizvod.Edmerka = new Accounting.CEdmerka();
+                proizvod.Edmerka.Edmerka = (string)firstRow["Edmerka"];
                 // CarinskaTarifa is filled from the declaration ID column, not from a tariff
                 // column.
-                temp.CarinskaTarifa = (string)firstRow["CarinskaDeklaracijaID"];
+                proizvod.CarinskaTarifa = (string)firstRow["CarinskaDeklaracijaID"];
             }
-            return temp;
+            return proizvod;
         }
         public void Initialize()
         {
