@@ -83,19 +83,19 @@ namespace LonIzleznaFaktura
                 strLON_ODOBRENIE = cfg.GetConfig("STR_LON_ODOBRENIE")?.Vrednost ?? string.Empty;
             }
             //POPOLNI EXCEL SO PODATOCI
-            iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellFakturaBroj.Cell, cellFakturaBroj.Cell);
+            iRange = sheet.get_Range(cellFakturaBroj.Cell, cellFakturaBroj.Cell);
             iRange.Value2 = string.Format("{0} {1}", strLON_FAKTURA, fakturaRow.Broj.Trim());
 
-            iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellDatum.Cell, cellDatum.Cell);
+            iRange = sheet.get_Range(cellDatum.Cell, cellDatum.Cell);
             iRange.Value2 = fakturaRow.Datum.ToShortDateString();
 
-            iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellImeNafirma.Cell, cellImeNafirma.Cell);
+            iRange = sheet.get_Range(cellImeNafirma.Cell, cellImeNafirma.Cell);
             iRange.Value2 = komitent.Ime;
 
-            iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellGradNaFirma.Cell, cellGradNaFirma.Cell);
+            iRange = sheet.get_Range(cellGradNaFirma.Cell, cellGradNaFirma.Cell);
             iRange.Value2 = komitent.Adresa;
 
-            iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellDrzavaNafirma.Cell, cellDrzavaNafirma.Cell);
+            iRange = sheet.get_Range(cellDrzavaNafirma.Cell, cellDrzavaNafirma.Cell);
             iRange.Value2 = komitent.Mesto;
 
             // Each item fills one row starting at row 14: declaration, product code and name, then
@@ -106,47 +106,47 @@ namespace LonIzleznaFaktura
                 // Column is reset for every item so each row starts at the first column while
                 // NextRow moves down one row.
                 cellRedenBroj.ResetCollumn();
-                iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
+                iRange = sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
                 iRange.Value2 = string.Format("{0}", strRow.CarinskaDeklaracijaBroj.Trim());
                 cellRedenBroj.NextCollumn();
-                iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
+                iRange = sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
                 iRange.Value2 = strRow.ProizvodSifra;
                 cellRedenBroj.NextCollumn();
-                iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
+                iRange = sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
                 iRange.Value2 = strRow.ProizvodIme;
                 cellRedenBroj.NextCollumn();
                 cellRedenBroj.NextCollumn();
-                iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
+                iRange = sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
                 iRange.Value2 = strRow.Kolicina;
                 cellRedenBroj.NextCollumn();
-                iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
+                iRange = sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
                 iRange.Value2 = strRow.ProdaznaCena;
                 cellRedenBroj.NextCollumn();
-                iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
+                iRange = sheet.get_Range(cellRedenBroj.Cell, cellRedenBroj.Cell);
                 iRange.Value2 = strRow.Iznos;
                 cellRedenBroj.NextRow();
             }
 
-            iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellOdobrenieBroj.Cell, cellOdobrenieBroj.Cell);
+            iRange = sheet.get_Range(cellOdobrenieBroj.Cell, cellOdobrenieBroj.Cell);
             iRange.Value2 = string.Format("{0} {1}", strLON_ODOBRENIE, fakturaRow.Odobrenie);
 
-            iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellBruto.Cell, cellBruto.Cell);
+            iRange = sheet.get_Range(cellBruto.Cell, cellBruto.Cell);
             iRange.Value2 = string.Format("{0} {1}", strLON_BRUTO, fakturaRow.Bruto);
 
             // The declaration line is written only when a declaration number exists, so its date
             // is not printed alone.
             if (fakturaRow.Deklaracija != null && fakturaRow.Deklaracija != string.Empty)
             {
-                iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellDeklaracija.Cell, cellDeklaracija.Cell);
+                iRange = sheet.get_Range(cellDeklaracija.Cell, cellDeklaracija.Cell);
                 iRange.Value2 = string.Format("{0}  {1}", fakturaRow.Deklaracija, fakturaRow.CarinskaDeklaracijaDatum.ToShortDateString());
             }
 
-            iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellKomentar.Cell, cellKomentar.Cell);
+            iRange = sheet.get_Range(cellKomentar.Cell, cellKomentar.Cell);
             iRange.Value2 = fakturaRow.Komentar;
 
             // Only the service value is written; the material value cell is defined but not filled
             // here.
-            iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellVrednostNaUslugata.Cell, cellVrednostNaUslugata.Cell);
+            iRange = sheet.get_Range(cellVrednostNaUslugata.Cell, cellVrednostNaUslugata.Cell);
             iRange.Value2 = fakturaRow.VrednostNaUslugata;
 
             AddKorisnik();
@@ -177,11 +177,11 @@ namespace LonIzleznaFaktura
                 CKorisnik korisnik = vratiKorisnik.FindKorisnik();
                 if (korisnik != null)
                 {
-                    iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellKorisnikIme.Cell, cellKorisnikIme.Cell);
+                    iRange = sheet.get_Range(cellKorisnikIme.Cell, cellKorisnikIme.Cell);
                     iRange.Value2 = korisnik.Ime;
-                    iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellKorisnikAdresa.Cell, cellKorisnikAdresa.Cell);
+                    iRange = sheet.get_Range(cellKorisnikAdresa.Cell, cellKorisnikAdresa.Cell);
                     iRange.Value2 = string.Format("{0}", korisnik.Adresa);
-                    iRange = (Microsoft.Office.Interop.Excel.Range)sheet.get_Range(cellKorisnikMesto.Cell, cellKorisnikMesto.Cell);
+                    iRange = sheet.get_Range(cellKorisnikMesto.Cell, cellKorisnikMesto.Cell);
                     iRange.Value2 = string.Format("{0} {1}", korisnik.PostenskiBroj, korisnik.Mesto);
                 }
             }

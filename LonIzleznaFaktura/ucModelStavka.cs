@@ -368,7 +368,7 @@ namespace LonIzleznaFaktura
                 txtProizvod.ReadOnly = true;
                 // The code field is now read-only, so focus moves on to the next field.
                 SendKeys.Send("\t");
-                this.txtNumCena.NumericValue = (object)GetModelCena();
+                this.txtNumCena.NumericValue = GetModelCena();
                 // The quantity is set after the price. Its change handler then fills the amount,
                 // e.g. 22.00 × 15 = 330.00.
                 SetKolicina();
