@@ -533,8 +533,7 @@ namespace LonIzleznaFaktura
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            KeyEventArgs args = new KeyEventArgs(Keys.Insert);
-            this.OnKeyDown(args);
+            this.OnKeyDown(new KeyEventArgs(Keys.Insert));
         }
 
         /// <summary>
@@ -542,8 +541,7 @@ namespace LonIzleznaFaktura
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            KeyEventArgs args = new KeyEventArgs(Keys.Escape);
-            this.OnKeyDown(args);
+            this.OnKeyDown(new KeyEventArgs(Keys.Escape));
         }
 
         /// <summary>
@@ -567,8 +565,7 @@ namespace LonIzleznaFaktura
                 SqlCommand dc = new SqlCommand(sql, CSQLConnection.m_conn);
                 dc.Parameters.Add("@CarinskaDeklaracijaBroj", System.Data.SqlDbType.NVarChar).Value = m_CarinskaDeklaracaija;
                 dc.Parameters.Add("@Proizvod", System.Data.SqlDbType.NVarChar).Value = proizvod.ProizvodSifra.Trim();
-                object obValue = dc.ExecuteScalar();
-                modelCena = decimal.Parse(obValue.ToString());
+                modelCena = decimal.Parse(dc.ExecuteScalar().ToString());
             }
             catch (Exception)
             {
