@@ -412,7 +412,7 @@ namespace evveVio.DokumentZaUnistuvanje
                 decimal ostanat = LonFunctions.GetOstanatMaterijal(stavka.ProizvodSifra.Trim(), m_VleznaFaktura.CarinskaDeklaracijaBroj.Trim());
                 // Duties (Carina + Danok) per invoice unit. For example, 300 over Kolicina 100
                 // gives 3.
-                decimal daMkot = (stavka.Carina + stavka.Danok) / stavka.Kolicina;
+                decimal davackiPoEdinica = (stavka.Carina + stavka.Danok) / stavka.Kolicina;
 
                 DSUnistuvanje.tblUnistuvanjeRow row = dSUnistuvanje.tblUnistuvanje.NewtblUnistuvanjeRow();
                 row.RedenBroj = stavka.RedenBroj;
@@ -428,9 +428,9 @@ namespace evveVio.DokumentZaUnistuvanje
                 row.OstanataKolicinaUCD = string.Format("{0:N2} {1}", ostanat * ucdKol, stavka.UCDEdMerka);
                 row.OstanataMasa = string.Format("{0:N2}", ostanat * ucdKol * ucdMasa);
                 row.OstanataVerednost = string.Format("{0:N2}", ostanat * stavka.Cena);
-                // With ostanat 10 and daMkot 3, this is 30 × SredenKurs. The rate passes through
+                // With ostanat 10 and davackiPoEdinica 3, this is 30 × SredenKurs. The rate passes through
                 // float first, so only about 7 significant digits of it reach the product.
-                row.Nerazdolzeno = string.Format("{0:N2}", ostanat * daMkot * (decimal)(float)m_VleznaFaktura.SredenKurs);
+                row.Nerazdolzeno = string.Format("{0:N2}", ostanat * davackiPoEdinica * (decimal)(float)m_VleznaFaktura.SredenKurs);
                 dSUnistuvanje.tblUnistuvanje.AddtblUnistuvanjeRow(row);
                 dgUnistuvanje.Refresh();
             }
