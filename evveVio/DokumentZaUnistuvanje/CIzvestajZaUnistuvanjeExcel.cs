@@ -79,13 +79,13 @@ namespace evveVio.DokumentZaUnistuvanje
 
             // The header cells are filled once, from the invoice, before any item rows are
             // written.
-            iRange = (Range)sheet.get_Range(cellDeklarcijaDatum.Cell, cellDeklarcijaDatum.Cell);
+            iRange = sheet.get_Range(cellDeklarcijaDatum.Cell, cellDeklarcijaDatum.Cell);
             iRange.Value2 = vleznaFaktura.CarinskaDeklaracijaDatum.ToShortDateString();
 
-            iRange = (Range)sheet.get_Range(cellDeklarcija.Cell, cellDeklarcija.Cell);
+            iRange = sheet.get_Range(cellDeklarcija.Cell, cellDeklarcija.Cell);
             iRange.Value2 = vleznaFaktura.CarinskaDeklaracijaBroj.Trim();
 
-            iRange = (Range)sheet.get_Range(cellFakturaBroj.Cell, cellFakturaBroj.Cell);
+            iRange = sheet.get_Range(cellFakturaBroj.Cell, cellFakturaBroj.Cell);
             iRange.Value2 = vleznaFaktura.Broj.Trim();
 
 
@@ -99,25 +99,25 @@ namespace evveVio.DokumentZaUnistuvanje
                 cellRow.ResetCollumn();
 
                 /*Redenbroj*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell); 
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell); 
                 iRange.Value2 = row.RedenBroj;
                 cellRow.NextCollumn();
 
 
                 /* Carinska tarifa*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = row.CarinskaTarifa;
                 cellRow.NextCollumn();
 
 
                 /*Carinska tarifa ime*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = row.CarinskaTarifaIme;
                 cellRow.NextCollumn();
 
 
                  /*kolicina*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = row.Kolicina;
                 cellRow.NextCollumn();
 
@@ -128,7 +128,7 @@ namespace evveVio.DokumentZaUnistuvanje
 
 
                 /*Kolicina UCD*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = row.KolicinaUCD;
                 cellRow.NextCollumn();
 
@@ -136,7 +136,7 @@ namespace evveVio.DokumentZaUnistuvanje
                 cellRow.NextCollumn();// spored redosledot na kolonite 
 
                 /*masa*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 // Masa, Vrednost, OstanataMasa, OstanataVerednost and Nerazdolzeno are text in the
                 // dataset and are parsed to decimal so the cells hold numbers; decimal.Parse
                 // throws on empty or non-numeric text, which aborts the whole import.
@@ -145,36 +145,36 @@ namespace evveVio.DokumentZaUnistuvanje
 
 
                 /*vrednost*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = decimal.Parse(row.Vrednost);
                 cellRow.NextCollumn();
                                               
 
                  /*ostanata kolicina*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = row.OstanataKolicina;
                 cellRow.NextCollumn();
 
                  /*ostanata kolicina UCD*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = row.OstanataKolicinaUCD;
                 cellRow.NextCollumn();
                 
                 cellRow.NextCollumn(); // spored redosledot na kolonite 
 
                 /*ostanata masa*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = decimal.Parse(row.OstanataMasa);
                 cellRow.NextCollumn();
 
                  /*Ostanata Vrednost*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = decimal.Parse(row.OstanataVerednost);
                 cellRow.NextCollumn();
 
 
                 /*nerazdolzena kolicina*/
-                iRange = (Range)sheet.get_Range(cellRow.Cell, cellRow.Cell);
+                iRange = sheet.get_Range(cellRow.Cell, cellRow.Cell);
                 iRange.Value2 = decimal.Parse(row.Nerazdolzeno);
                 cellRow.NextRow();
                 

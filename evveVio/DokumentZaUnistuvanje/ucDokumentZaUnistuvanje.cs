@@ -430,7 +430,7 @@ namespace evveVio.DokumentZaUnistuvanje
                 row.OstanataVerednost = string.Format("{0:N2}", ostanat * stavka.Cena);
                 // With ostanat 10 and davackiPoEdinica 3, this is 30 × SredenKurs. The rate passes through
                 // float first, so only about 7 significant digits of it reach the product.
-                row.Nerazdolzeno = string.Format("{0:N2}", ostanat * davackiPoEdinica * (decimal)(float)m_VleznaFaktura.SredenKurs);
+                row.Nerazdolzeno = string.Format("{0:N2}", ostanat * davackiPoEdinica * (decimal)m_VleznaFaktura.SredenKurs);
                 dSUnistuvanje.tblUnistuvanje.AddtblUnistuvanjeRow(row);
                 dgUnistuvanje.Refresh();
             }
