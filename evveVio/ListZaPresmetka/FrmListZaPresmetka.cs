@@ -237,7 +237,7 @@ namespace evveVio.ListZaPresmetka
             IDokumentNumber number = (IDokumentNumber)oXServices.Services.GetService(typeof(IDokumentNumber));
             IConfigFunction config = (IConfigFunction)oXServices.Services.GetService(typeof(IConfigFunction));
             string unistuvanje = config.GetConfig("STR_UNISTUVANJE").ObjectVrednost.ToString();
-            decimal kurs = (decimal)(float)m_VleznaFaktura.SredenKurs;
+            decimal kurs = (decimal)m_VleznaFaktura.SredenKurs;
 
             Dictionary<string, DSListZaPresmetka.tblMaterijalRow> materijali = new Dictionary<string, DSListZaPresmetka.tblMaterijalRow>();
             foreach (VleznaFaktura.DataSet.FakturaStavka.tblStavkiRow stavka in m_VleznaFaktura.DTStavki)
