@@ -37,8 +37,8 @@ namespace evveVio.DokumentZaUnistuvanje
 
 		public CUnistuvanjeExcel()
 		{
-			string dokumentRekapitulacijaNaBaranja = AppDomain.CurrentDomain.BaseDirectory + @"\LonExcel\DokumentZaUnistuvanje.xls";
-			m_BaseExcelDocument = dokumentRekapitulacijaNaBaranja;
+			string dokumentZaUnistuvanje = AppDomain.CurrentDomain.BaseDirectory + @"\LonExcel\DokumentZaUnistuvanje.xls";
+			m_BaseExcelDocument = dokumentZaUnistuvanje;
 		}
 		public bool Preview
 		{
