@@ -50,7 +50,7 @@ namespace evveVio.DokumentZaUnistuvanje
 				bool retVal = true;
 				try
 				{
-					IConfigFunction ifunction = (IConfigFunction)((ZalmeDor.Core.Services.ServiceManager)ZalmeDor.Services.oXServices.Services).GetService(typeof(IConfigFunction));
+					IConfigFunction ifunction = (IConfigFunction)ZalmeDor.Services.oXServices.Services.GetService(typeof(IConfigFunction));
 					if(ifunction != null)
 					{
 						IConfigObject o = ifunction.GetConfig("LON_PRINT_PREVIEW");
@@ -86,9 +86,8 @@ namespace evveVio.DokumentZaUnistuvanje
 			iRange.Value2 = vleznaFaktura.CarinskaDeklaracijaDatum.ToShortDateString();
 
 			iRange = sheet.get_Range(cellDogovorBroj.Cell, cellDogovorBroj.Cell);
-			// The cast selects the Broj defined on CDocument. Broj is then written into the
-			// contract number cell.
-			iRange.Value2 = ((CDocument)vleznaFaktura).Broj.Trim();
+			// The invoice's Broj is written into the contract number cell.
+			iRange.Value2 = vleznaFaktura.Broj.Trim();
 
 			iRange = sheet.get_Range(cellCarinskaDeklaracija.Cell, cellCarinskaDeklaracija.Cell);
 			iRange.Value2 = dokumentRow.CarinskaDeklaracijaBroj.Trim();
