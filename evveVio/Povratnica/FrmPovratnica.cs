@@ -16,7 +16,7 @@ using ZalmeDor.Services;
 namespace evveVio.Povratnica
 {
     /// <summary>
-    /// Return-note screen, on the pattern of 018's ucTrebovanje: pick a work order ("?" or the
+    /// Return-note screen, on the pattern of the requisition's ucTrebovanje: pick a work order ("?" or the
     /// search button) to list its return notes (Edit), enter one (New) with lines from
     /// CPovratnicaStavkaPopup (Insert in the material grid), save it with a number from the
     /// numbering service, print the selected one with CPovratnicaExcel. A line is saved as a stock

@@ -8,7 +8,7 @@ using ZalmeDor.Services;
 namespace evveVio.Trebovanje
 {
     /// <summary>
-    /// Prints a requisition on LonExcel\TREBOVANJE.xls, in the cells of 019's CPovratnicaExcel:
+    /// Prints a requisition on LonExcel\TREBOVANJE.xls, in the cells of the return note's CPovratnicaExcel:
     /// number, date, work order and cooperant in the header, one material a row from row 14,
     /// issued and received by in row 43, the company in rows 1-3.
     /// </summary>

@@ -10,7 +10,7 @@ using ModelNormativ;
 namespace evveVio.Trebovanje
 {
     /// <summary>
-    /// Line editor of the requisition's item popup, the twin of 019's ucPovratnicaStavka: a
+    /// Line editor of the requisition's item popup, the twin of the return note's ucPovratnicaStavka: a
     /// material from the invoice materials of the work order's customs declaration ("?" or the
     /// search button), its unit, and the quantity issued. Insert or Ok accepts, Escape or Cancel
     /// closes; the popup window sees the keys first.
