@@ -26,7 +26,7 @@ namespace evveVio.Priemnica
 
 		public string ID
 		{
-			// This fixed ID identifies the menu entry and matches the folder name of this module.
+			// This fixed ID identifies the menu entry and matches the name of this plug-in.
 			get { return "pr11p03"; }
 		}
 
