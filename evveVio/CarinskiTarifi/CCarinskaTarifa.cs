@@ -53,8 +53,7 @@ namespace evveVio.CarinskiTarifi
 			try
 			{
 				double dtTarifa = double.Parse(m_Tarifa);
-				string strTarifa = dtTarifa.ToString("0000 00 00 00");
-				sTarifa = strTarifa;
+				sTarifa = dtTarifa.ToString("0000 00 00 00");
 			}
 			catch
 			{
@@ -74,11 +73,7 @@ namespace evveVio.CarinskiTarifi
 		/// </summary>
 		public object Clone()
 		{
-			CCarinskaTarifa c = null;
-			
-			c = (CCarinskaTarifa)this.MemberwiseClone();
-
-			return c ;
+			return this.MemberwiseClone();
 		}
 		#endregion
 	}

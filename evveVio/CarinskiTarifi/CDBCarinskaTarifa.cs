@@ -125,10 +125,9 @@ namespace evveVio.CarinskiTarifi
 							carTarifa.Ime = reader.GetString(1);
 						if( !reader.IsDBNull(2) )
 						{
-							object obj = reader.GetValue(2);
 							// Procent goes through its text form using the current culture, so the
 							// same culture must be in effect when reading and writing.
-							carTarifa.Procent = float.Parse(obj.ToString(),System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat);
+							carTarifa.Procent = float.Parse(reader.GetValue(2).ToString(),System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat);
 
 						}
 						carinskiTarifi.Add(carTarifa);
