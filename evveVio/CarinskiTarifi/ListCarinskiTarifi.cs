@@ -97,14 +97,14 @@ namespace evveVio.CarinskiTarifi
 
         public object GetSeletedItem()
         {
-            object obj = null;
+            object selectedItem = null;
             if(selectedLvi != null)
             {
                 // The Tag holds the CCarinskaTarifa that the row was built from.
-                obj = selectedLvi.Tag;
+                selectedItem = selectedLvi.Tag;
             }
 
-            return obj;
+            return selectedItem;
         }
 
         #region PopupList Members
