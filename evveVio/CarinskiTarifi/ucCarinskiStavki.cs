@@ -336,9 +336,9 @@ namespace evveVio.CarinskiTarifi
         {
             switch (e.KeyChar)
             {
-                // 27 is Escape. It cancels any edit, and when nothing is being edited it closes
-                // the host form.
-                case (char)27:
+                // Escape cancels any edit, and when nothing is being edited it closes the host
+                // form.
+                case (char)Keys.Escape:
                     if (m_Status != DocumentStatus.Ready)
                     {
                         ChangeStatus(DocumentStatus.Ready);
@@ -350,7 +350,7 @@ namespace evveVio.CarinskiTarifi
                             frm.Close();
                     }
                     break;
-                case (char)13:
+                case (char)Keys.Return:
                     // Enter on the list first reloads the highlighted row, so the edit starts from
                     // it. Anywhere else Enter moves on like Tab.
                     if (sender == listTarifi && m_Status != DocumentStatus.Edit)
@@ -361,13 +361,13 @@ namespace evveVio.CarinskiTarifi
                     else
                         System.Windows.Forms.SendKeys.Send("\t");
                     break;
-                // 45 and 46 match the Keys.Insert and Keys.Delete codes, cast to char in the
-                // KeyDown handlers.
-                case (char)45:
+                // Insert and Delete come as their key codes, cast to char in the KeyDown
+                // handlers.
+                case (char)Keys.Insert:
                     if (m_Status == DocumentStatus.Ready)
                         ChangeStatus(DocumentStatus.New);
                     break;
-                case (char)46:
+                case (char)Keys.Delete:
                     if (sender == listTarifi && m_Status == DocumentStatus.Ready)
                         DeleteTarifa();
                     break;
