@@ -48,10 +48,7 @@ namespace evveVio.Carinarnica
 		/// </summary>
 		public object Clone()
 		{
-			CCarinarnica objItem;
-
-			objItem = (CCarinarnica)this.MemberwiseClone();
-			return objItem;
+			return this.MemberwiseClone();
 		}
 
 		/// <summary>

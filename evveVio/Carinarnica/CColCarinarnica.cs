@@ -49,7 +49,7 @@ namespace evveVio.Carinarnica
 		
 		public System.Collections.IEnumerator GetEnumerator() 
 		{
-			return (System.Collections.IEnumerator)m_Carinarnicai.GetEnumerator();
+			return m_Carinarnicai.GetEnumerator();
 		}
 		
 		public object Current

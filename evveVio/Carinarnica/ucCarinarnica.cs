@@ -275,8 +275,7 @@ namespace evveVio.Carinarnica
             // last value.
             if ((listCarinarnici.SelectedItems != null) && (listCarinarnici.SelectedItems.Count > 0))
             {
-                CCarinarnica tempCompany = listCarinarnici.SelectedItems[0].Tag as CCarinarnica;
-                m_Carinarnica = tempCompany;
+                m_Carinarnica = listCarinarnici.SelectedItems[0].Tag as CCarinarnica;
                 UpdateControl();
                 // A row picked while editing is the one now edited, so its code finds it.
                 if (m_Status == DocumentStatus.Edit)
