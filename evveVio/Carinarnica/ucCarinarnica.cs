@@ -339,12 +339,12 @@ namespace evveVio.Carinarnica
             // and not on a blank object.
             listCarinarnici_SelectedIndexChanged(listCarinarnici, EventArgs.Empty);
 
-            String s = String.Format("Бриши:\n{0} {1}",
+            String strPoraka = String.Format("Бриши:\n{0} {1}",
                                             m_Carinarnica.CarinarnicaID,
                                             m_Carinarnica.CarinarnicaOpis);
             // Button2 (No) is the default, so pressing Enter at the prompt does not delete.
             if (MessageBox.Show(FindForm(),
-                                s,
+                                strPoraka,
                                 "Царинарница...",
                                 MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question,
