@@ -153,7 +153,7 @@ namespace evveVio.Carinarnica
 
             switch (e.KeyChar)
             {
-                case '\x1B':
+                case (char)Keys.Escape:
                     {
                         // The first Escape leaves New or Edit. A second Escape, in Ready, closes
                         // the hosting form, if there is one.
@@ -169,7 +169,7 @@ namespace evveVio.Carinarnica
                         }
                         break;
                     }
-                case '\x0D':
+                case (char)Keys.Return:
                     {
                         // Enter on the list loads the selected row and starts editing it. Anywhere
                         // else, Enter moves focus on like Tab.
@@ -185,7 +185,7 @@ namespace evveVio.Carinarnica
                         break;
                     }
 
-                case '-':
+                case (char)Keys.Insert:
                     {
                         if (m_Status == DocumentStatus.Ready)
                             ChangeStatus(DocumentStatus.New);
