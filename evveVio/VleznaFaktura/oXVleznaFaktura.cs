@@ -6,9 +6,9 @@ using evveVio.Base;
 namespace evveVio.VleznaFaktura
 {
 	/// <summary>
-	/// Summary description for valriZa.
+	/// Summary description for oXVleznaFaktura.
 	/// </summary>
-	public class valriZa:IMenuCommand
+	public class oXVleznaFaktura:IMenuCommand
 	{
 		/// <summary>
 		/// Holds the one form opened by the latest Execude call; cleared again when that form
@@ -18,7 +18,7 @@ namespace evveVio.VleznaFaktura
 		private Image m_Icon = null;
 		private string m_Text = string.Empty;
 		
-		public valriZa()
+		public oXVleznaFaktura()
 		{
 			m_Icon = ResourceHelper.GetManifestResourceImage(this.GetType(), "evveVio.VleznaFaktura.VleznaFaktura.png");
 		}
