@@ -41,7 +41,7 @@ namespace ModelNormativ
             this.lblTextProizvod = new System.Windows.Forms.Label();
             this.dSModelNormativBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.dSModelNormativ = new DSModelNormativ();
-            this.cProzvoiPopup1 = new evveVio.VleznaFaktura.Proizvodi.CProzvoiPopup();
+            this.cProzvoiPopup1 = new evveVio.VleznaFaktura.Proizvodi.CProizvodPopup();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOk = new System.Windows.Forms.Button();
             this.txtCarinskaTarifaOpis = new System.Windows.Forms.TextBox();
@@ -286,7 +286,7 @@ namespace ModelNormativ
         private System.Windows.Forms.Label lblTextProizvod;
         private System.Windows.Forms.BindingSource dSModelNormativBindingSource;
         private DSModelNormativ dSModelNormativ;
-        private evveVio.VleznaFaktura.Proizvodi.CProzvoiPopup cProzvoiPopup1;
+        private evveVio.VleznaFaktura.Proizvodi.CProizvodPopup cProzvoiPopup1;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.TextBox txtCarinskaTarifaOpis;

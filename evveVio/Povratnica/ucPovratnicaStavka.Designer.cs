@@ -47,7 +47,7 @@ namespace evveVio.Povratnica
             this.lblTextKolicina = new System.Windows.Forms.Label();
             this.txtProizvod = new Accounting.txtControl();
             this.lblTextProizvod = new System.Windows.Forms.Label();
-            this.cProzvoiPopup1 = new evveVio.VleznaFaktura.Proizvodi.CProzvoiPopup();
+            this.cProzvoiPopup1 = new evveVio.VleznaFaktura.Proizvodi.CProizvodPopup();
             this.ucMaterijaliFakturaPopup1 = new ModelNormativ.ucMaterijaliFakturaPopup();
             this.cPopupControlEx1 = new evveVio.Controls.Popup.CPopupControlEx();
             this.SuspendLayout();
@@ -299,7 +299,7 @@ namespace evveVio.Povratnica
         }
 
         #endregion
-        private evveVio.VleznaFaktura.Proizvodi.CProzvoiPopup cProzvoiPopup1;
+        private evveVio.VleznaFaktura.Proizvodi.CProizvodPopup cProzvoiPopup1;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btnCancel;

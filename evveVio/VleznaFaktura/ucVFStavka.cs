@@ -30,7 +30,7 @@ namespace evveVio.VleznaFaktura
         private txtNumericControl txtNumUCDMasa;
         private txtNumericControl txtNumGrupaCarina;
         private txtNumericControl txtNumGrupaDanok;
-        private CProzvoiPopup m_ProizvodPopup;
+        private CProizvodPopup m_ProizvodPopup;
         private CarinskiTarifiPopup m_TarifaPopup;
         private CGrupaPopup m_GrupaPopup;
 
@@ -218,7 +218,7 @@ namespace evveVio.VleznaFaktura
             AddLabel("Производ:", 0);
             txtProizvod = Add(new txtControl(), 0, 110);
             txtProizvod.TextChanged += new EventHandler(txtProizvod_TextChanged);
-            m_ProizvodPopup = new CProzvoiPopup();
+            m_ProizvodPopup = new CProizvodPopup();
             AddPopup(m_ProizvodPopup, txtProizvod, 0, new PopupFormEventHandler(m_ProizvodPopup_Accept));
             lblEdMerka = AddLabel("", 0);
             lblEdMerka.Left = 280;

@@ -9,12 +9,12 @@ using evveVio.Controls;
 namespace evveVio.VleznaFaktura.Proizvodi
 {
 	/// <summary>
-	/// Summary description for CProzvoiPopup.
+	/// Summary description for CProizvodPopup.
 	/// </summary>
-	public class CProzvoiPopup : CBasePopupForm
+	public class CProizvodPopup : CBasePopupForm
 	{
 		private ucProizvodList m_ProizvodiList = null;
-		public CProzvoiPopup()
+		public CProizvodPopup()
 		{
 			// The list is only built at run time, so the designer does not create it. DesignMode is
 			// not yet set in a constructor, so the designer is told by the usage mode.
