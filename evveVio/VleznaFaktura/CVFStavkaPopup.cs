@@ -86,11 +86,11 @@ namespace evveVio.VleznaFaktura
         {
             // Starts uncancelled; any OnPopup subscriber can set Cancel to abort before the form
             // is built.
-            System.ComponentModel.CancelEventArgs eventHandler = new System.ComponentModel.CancelEventArgs(false);
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs(false);
 
-            OnPopup(eventHandler);
+            OnPopup(e);
 
-            if (eventHandler.Cancel)
+            if (e.Cancel)
             {
                 return;
             }
