@@ -153,7 +153,7 @@ namespace evveVio.Carinarnica
 
             switch (e.KeyChar)
             {
-                case '\x1B':
+                case (char)Keys.Escape:
                     {
                         // The first Escape leaves New or Edit. A second Escape, in Ready, closes
                         // the hosting form, if there is one.
@@ -169,7 +169,7 @@ namespace evveVio.Carinarnica
                         }
                         break;
                     }
-                case '\x0D':
+                case (char)Keys.Return:
                     {
                         // Enter on the list loads the selected row and starts editing it. Anywhere
                         // else, Enter moves focus on like Tab.
@@ -185,7 +185,7 @@ namespace evveVio.Carinarnica
                         break;
                     }
 
-                case '-':
+                case (char)Keys.Insert:
                     {
                         if (m_Status == DocumentStatus.Ready)
                             ChangeStatus(DocumentStatus.New);
@@ -275,8 +275,7 @@ namespace evveVio.Carinarnica
             // last value.
             if ((listCarinarnici.SelectedItems != null) && (listCarinarnici.SelectedItems.Count > 0))
             {
-                CCarinarnica tempCompany = listCarinarnici.SelectedItems[0].Tag as CCarinarnica;
-                m_Carinarnica = tempCompany;
+                m_Carinarnica = listCarinarnici.SelectedItems[0].Tag as CCarinarnica;
                 UpdateControl();
                 // A row picked while editing is the one now edited, so its code finds it.
                 if (m_Status == DocumentStatus.Edit)
@@ -340,12 +339,12 @@ namespace evveVio.Carinarnica
             // and not on a blank object.
             listCarinarnici_SelectedIndexChanged(listCarinarnici, EventArgs.Empty);
 
-            String s = String.Format("Бриши:\n{0} {1}",
+            String strPoraka = String.Format("Бриши:\n{0} {1}",
                                             m_Carinarnica.CarinarnicaID,
                                             m_Carinarnica.CarinarnicaOpis);
             // Button2 (No) is the default, so pressing Enter at the prompt does not delete.
             if (MessageBox.Show(FindForm(),
-                                s,
+                                strPoraka,
                                 "Царинарница...",
                                 MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question,
