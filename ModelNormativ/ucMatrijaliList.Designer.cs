@@ -311,7 +311,7 @@ namespace ModelNormativ
             this.ucMaterijaliFakturaPopup1.ModelSifra = "";
             this.ucMaterijaliFakturaPopup1.ParentControl = this.txtProizvod;
             this.ucMaterijaliFakturaPopup1.ShowSaerch = false;
-            this.ucMaterijaliFakturaPopup1.Accept += new evveVio.Controls.Popup.PopupFormEventHandler(this.cProzvoiPopup1_Accept);
+            this.ucMaterijaliFakturaPopup1.Accept += new evveVio.Controls.Popup.PopupFormEventHandler(this.cProizvodPopup1_Accept);
             this.ucMaterijaliFakturaPopup1.Popup += new System.ComponentModel.CancelEventHandler(this.ucMaterijaliFakturaPopup1_Popup);
             // 
             // cPopupControlEx1

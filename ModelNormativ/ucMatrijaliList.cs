@@ -166,7 +166,7 @@ namespace ModelNormativ
         /// Anything but an accepted CProizvod clears m_Proizvod, and AllowClose will then blank the
         /// code. The tariff is taken from the picked material.
         /// </summary>
-        private void cProzvoiPopup1_Accept(object sender, evveVio.Controls.Popup.PopupFormEventArgs e)
+        private void cProizvodPopup1_Accept(object sender, evveVio.Controls.Popup.PopupFormEventArgs e)
         {
             if (e.Status == evveVio.Controls.Popup.PopupFormStatus.Accepted &&
                                    e.Object != null &&

@@ -41,7 +41,7 @@ namespace ModelNormativ
             this.lblTextProizvod = new System.Windows.Forms.Label();
             this.dSModelNormativBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.dSModelNormativ = new DSModelNormativ();
-            this.cProzvoiPopup1 = new evveVio.VleznaFaktura.Proizvodi.CProizvodPopup();
+            this.cProizvodPopup1 = new evveVio.VleznaFaktura.Proizvodi.CProizvodPopup();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOk = new System.Windows.Forms.Button();
             this.txtCarinskaTarifaOpis = new System.Windows.Forms.TextBox();
@@ -141,22 +141,22 @@ namespace ModelNormativ
             this.dSModelNormativ.DataSetName = "DSModelNormativ";
             this.dSModelNormativ.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
             // 
-            // cProzvoiPopup1
+            // cProizvodPopup1
             // 
-            this.cProzvoiPopup1.AcceptKey = System.Windows.Forms.Keys.Return;
-            this.cProzvoiPopup1.AutoShow = true;
-            this.cProzvoiPopup1.AutoShowKey = ((System.Windows.Forms.Keys)((((((((System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.RButton) 
+            this.cProizvodPopup1.AcceptKey = System.Windows.Forms.Keys.Return;
+            this.cProizvodPopup1.AutoShow = true;
+            this.cProizvodPopup1.AutoShowKey = ((System.Windows.Forms.Keys)((((((((System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.RButton) 
             | System.Windows.Forms.Keys.MButton) 
             | System.Windows.Forms.Keys.Back) 
             | System.Windows.Forms.Keys.ShiftKey) 
             | System.Windows.Forms.Keys.Space) 
             | System.Windows.Forms.Keys.F17) 
             | System.Windows.Forms.Keys.Shift)));
-            this.cProzvoiPopup1.CancelKey = System.Windows.Forms.Keys.Escape;
-            this.cProzvoiPopup1.FormSize = new System.Drawing.Size(450, 350);
-            this.cProzvoiPopup1.ParentControl = this.txtProizvod;
-            this.cProzvoiPopup1.ShowSaerch = false;
-            this.cProzvoiPopup1.Accept += new evveVio.Controls.Popup.PopupFormEventHandler(this.cProzvoiPopup1_Accept);
+            this.cProizvodPopup1.CancelKey = System.Windows.Forms.Keys.Escape;
+            this.cProizvodPopup1.FormSize = new System.Drawing.Size(450, 350);
+            this.cProizvodPopup1.ParentControl = this.txtProizvod;
+            this.cProizvodPopup1.ShowSaerch = false;
+            this.cProizvodPopup1.Accept += new evveVio.Controls.Popup.PopupFormEventHandler(this.cProizvodPopup1_Accept);
             // 
             // btnCancel
             // 
@@ -230,7 +230,7 @@ namespace ModelNormativ
             this.cPopupControlEx1.ImageSize = new System.Drawing.Size(16, 16);
             this.cPopupControlEx1.Location = new System.Drawing.Point(200, 17);
             this.cPopupControlEx1.Name = "cPopupControlEx1";
-            this.cPopupControlEx1.PopupForm = this.cProzvoiPopup1;
+            this.cPopupControlEx1.PopupForm = this.cProizvodPopup1;
             this.cPopupControlEx1.Size = new System.Drawing.Size(28, 21);
             this.cPopupControlEx1.TabIndex = 12;
             this.cPopupControlEx1.TabStop = false;
@@ -286,7 +286,7 @@ namespace ModelNormativ
         private System.Windows.Forms.Label lblTextProizvod;
         private System.Windows.Forms.BindingSource dSModelNormativBindingSource;
         private DSModelNormativ dSModelNormativ;
-        private evveVio.VleznaFaktura.Proizvodi.CProizvodPopup cProzvoiPopup1;
+        private evveVio.VleznaFaktura.Proizvodi.CProizvodPopup cProizvodPopup1;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.TextBox txtCarinskaTarifaOpis;

@@ -150,7 +150,7 @@ namespace ModelNormativ
         evveVio.CarinskiTarifi.CCarinskaTarifa m_CarinskaTarifa;
 
 
-        private void cProzvoiPopup1_Accept(object sender, evveVio.Controls.Popup.PopupFormEventArgs e)
+        private void cProizvodPopup1_Accept(object sender, evveVio.Controls.Popup.PopupFormEventArgs e)
         {
             if (e.Status == evveVio.Controls.Popup.PopupFormStatus.Accepted && e.Object != null && e.Object is CProizvod)
             {

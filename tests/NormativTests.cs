@@ -47,7 +47,7 @@ namespace evveVio.Tests
             Enter<ucProizvodList>(form, button, list =>
             {
                 if (sifra != null)
-                    Call(list, "cProzvoiPopup1_Accept", null, Accepted(new CProizvod { ProizvodSifra = sifra, ProizvodIme = "Модел " + sifra, Edmerka = new CEdmerka() }));
+                    Call(list, "cProizvodPopup1_Accept", null, Accepted(new CProizvod { ProizvodSifra = sifra, ProizvodIme = "Модел " + sifra, Edmerka = new CEdmerka() }));
                 Field<txtNumericControl>(list, "txtNumKolicina").NumericValue = kolicina;
                 Call(list, "carinskiTarifiPopup1_Accept", null, Accepted(new CCarinskaTarifa { Tarifa = tarifa, Ime = "Тарифа " + tarifa }));
                 Field<Button>(list, "btnOk").PerformClick();
@@ -178,7 +178,7 @@ namespace evveVio.Tests
                 materijal.cnProizvod = new CNProizvod { Sifra = "M1", Kolicina = 10 };
                 materijal.Initialize();
                 // A material picked from the invoice keeps its tariff when the tariff box is left.
-                Call(materijal, "cProzvoiPopup1_Accept", null, Accepted(new CProizvod { ProizvodSifra = "MAT2", CarinskaTarifa = "5204000000", CarinskaTarifaIme = "Конци" }));
+                Call(materijal, "cProizvodPopup1_Accept", null, Accepted(new CProizvod { ProizvodSifra = "MAT2", CarinskaTarifa = "5204000000", CarinskaTarifaIme = "Конци" }));
                 Call(materijal, "txtCarinskaTarifa_Leave", null, EventArgs.Empty);
                 Assert.Equal("5204000000", ((CNReproMateriali)materijal.GetSeletedItem()).CarinskaTraifa);
                 materijal.cnReproMaterijal = new CNReproMateriali { Sifra = "MAT1", Ime = "Штоф", Kolicina = 5, Normativ = 0.5m, CarinskaTraifa = "5407000000" };
@@ -197,7 +197,7 @@ namespace evveVio.Tests
                 HelpMenuTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.Close());
                 Assert.False(model.AllowClose());
 
-                Call(model, "cProzvoiPopup1_Accept", null, Accepted(new CProizvod { ProizvodSifra = "M2", ProizvodIme = "Модел 2", Edmerka = new CEdmerka() }));
+                Call(model, "cProizvodPopup1_Accept", null, Accepted(new CProizvod { ProizvodSifra = "M2", ProizvodIme = "Модел 2", Edmerka = new CEdmerka() }));
                 Call(model, "carinskiTarifiPopup1_Accept", null, Accepted(new CCarinskaTarifa { Tarifa = "6204000000", Ime = "Тарифа" }));
                 Field<txtNumericControl>(model, "txtNumKolicina").NumericValue = 0m;
                 HelpMenuTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.Close());

@@ -184,9 +184,9 @@ namespace evveVio.Tests
                 Field<Button>(form, "btnNew").PerformClick();
                 Field<txtControl>(form, "txtIzdal").Text = "Кројач";
                 decimal[] norms = null;
-                AddLine(popup, "cProzvoiPopup1_Accept", stof, 3m, stavka => norms = new[] { "txtNumNormativ", "txtNumPredlozenNormativ" }.Select(n => (decimal)Field<txtNumericControl>(stavka, n).NumericValue).ToArray());
+                AddLine(popup, "cProizvodPopup1_Accept", stof, 3m, stavka => norms = new[] { "txtNumNormativ", "txtNumPredlozenNormativ" }.Select(n => (decimal)Field<txtNumericControl>(stavka, n).NumericValue).ToArray());
                 Assert.Equal(new[] { 1.5m, 1.6m }, norms);
-                AddLine(popup, "cProzvoiPopup1_Accept", konec, 0.5m, stavka => norms = new[] { (decimal)Field<txtNumericControl>(stavka, "txtNumNormativ").NumericValue });
+                AddLine(popup, "cProizvodPopup1_Accept", konec, 0.5m, stavka => norms = new[] { (decimal)Field<txtNumericControl>(stavka, "txtNumNormativ").NumericValue });
                 Assert.Equal(new[] { 0m }, norms);
                 Field<Button>(form, "btnRecord").PerformClick();
 
@@ -211,7 +211,7 @@ namespace evveVio.Tests
         /// </summary>
         [Theory]
         [InlineData(typeof(FrmTrebovanje), "ucMaterijaliFakturaPopup1_Accept")]
-        [InlineData(typeof(evveVio.Povratnica.FrmPovratnica), "cProzvoiPopup1_Accept")]
+        [InlineData(typeof(evveVio.Povratnica.FrmPovratnica), "cProizvodPopup1_Accept")]
         public void ALineWithoutMaterialOrQuantityIsRefused(Type window, string handler)
         {
             DSRabotenNalog.tblRabotenNalogRow rabotenNalog = WorkOrder("RN-" + window.Namespace.Split('.').Last(), "N");

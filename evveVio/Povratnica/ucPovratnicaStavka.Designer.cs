@@ -47,7 +47,7 @@ namespace evveVio.Povratnica
             this.lblTextKolicina = new System.Windows.Forms.Label();
             this.txtProizvod = new Accounting.txtControl();
             this.lblTextProizvod = new System.Windows.Forms.Label();
-            this.cProzvoiPopup1 = new evveVio.VleznaFaktura.Proizvodi.CProizvodPopup();
+            this.cProizvodPopup1 = new evveVio.VleznaFaktura.Proizvodi.CProizvodPopup();
             this.ucMaterijaliFakturaPopup1 = new ModelNormativ.ucMaterijaliFakturaPopup();
             this.cPopupControlEx1 = new evveVio.Controls.Popup.CPopupControlEx();
             this.SuspendLayout();
@@ -233,16 +233,16 @@ namespace evveVio.Povratnica
             this.lblTextProizvod.TabIndex = 19;
             this.lblTextProizvod.Text = "Материјал:";
             // 
-            // cProzvoiPopup1
+            // cProizvodPopup1
             // 
-            this.cProzvoiPopup1.AcceptKey = System.Windows.Forms.Keys.Return;
-            this.cProzvoiPopup1.AutoShow = true;
-            this.cProzvoiPopup1.AutoShowKey = System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.F17 | System.Windows.Forms.Keys.ShiftKey;
-            this.cProzvoiPopup1.CancelKey = System.Windows.Forms.Keys.Escape;
-            this.cProzvoiPopup1.FormSize = new System.Drawing.Size(350, 350);
-            this.cProzvoiPopup1.ParentControl = null;
-            this.cProzvoiPopup1.ShowSaerch = true;
-            this.cProzvoiPopup1.Accept += new evveVio.Controls.Popup.PopupFormEventHandler(this.cProzvoiPopup1_Accept);
+            this.cProizvodPopup1.AcceptKey = System.Windows.Forms.Keys.Return;
+            this.cProizvodPopup1.AutoShow = true;
+            this.cProizvodPopup1.AutoShowKey = System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Back | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.F17 | System.Windows.Forms.Keys.ShiftKey;
+            this.cProizvodPopup1.CancelKey = System.Windows.Forms.Keys.Escape;
+            this.cProizvodPopup1.FormSize = new System.Drawing.Size(350, 350);
+            this.cProizvodPopup1.ParentControl = null;
+            this.cProizvodPopup1.ShowSaerch = true;
+            this.cProizvodPopup1.Accept += new evveVio.Controls.Popup.PopupFormEventHandler(this.cProizvodPopup1_Accept);
             // 
             // ucMaterijaliFakturaPopup1
             // 
@@ -255,7 +255,7 @@ namespace evveVio.Povratnica
             this.ucMaterijaliFakturaPopup1.ModelSifra = "";
             this.ucMaterijaliFakturaPopup1.ParentControl = this.txtProizvod;
             this.ucMaterijaliFakturaPopup1.ShowSaerch = false;
-            this.ucMaterijaliFakturaPopup1.Accept += new evveVio.Controls.Popup.PopupFormEventHandler(this.cProzvoiPopup1_Accept);
+            this.ucMaterijaliFakturaPopup1.Accept += new evveVio.Controls.Popup.PopupFormEventHandler(this.cProizvodPopup1_Accept);
             this.ucMaterijaliFakturaPopup1.Popup += new System.ComponentModel.CancelEventHandler(this.ucMaterijaliFakturaPopup1_Popup);
             // 
             // cPopupControlEx1
@@ -299,7 +299,7 @@ namespace evveVio.Povratnica
         }
 
         #endregion
-        private evveVio.VleznaFaktura.Proizvodi.CProizvodPopup cProzvoiPopup1;
+        private evveVio.VleznaFaktura.Proizvodi.CProizvodPopup cProizvodPopup1;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btnCancel;

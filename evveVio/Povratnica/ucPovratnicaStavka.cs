@@ -70,7 +70,7 @@ namespace evveVio.Povratnica
         /// Handles Accept from both popups, because the designer wires ucMaterijaliFakturaPopup1 to
         /// this handler too.
         /// </summary>
-        private void cProzvoiPopup1_Accept(object sender, PopupFormEventArgs e)
+        private void cProizvodPopup1_Accept(object sender, PopupFormEventArgs e)
         {
             if (e.Status == PopupFormStatus.Accepted && e.Object != null && e.Object is Accounting.CProizvod)
             {
